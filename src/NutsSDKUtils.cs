@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class NutsSDKUtils {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}
