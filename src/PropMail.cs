@@ -10,7 +10,7 @@ public class PropMail:IPropertyObject
 	{
 	    // The object ID ties this property object to the mail object type, while chat and
 	    // event-hint replies are handled here too.
-	    m_objectID = (int)GameServer_Player_Messages.ObjectType.ot_mail;
+	    m_objectID = 24;
 	    // The handler is registered as a UI receiver, so it runs for every UI-bound network event
 	    // and picks out its own cases by event type.
 	    PropertyNotifyManager.Singleton.RegisterReceiver((int)(PropertyNotifyManager.RecevierType.UI), OnNetPropertyChanged);

@@ -7,7 +7,7 @@ public class PropSkill:IPropertyObject
 	{
 		// The object ID ties this property object to the skill type; no network events are handled
 		// for it.
-		m_objectID = (int)GameServer_Player_Messages.ObjectType.ot_skill;
+		m_objectID = 25;
 	}
 	
 }

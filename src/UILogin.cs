@@ -261,7 +261,7 @@ public class UILogin : UIWindow
 	{
 		switch (eventType)
 		{
-			case (int)MsgL.MessageType.SELECT_GAMESERVER_REPLY:
+			case NetworkConfig.Msg_G_SelectGameServerReply:
 			{
 				MsgL.SelectGameServerReply msgReply = (MsgL.SelectGameServerReply)eventObj;
 				if (msgReply.RetCode == 0)
@@ -285,7 +285,7 @@ public class UILogin : UIWindow
 				}
 				break;
 			}
-			case (int)Msg.MessageType.PLAYER_LOGIN_REPLY:
+			case NetworkConfig.Msg_G_LoginPlayerReply:
 			{
 				Msg.LoginReply msgReply = (Msg.LoginReply)eventObj;
 				if (msgReply.RetCode == 0)
@@ -301,7 +301,7 @@ public class UILogin : UIWindow
 				}
 				break;
 			}
-			case (int)Msg.MessageType.PLAYER_GETPLAYERINFO_REPLY:
+			case NetworkConfig.Msg_G_GetPlayerInfoReply:
 			{
 				Msg.GetPlayerInfoReply msgReply = (Msg.GetPlayerInfoReply)eventObj;
 				

@@ -243,16 +243,16 @@ public class UI_CollegeView : UIWindow
     {
         switch (eventType)
         {
-            case GameServer_Player_Messages.GetLearningHeroReply.MESSAGE_TYPE:
-                GameServer_Player_Messages.GetLearningHeroReply getLearningHeroReply = eventObj as GameServer_Player_Messages.GetLearningHeroReply;
+            case NetworkConfig.Msg_G_GetLearningHeroReply:
+                GameServer_Player_Messages.GetLearningHeroReply getLearningHeroReply = (GameServer_Player_Messages.GetLearningHeroReply)eventObj;
                 uint errGetLearnHeroCode = PropStatic.propHero.GetLearningHeroList(ref getLearningHeroReply);
                 if (errGetLearnHeroCode == (uint)GameServer_errors.OK)
                 {
                     InitUI();
                 }
                 break;
-            case GameServer_Player_Messages.StartHeroLearningReply.MESSAGE_TYPE:
-                GameServer_Player_Messages.StartHeroLearningReply startHeroLearningReply = eventObj as GameServer_Player_Messages.StartHeroLearningReply;
+            case NetworkConfig.Msg_G_StartHeroLearningReply:
+                GameServer_Player_Messages.StartHeroLearningReply startHeroLearningReply = (GameServer_Player_Messages.StartHeroLearningReply)eventObj;
                 uint errStartLearnHeroCode = PropStatic.propHero.StartHeroLeaning(ref startHeroLearningReply);
                 if (errStartLearnHeroCode == (uint)GameServer_errors.OK)
                 {
@@ -262,12 +262,12 @@ public class UI_CollegeView : UIWindow
                     UI_HeroExiledAlert.Cleanup();
                 }
                 break;
-            case GameServer_Player_Messages.EndHeroLearningReply.MESSAGE_TYPE:
-                GameServer_Player_Messages.EndHeroLearningReply endHeroLearningReply = eventObj as GameServer_Player_Messages.EndHeroLearningReply;
+            case NetworkConfig.Msg_G_EndHeroLearningReply:
+                GameServer_Player_Messages.EndHeroLearningReply endHeroLearningReply = (GameServer_Player_Messages.EndHeroLearningReply)eventObj;
                 PropStatic.propHero.EndHeroLearing(ref endHeroLearningReply);
                 break;
-            case GameServer_Player_Messages.StartAllHeroLearningReply.MESSAGE_TYPE:
-                GameServer_Player_Messages.StartAllHeroLearningReply startAllHeroLearningReply = eventObj as GameServer_Player_Messages.StartAllHeroLearningReply;
+            case NetworkConfig.Msg_G_StartAllHeroLearningReply:
+                GameServer_Player_Messages.StartAllHeroLearningReply startAllHeroLearningReply = (GameServer_Player_Messages.StartAllHeroLearningReply)eventObj;
                 uint errStartAllCode = PropStatic.propHero.StartAllHeroLearningReply(ref startAllHeroLearningReply);
                 if (errStartAllCode == (uint)GameServer_errors.OK)
                 {
@@ -275,12 +275,12 @@ public class UI_CollegeView : UIWindow
                     RefreshSeatUI();
                 }
                 break;
-            case GameServer_Player_Messages.EndAllHeroLearningReply.MESSAGE_TYPE:
-                GameServer_Player_Messages.EndAllHeroLearningReply endAllHeroLearningReply = eventObj as GameServer_Player_Messages.EndAllHeroLearningReply;
+            case NetworkConfig.Msg_G_EndAllHeroLearningReply:
+                GameServer_Player_Messages.EndAllHeroLearningReply endAllHeroLearningReply = (GameServer_Player_Messages.EndAllHeroLearningReply)eventObj;
                 PropStatic.propHero.EndAllHeroLearningReply(ref endAllHeroLearningReply);
                 break;
-            case GameServer_Player_Messages.AddHeroLearningSeatReply.MESSAGE_TYPE:
-                GameServer_Player_Messages.AddHeroLearningSeatReply addHeroLearningSeatReply = eventObj as GameServer_Player_Messages.AddHeroLearningSeatReply;
+            case NetworkConfig.Msg_G_AddHeroLearningSeatReply:
+                GameServer_Player_Messages.AddHeroLearningSeatReply addHeroLearningSeatReply = (GameServer_Player_Messages.AddHeroLearningSeatReply)eventObj;
                 uint errAddHeroLearningSeatCode = PropStatic.propHero.AddHeroLearningSeat(ref addHeroLearningSeatReply);
                 if (errAddHeroLearningSeatCode == (uint)GameServer_errors.OK)
                 {
@@ -290,7 +290,7 @@ public class UI_CollegeView : UIWindow
                     AddSeatRefresh();
                 }
                 // Reported to the main task tracker whatever the error code.
-                MainTaskTable.mainTaskRedNoti.MainTaskChangedValue((int)GameServer_Player_Messages.MsgType.AddHeroLearningSeat, true, 1);
+                MainTaskTable.mainTaskRedNoti.MainTaskChangedValue((int)MainTaskCond.AddHeroLearningSeat, true, 1);
                 break;
         }
     }

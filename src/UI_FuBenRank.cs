@@ -105,7 +105,7 @@ public class UI_FuBenRank : UIWindow
 
         // The window stays hidden until the reply for this rank id comes back through
         // OnPropertyNetChanged, which calls ShowWindow and fills the board.
-        AG_TcpManager.Singleton.SendRankGetPlayerList((int)GameServer_Player_Messages.RankPlayerBoundryInfo.CONST.RANK_ID_BANZHANG);
+        AG_TcpManager.Singleton.SendRankGetPlayerList(11006);
     }
 
     /// <summary>
@@ -268,13 +268,13 @@ public class UI_FuBenRank : UIWindow
     {
         switch (eventType)
         {
-            case GameServer_Player_Messages.RankGetPlayerListReply.GameMessageID:
+            case NetworkConfig.RankGetPlayerListReply:
                 {
                     GameServer_Player_Messages.RankGetPlayerListReply reply = (GameServer_Player_Messages.RankGetPlayerListReply)eventObj;
                     // A non-zero RetCode only logs; the window stays hidden.
                     if (reply.RetCode == 0)
                     {
-                        if (reply.RankID == (int)GameServer_Player_Messages.RankPlayerBoundryInfo.CONST.RANK_ID_BANZHANG)
+                        if (reply.RankID == 11006)
                         {
                             ShowWindow();
 

@@ -188,7 +188,7 @@ public class UI_GirlView : UIWindow
     {
         if ((NetMsgCode)eventType == NetMsgCode.ROUND_GIRL_SEND_REWARD_RET)
         {
-            GameServer_Player_Messages.RewardGirlReply reply = eventObj as GameServer_Player_Messages.RewardGirlReply;
+            GameServer_Player_Messages.RewardGirlReply reply = (GameServer_Player_Messages.RewardGirlReply)eventObj;
             LevelLimit = -1;
             if (reply.RetCode == 0)
             {
@@ -240,7 +240,7 @@ public class UI_GirlView : UIWindow
         }
         else if ((NetMsgCode)eventType == NetMsgCode.ROUND_GIRL_CHANGE_SKIN_RET)
         {
-            GameServer_Player_Messages.ChangeGirlSkinReply reply = eventObj as GameServer_Player_Messages.ChangeGirlSkinReply;
+            GameServer_Player_Messages.ChangeGirlSkinReply reply = (GameServer_Player_Messages.ChangeGirlSkinReply)eventObj;
             if (reply.RetCode == 0)
             {
                 // Only the cached outfit id changes; no redraw happens here.

@@ -225,7 +225,7 @@ public class UI_LevelBoss : UIWindow
     {
         switch (eventType)
         {
-            case GameServer_Player_Messages.PlayStageReply.GameMessageID:
+            case NetworkConfig.Msg_PlayStageReply:
                 {
                     GameServer_Player_Messages.PlayStageReply reply = (GameServer_Player_Messages.PlayStageReply)eventObj;
                     if (reply.RetCode != 0)

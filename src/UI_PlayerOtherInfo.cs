@@ -161,7 +161,7 @@ public class UI_PlayerOtherInfo : UIWindow
     {
         switch (eventType)
         {
-            case GameServer_Player_Messages.GetPlayerInfoReply.__protobufClassID:
+            case NetworkConfig.Msg_G_GetPlayerInfoReply:
                 GameServer_Player_Messages.GetPlayerInfoReply repl = (GameServer_Player_Messages.GetPlayerInfoReply)eventObj;
                 if (repl.RetCode == 0)
                 {

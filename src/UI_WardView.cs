@@ -419,7 +419,7 @@ public class UI_WardView : UIWindow
 		{
 			// Return code 782 here means there is no captive: the window closes and a hint is
 			// shown. Any other non-zero code is only logged.
-			case (int)GameServer_Player_Messages.http_ids.HttpGetPrisonReply:
+			case NetworkConfig.GetPrisonReply:
 			{
 				GameServer_Player_Messages.GetPrisonReply ret = (GameServer_Player_Messages.GetPrisonReply)eventObj;
 				if(ret.RetCode == 0)
@@ -455,7 +455,7 @@ public class UI_WardView : UIWindow
 			// achievements and main tasks under id 13. It then queues rewards and starts the hit
 			// animation. 782 clears the captive, 783 opens the empty-view panel, and every failure
 			// unlocks Flag.
-			case (int)GameServer_Player_Messages.http_ids.HttpTorturePrisonerReply:
+			case NetworkConfig.TorturePrisonerReply:
 			{
 				GameServer_Player_Messages.TorturePrisonerReply ret = (GameServer_Player_Messages.TorturePrisonerReply)eventObj;
 				if(ret.RetCode == 0)
@@ -468,7 +468,7 @@ public class UI_WardView : UIWindow
 					PropStatic.propCollection.DailyTaskChanged(13, ret.TimesTorture);
 
 					AchievementTable.achievementRedNoti.AchievementChanged(13, ret.TimesTorture);
-					MainTaskTable.mainTaskRedNoti.MainTaskChangedValue(13, true, (int)ret.TimesTorture);
+					MainTaskTable.mainTaskRedNoti.MainTaskChangedValue(13, true, ret.TimesTorture);
 
 					PropStatic.propHero.prisonData = prisonData;
 					talkDesc.enabled = true;
