@@ -1,13 +1,10 @@
 using FlatBuffers;
-using GameEvent;
 using LoginServer_Player_Messages;
 using System;
 using System.Net.Sockets;
-using Net;
 using UnityEngine;
 using System.Collections.Generic;
 using GameServer_Player_Messages;
-using Hotfire_Common;
 /// <summary>
 /// Owns the single TCP connection for both the login server and the game server. Each Send method
 /// encodes one FlatBuffers request and queues it under a fixed body type. Replies and failures are

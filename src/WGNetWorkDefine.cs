@@ -13,6 +13,11 @@ public delegate void ClientMsgBackDelegate(bool isSuccess, UInt16 bodyType, byte
 /// </summary>
 public delegate void ClientDelegate(bool isSuccess, Exception ex);
 
+/// <summary>
+/// Callback for the end of one send: the body type sent and, when isSuccess is false, the exception.
+/// </summary>
+public delegate void SendMsgBackDelegate(bool isSuccess, UInt16 bodyType, Exception ex);
+
 internal enum ENNetworkRunState
 {
     enNRSNormal = 0,   //    // 正常
