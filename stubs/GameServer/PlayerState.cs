@@ -23,6 +23,7 @@ namespace GameServer
         public ushort VIP;
         public ulong VIPExp;
         public ushort Title;
+        public List<uint> Titles = new List<uint>();
         public ulong Diamond = 100;
         public ulong Money = 10000;
         public ulong Food = 10000;
