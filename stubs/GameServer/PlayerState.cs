@@ -35,20 +35,32 @@ namespace GameServer
         public uint Intimacy;
         public uint GuildID;
         public string GuildName = "";
-        public uint MainLineID = 1;
         public uint StageID = 1;
         public ushort OSType;
         public string OSName = "";
         public string OSVersion = "";
-        public ushort BeginnerStep;
 
         /// <summary>Nicknames other accounts hold: CreatePlayer/PlayerRename with one of them is refused.</summary>
         public HashSet<string> TakenNames = new HashSet<string>();
 
-        public List<HeroState> Heroes = new List<HeroState>();
-        public List<GirlState> Girls = new List<GirlState>();
-        /// <summary>Item id -> amount.</summary>
-        public Dictionary<uint, ulong> Items = new Dictionary<uint, ulong>();
+        // a new player's first hero, consort and bag (ids of src/Resources/TableData: Hero, Girl, Item)
+        public List<HeroState> Heroes = new List<HeroState> { new HeroState { HeroID = 1 } };
+        public List<GirlState> Girls = new List<GirlState> { new GirlState { GirlID = 1 } };
+        /// <summary>Item id -> amount (bag items; resources are the fields above).</summary>
+        public Dictionary<uint, ulong> Items = new Dictionary<uint, ulong> { { 13, 2 }, { 26, 2 } };
+
+        // tasks: main line (MainTask id and progress), daily tasks (DailyTask id -> progress), daily points
+        // and the claimed flags of the DailyTaskDrop rows, achievements (type -> progress)
+        public long MainLineID = 1;
+        public ulong MainLineValue;
+        public Dictionary<uint, ulong> DailyTasks = new Dictionary<uint, ulong> { { 1, 0 }, { 2, 0 }, { 3, 0 } };
+        public ushort DailyPoint;
+        public ushort[] DailyBonus = new ushort[5];
+        public Dictionary<ushort, ulong> Achievements = new Dictionary<ushort, ulong> { { 5, 0 }, { 1, 0 } };
+        /// <summary>VIP reward status per tier (index 0 = tier 1); 1 = claimable.</summary>
+        public ushort[] VIPAwards = new ushort[15];
+        /// <summary>Event hints of the main screen (7 staff dots; 1 = dot, 2 = figure hidden).</summary>
+        public ushort[] EventHints = new ushort[7];
     }
 
     public class HeroState
@@ -56,12 +68,29 @@ namespace GameServer
         public uint HeroID;
         public ushort Level = 1;
         public ulong Exp;
+        public uint RankID = 1;
+        public uint QuaExp;
+        public ulong SkillExp;
+        public ulong Exiled;
+        public uint SkinID;
+        public ulong Attack = 10, Intelligence = 10, Policy = 10, Charm = 10;
+        /// <summary>HeroSkill ids.</summary>
+        public List<uint> Skills = new List<uint> { 1, 3 };
+        /// <summary>Halo ids.</summary>
+        public List<uint> Halo = new List<uint> { 1 };
+        /// <summary>Qualifications id -> level.</summary>
+        public Dictionary<uint, ushort> Qualities = new Dictionary<uint, ushort> { { 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 } };
     }
 
     public class GirlState
     {
         public uint GirlID;
-        public uint Intimacy;
-        public uint Charm;
+        public uint Intimacy = 10;
+        public uint Charm = 10;
+        public ulong SkillExp;
+        public ulong Exiled;
+        public ushort Title;
+        /// <summary>GirlSkill id -> level.</summary>
+        public Dictionary<uint, ushort> Skills = new Dictionary<uint, ushort> { { 1, 1 } };
     }
 }

@@ -66,6 +66,23 @@ namespace GameServer
             return Finish(fbb, CreatePlayerReply.CreateCreatePlayerReply(fbb, ret));
         }
 
+        /// <summary>GetServerTime 0x0202: Unix seconds (PropStatic.serverTime).</summary>
+        [Request(0x0202)]
+        byte[] GetServerTime(ByteBuffer bb, PlayerState p)
+        {
+            FlatBufferBuilder fbb = new FlatBufferBuilder(64);
+            return Finish(fbb, GetServerTimeReply.CreateGetServerTimeReply(fbb, ServerTime: (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds()));
+        }
+
+        /// <summary>GetEventHint 0x03C0: the seven staff dots of UIMain (UIMain.RefreshPlayerUI needs all seven).</summary>
+        [Request(0x03C0)]
+        byte[] GetEventHint(ByteBuffer bb, PlayerState p)
+        {
+            FlatBufferBuilder fbb = new FlatBufferBuilder(64);
+            VectorOffset hints = GetEventHintReply.CreateHintsVector(fbb, p.EventHints);
+            return Finish(fbb, GetEventHintReply.CreateGetEventHintReply(fbb, RetCode: 0, HintsOffset: hints));
+        }
+
         /// <summary>The player record as the client's PropStatic.UpdateUserInfo reads it.</summary>
         public static Offset<PlayerInfo> PlayerInfoOf(FlatBufferBuilder fbb, PlayerState p)
         {
