@@ -12,7 +12,6 @@ namespace GameServer
             int port = args.Length > 0 ? int.Parse(args[0]) : Server.DefaultPort();
             Server server = new Server();
             server.Start(port);
-            Console.WriteLine("[GameServer] listening on 127.0.0.1:" + server.Port + " (Ctrl+C stops)");
             ManualResetEvent quit = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; quit.Set(); };
             quit.WaitOne();
