@@ -10,6 +10,13 @@ public class AchievementTable
 	public Dictionary<int, List<AchievementConfig>> achGroupDic = new Dictionary<int, List<AchievementConfig>>();
 	public List<AchievementConfig> typeList = new List<AchievementConfig>();
 	public static AchievementRedNoti achievementRedNoti = new AchievementRedNoti();
+
+	// Condition types counted by the stage-clear event (UI_LevelFight counts the same event as 5).
+	public enum ConditionType
+	{
+		DailyGuanQiaNum = 5,
+		AchievementGuanQiaNum = 5,
+	}
 	public AchievementTable(){}
 
 	/// <summary>

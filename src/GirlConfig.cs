@@ -31,4 +31,40 @@ public class GirlConfig
     public int BelongLoveAtt;
     //技能灯加成随机数区间上限
     public int SkillLightedUpperlimit;
+	//初始魅力/亲密
+	public int CharmBase;
+	public int IntimacyBase;
+	//描述
+	public int Des1;
+	public int Des2;
+	public int Talk1;
+	//技能及其开启条件
+	public int Skill1;
+	public int Open1;
+	public int Skill2;
+	public int Open2;
+	public int Skill3;
+	public int Open3;
+	public int Skill4;
+	public int Open4;
+	public int Skill5;
+	public int Open5;
+	public int Skill6;
+	public int Open6;
+	//道具格显示
+	public string Icon1;
+	public int ItemSize1;
+	public int ItemSize2;
+	public float ItemX;
+	public float ItemY;
+	//立绘spine
+	public string WifeSpine1;
+	public string WifeSpine2;
+	public float wife1OffsetX;
+	public float wife1OffsetY;
+	public float wife1Scale;
+	public float wife2OffsetX;
+	public float wife2OffsetY;
+	public float wife2Scale;
+	public string Music1;
 }

@@ -583,6 +583,68 @@ public class LangKey
     public static int UIRank_RenQiRank = 556;
     public static int UIRank_RenQiVal = 557;
 
+    // Keys the windows use that had no number; they take a block above the raw IDs used in code.
+    // UI_HeroAttributeAlert
+    public static int UI_Hero_1 = 90001;
+    public static int UI_Hero_2 = 90002;
+    public static int UI_Hero_3 = 90003;
+    public static int UI_Hero_4 = 90004;
+    public static int UI_Hero_34 = 90005;
+    public static int UI_Hero_35 = 90006;
+    public static int UI_Hero_36 = 90007;
+    public static int UI_Hero_37 = 90008;
+    public static int UI_Hero_38 = 90009;
+    public static int UI_Hero_39 = 90010;
+    public static int UI_Hero_41 = 90011;
+    // UI_CollegeView
+    public static int UI_College_1 = 90012;
+    public static int UI_College_13 = 90013;
+    public static int UI_College_14 = 90014;
+    public static int UI_College_17 = 90015;
+    public static int UI_College_18 = 90016;
+    public static int UI_College_19 = 90017;
+    public static int UI_College_20 = 90018;
+    public static int UI_College_28 = 90019;
+    public static int UI_College_29 = 90020;
+    public static int UI_College_30 = 90021;
+    public static int UI_College_31 = 90022;
+    public static int UI_College_32 = 90023;
+    // UI_HeroExiled*
+    public static int Hero_Exiled = 90024;
+    public static int Hero_Exiled_Pro = 90025;
+    public static int Hero_HeroDef_Level = 90026;
+    public static int Hero_Quality = 90027;
+    public static int Hero_Replace_Dec1 = 90028;
+    public static int Hero_Replace_Dec2 = 90029;
+    public static int Hero_Replace_Title = 90030;
+    public static int Hero_Task_Cultivation = 90031;
+    public static int Hero_Total_DEAMA = 90032;
+    public static int Hero_Right_ExiledRes = 90033;
+    public static int Hero_Right_ExiledSurce = 90034;
+    public static int Hero_Right_Reles_dec = 90035;
+    public static int Hero_Exiled_Succeed = 90036;
+    public static int Hero_Recall = 90037;
+    public static int UI_DIAMOND = 90038;
+    // UI_Alliance*
+    public static int UIAliance_MyArea = 90039;
+    public static int UIAliance_MyScore = 90040;
+    public static int UIAliance_RankTitle = 90041;
+    public static int UIAliance_Scroe = 90042;
+    public static int UIAliance_GetOutConfirm = 90043;
+    public static int UIAliance_Score001 = 90044;
+    public static int UIAliance_Score002 = 90045;
+    public static int UIAliance_Score003 = 90046;
+    public static int UIAliance_Score004 = 90047;
+    public static int UIAliance_Score005 = 90048;
+    public static int UIAliance_ED_Item = 90049;
+    public static int UICollectCost = 90050;
+    // UI_YMTemporaryAlert, UI_VisitView
+    public static int UIYM_HPtop = 90051;
+    public static int UI_AdditionTitle = 90052;
+    public static int UI_HP = 90053;
+    public static int UI_NotRemindAgain = 90054;
+    public static int UIVisit_ConfirmStrength = 90055;
+
 }
 
 

@@ -1,0 +1,5 @@
+//门客皮肤表
+public class HeroSkinConfig
+{
+	public int ID;
+}

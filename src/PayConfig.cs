@@ -1,0 +1,9 @@
+//充值表
+public class PayConfig
+{
+	public int ID;
+	public int Rmb;
+	public int ChannelID;
+	public int BaseDiamond;
+	public string GoodCode;
+}
