@@ -5,6 +5,10 @@ using Xunit;
 
 // TableManager.LoadBase as StateLogin runs it: a coroutine on the main behaviour, driven by frames, reading
 // Resources/TableData (copied beside the tests); then the lookups each kind of table offers.
+// Alone, because the parse test resets the engine (its Resources cache) and rewrites a data file.
+[CollectionDefinition("TableData", DisableParallelization = true)]
+public class TableDataCollection { }
+
 [Collection("TableData")]
 public class TablesLoadTests
 {
@@ -90,6 +94,7 @@ public class TablesLoadTests
         Application.logMessageReceived += onLog;
         try
         {
+            PlayerLoop.Reset();     // drops Resources' cached TextAssets
             File.WriteAllText(file, "[{\"ID\":1,");
             Assert.Equal(string.Empty, LoadBase());
         }
@@ -97,6 +102,7 @@ public class TablesLoadTests
         {
             Application.logMessageReceived -= onLog;
             File.WriteAllText(file, saved);
+            PlayerLoop.Reset();
         }
         Assert.NotNull(logged);
         Assert.Equal("Connection lost. Please log in again.", TableManager.LangTable.GetLang(892));
