@@ -1,0 +1,176 @@
+// Stand-in for the Unity player: it builds the first scene's objects under the names the code looks up,
+// then runs frames (1/30 s of game time each, paced to the wall clock). MainGame does the rest.
+// Typed commands on standard input stand in for the touch screen, a text dump for the renderer:
+//   click <object path or name>   sends OnClick as NGUI's camera does
+//   type <path or name> <text>    sets a UIInput's value
+//   wait <seconds>                runs frames for that much game time
+//   screen                        prints each visible window, its visible labels, sprites and clickable objects
+//   quit
+// Arguments: --editor starts the scene designer tool (MainGame.m_startInEditor) instead of the login.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+    static readonly string[] Layers = { "LayerCG", "LayerLevel2", "LayerMain", "LayerNPCComm", "LayerNPCDialogue",
+        "LayerFuncOpen", "LayerHighest", "LayerNoviceBoot", "LayerReconection" };
+
+    public static int Main(string[] args)
+    {
+        Console.OutputEncoding = Encoding.UTF8;
+        CreateScene(args.Contains("--editor"));
+
+        var commands = new BlockingCollection<string>();
+        var reader = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.In.ReadLine()) != null) commands.Add(line);
+        }) { IsBackground = true };
+        reader.Start();
+
+        while (!PlayerLoop.QuitRequested)
+        {
+            string cmd;
+            if (commands.TryTake(out cmd))
+            {
+                if (!Run(cmd.Trim())) break;
+            }
+            else PlayerLoop.RunFor(PlayerLoop.FrameTime, true);
+        }
+        return PlayerLoop.ExitCode;
+    }
+
+    /// <summary>The first scene: MainGame with its UI Root, camera, layers, HUD nodes and sound sources.</summary>
+    public static GameObject CreateScene(bool editor = false)
+    {
+        var mainGame = new GameObject("MainGame");
+        var uiRoot = Child(mainGame, "UI Root");
+        uiRoot.AddComponent<UIRoot>();
+        var camera = Child(uiRoot, "2D Camera");
+        camera.AddComponent<Camera>();
+        camera.AddComponent<AudioSource>();
+        foreach (string layer in Layers) Child(uiRoot, layer);
+        foreach (HUDTextManager.HudType type in Enum.GetValues(typeof(HUDTextManager.HudType)))
+        {
+            if (type == HUDTextManager.HudType.Count) continue;
+            Child(Child(uiRoot, "HUDText_" + type), "Node").AddComponent<UIPanel>();
+        }
+        new GameObject("SoundSource").AddComponent<AudioSource>();
+        new GameObject("BGSoundSource").AddComponent<AudioSource>();
+        var main = mainGame.AddComponent<MainGame>();
+        main.m_startInEditor = editor;
+        return mainGame;
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        return go;
+    }
+
+    static bool Run(string cmd)
+    {
+        if (cmd.Length == 0) return true;
+        Console.WriteLine("> " + cmd);
+        string[] parts = cmd.Split(new[] { ' ' }, 2);
+        string arg = parts.Length > 1 ? parts[1].Trim() : "";
+        switch (parts[0])
+        {
+            case "quit":
+                return false;
+            case "wait":
+                PlayerLoop.RunFor(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture), true);
+                break;
+            case "screen":
+                Console.Write(Screen());
+                break;
+            case "click":
+            {
+                var go = FindTarget(arg);
+                if (go == null) Console.WriteLine("no such object: " + arg);
+                else go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                PlayerLoop.Frame();
+                break;
+            }
+            case "type":
+            {
+                int cut = arg.LastIndexOf(' ');
+                string path = cut < 0 ? arg : arg.Substring(0, cut), text = cut < 0 ? "" : arg.Substring(cut + 1);
+                var go = FindTarget(path);
+                var input = go == null ? null : go.GetComponentInChildren<UIInput>();
+                if (input == null) Console.WriteLine("no input: " + path);
+                else input.value = text;
+                PlayerLoop.Frame();
+                break;
+            }
+            default:
+                Console.WriteLine("commands: click <path>, type <path> <text>, wait <s>, screen, quit");
+                break;
+        }
+        return true;
+    }
+
+    /// <summary>The visible windows, top layer first, newest window first.</summary>
+    static IEnumerable<Transform> Windows()
+    {
+        var uiRoot = GameObject.Find("/MainGame/UI Root");
+        if (uiRoot == null) yield break;
+        foreach (string layer in Layers.Reverse())
+        {
+            Transform t = uiRoot.transform.Find(layer);
+            if (t == null || !t.gameObject.activeInHierarchy) continue;
+            for (int i = t.childCount - 1; i >= 0; i--)
+                if (t.GetChild(i).gameObject.activeInHierarchy) yield return t.GetChild(i);
+        }
+    }
+
+    /// <summary>An absolute path, a window-relative path "Window/Child/...", or the name of a visible object.</summary>
+    public static GameObject FindTarget(string path)
+    {
+        if (path.StartsWith("/")) return GameObject.Find(path);
+        string[] names = path.Split('/');
+        foreach (Transform window in Windows())
+            foreach (Transform t in Descendants(window))
+                if (t.name == names[0] && t.gameObject.activeInHierarchy)
+                {
+                    Transform hit = names.Length == 1 ? t : t.Find(string.Join("/", names.Skip(1)));
+                    if (hit != null) return hit.gameObject;
+                }
+        return GameObject.Find(path);
+    }
+
+    static IEnumerable<Transform> Descendants(Transform t)
+    {
+        yield return t;
+        for (int i = 0; i < t.childCount; i++)
+            foreach (Transform d in Descendants(t.GetChild(i))) yield return d;
+    }
+
+    public static string Screen()
+    {
+        var sb = new StringBuilder();
+        foreach (Transform window in Windows())
+        {
+            sb.AppendLine("== " + window.name);
+            foreach (Transform t in Descendants(window))
+            {
+                if (!t.gameObject.activeInHierarchy) continue;
+                var label = t.GetComponent<UILabel>();
+                if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
+                    sb.AppendLine("  " + t.name + ": " + label.text.Replace("\n", " | "));
+                var sprite = t.GetComponent<UISprite>();
+                if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
+                    sb.AppendLine("  " + t.name + " [sprite " + sprite.spriteName + "]");
+                if (t.GetComponent<UIMouseClick>() != null || t.GetComponent<UIButton>() != null)
+                    sb.AppendLine("  [" + t.name + "]");
+            }
+        }
+        return sb.ToString();
+    }
+}
