@@ -39,6 +39,7 @@ namespace UnityEngine
         public void ClearCurves() { }
     }
 
+    [Serializable]
     public sealed class AnimationState
     {
         internal Animation m_Owner;

@@ -19,7 +19,7 @@ namespace UnityEngine
         internal bool m_Destroyed;
         internal bool m_DestroyQueued;
 
-        public Object() { m_InstanceID = s_NextId++; }
+        public Object() { m_InstanceID = System.Threading.Interlocked.Increment(ref s_NextId); }
 
         public virtual string name { get { return m_Name ?? ""; } set { m_Name = value; } }
         public HideFlags hideFlags { get; set; }
@@ -127,7 +127,9 @@ namespace UnityEngine
             foreach (KeyValuePair<Object, Object> kv in map)
             {
                 Component sc = kv.Key as Component;
-                if (sc != null && !(sc is Transform)) CopyFields(sc, kv.Value, map);
+                if (sc == null || sc is Transform) continue;
+                CopyFields(sc, kv.Value, map);
+                if (sc is MonoBehaviour) ((Behaviour)kv.Value).m_Enabled = ((Behaviour)sc).m_Enabled;
             }
             root.m_Name = srcGo.name + "(Clone)";
             Transform rt = root.transform;
@@ -233,6 +235,8 @@ namespace UnityEngine
                 }
                 return na;
             }
+            if (engine && t.IsGenericType && (t.GetGenericTypeDefinition() == typeof(Dictionary<,>) || t.GetGenericTypeDefinition() == typeof(HashSet<>)))
+                return Activator.CreateInstance(t, v);
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
             {
                 IList l = (IList)v, nl = (IList)Activator.CreateInstance(t);
@@ -243,7 +247,7 @@ namespace UnityEngine
                 }
                 return nl;
             }
-            if (!(v is Delegate) && t.IsSerializable && !t.IsGenericType && t.Assembly != typeof(object).Assembly)
+            if (!(v is Delegate) && t.IsDefined(typeof(SerializableAttribute), false) && !t.IsGenericType && t.Assembly != typeof(object).Assembly)
             {
                 object n = CreateInstanceOf(t);
                 for (Type bt = t; bt != null && bt != typeof(object); bt = bt.BaseType)
