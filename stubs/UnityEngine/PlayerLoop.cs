@@ -30,6 +30,10 @@
 // PlayerPrefs.txt. Resources.Load reads <program dir>/Resources; Application.streamingAssetsPath is
 // <program dir>/StreamingAssets.
 //
+// Scene set-up notes: Camera.main is the first enabled Camera on an active object tagged "MainCamera";
+// LayerMask.NameToLayer gives the built-in layers and hands out a free user layer (8..31) to any other name.
+// Messages are found by reflection (private ones too); SendMessage skips inactive objects, as Unity does.
+//
 // Logging: Debug.Log* writes to standard error ("[Log] ...", "[Warning] ...", "[Error] ...") and raises
 // Application.logMessageReceived; an exception thrown by a message or coroutine is logged as Unity does
 // (Debug.LogException) and the loop goes on.
