@@ -103,7 +103,8 @@ public static class Program
                 int cut = arg.LastIndexOf(' ');
                 string path = cut < 0 ? arg : arg.Substring(0, cut), text = cut < 0 ? "" : arg.Substring(cut + 1);
                 var go = FindTarget(path);
-                var input = go == null ? null : go.GetComponentInChildren<UIInput>();
+                UIInput input = null;
+                if (go != null) go.TryGetComponent(out input);
                 if (input == null) Console.WriteLine("no input: " + path);
                 else input.value = text;
                 PlayerLoop.Frame();
@@ -161,13 +162,12 @@ public static class Program
             foreach (Transform t in Descendants(window))
             {
                 if (!t.gameObject.activeInHierarchy) continue;
-                var label = t.GetComponent<UILabel>();
-                if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
+                UILabel label; UISprite sprite; UIMouseClick click; UIButton button;
+                if (t.gameObject.TryGetComponent(out label) && label.enabled && !string.IsNullOrEmpty(label.text))
                     sb.AppendLine("  " + t.name + ": " + label.text.Replace("\n", " | "));
-                var sprite = t.GetComponent<UISprite>();
-                if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
+                if (t.gameObject.TryGetComponent(out sprite) && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
                     sb.AppendLine("  " + t.name + " [sprite " + sprite.spriteName + "]");
-                if (t.GetComponent<UIMouseClick>() != null || t.GetComponent<UIButton>() != null)
+                if (t.gameObject.TryGetComponent(out click) || t.gameObject.TryGetComponent(out button))
                     sb.AppendLine("  [" + t.name + "]");
             }
         }
