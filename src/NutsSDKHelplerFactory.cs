@@ -6,7 +6,11 @@ public class NutsSDKHelplerFactory {
 	public static NutsSDKHelper CreateNutsSDKHelper()
 	{
 		NutsSDKHelper helper =  null;
-		helper = new AndroidNutsSDKHelper ();
+		// Off a device there is no SDK to answer, so the project's own helper stands in.
+		if (Application.platform == RuntimePlatform.Android)
+			helper = new AndroidNutsSDKHelper ();
+		else
+			helper = new NullNutsSDKHelper ();
 		return helper;
 	}
 	#endregion

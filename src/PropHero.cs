@@ -54,7 +54,7 @@ public class PropHero : IPropertyObject
                     if (retMsg.RetCode == 0)
                     {
                         //成就统计数据
-                        AchievementTable.achievementRedNoti.AchievementChanged(2);
+                        AchievementTable.achievementRedNoti.AchievementChanged(2, 1);
                         MainTaskTable.mainTaskRedNoti.MainTaskChangedValue(2, true, 1);
 
                         // The level and experience are written before the result window is built,
@@ -74,7 +74,7 @@ public class PropHero : IPropertyObject
                                 UpdateOneHero(ref hero);
 
                                 //成就统计数据
-                                AchievementTable.achievementRedNoti.AchievementChanged(4);
+                                AchievementTable.achievementRedNoti.AchievementChanged(4, 1);
                                 MainTaskTable.mainTaskRedNoti.MainTaskChangedValue(4, true, 1);
 
                                 UI_HeroGetAlert showBox = UI_HeroGetAlert.LoadSelf();
@@ -911,7 +911,7 @@ public class PropHero : IPropertyObject
             PropStatic.propCollection.DailyTaskChanged(12, 1);
 
             //成就统计数据
-            AchievementTable.achievementRedNoti.AchievementChanged(12);
+            AchievementTable.achievementRedNoti.AchievementChanged(12, 1);
             MainTaskTable.mainTaskRedNoti.MainTaskChangedValue(12, true, 1);
         }
         else if (heros.RetCode == 260)

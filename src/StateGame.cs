@@ -6,6 +6,15 @@ public class StateGame : State
 {
     private static StateGame _instance;
 
+    /// <summary>
+    /// Events StateGame sends under object id 3, which GameMap shares: GameMap closes the loading
+    /// screen on eventBaseInfo (event 0 is GameMap's own map-loaded event).
+    /// </summary>
+    public enum Event
+    {
+        eventBaseInfo = 1,
+    }
+
     public int resourceCount;
 
     private int curNum = 0;
@@ -180,8 +189,8 @@ public class StateGame : State
         MainGame.Singleton.StopAllCoroutines();
         UIManager.Singleton.DestroyManagerUI();
 
-        NGUITools.DestroyChildren(UIManager.Singleton.m_layerInfo[(int)UIManager.DisplayLayer.LAYER_NORMAL].m_trans);
-        NGUITools.DestroyChildren(UIManager.Singleton.m_layerInfo[(int)UIManager.DisplayLayer.LAYER_FULLSCREEN].m_trans);
+        NGUITools.DestroyChildren(UIManager.Singleton.m_layerInfo[(int)UIManager.LayerID.main].m_trans);
+        NGUITools.DestroyChildren(UIManager.Singleton.m_layerInfo[(int)UIManager.LayerID.level2].m_trans);
 
         base.OnExit();
 
@@ -199,7 +208,7 @@ public class StateGame : State
             if (Mathf.Abs(x) > 0.00001f || Mathf.Abs(y) > 0.00001f)
             {
                 ActorAICmd.ms_moveJoystickSource = ActorAICmd.JoystickSource.joystick;
-                if (ActorAICmd.ms_joyStickState == ActorAICmd.JoystickState.enNone)
+                if (ActorAICmd.ms_joyStickState == ActorAICmd.JoystickState.enIdle)
                 {
                     ActorAICmd.ms_joyStickState = ActorAICmd.JoystickState.enStartTouch;
                 }

@@ -277,7 +277,7 @@ public class StateLogin : State
     {
         //判断参数
         BaseNetResInterface.ENRequestAppConfig type = (BaseNetResInterface.ENRequestAppConfig)param;
-        if (type == BaseNetResInterface.ENRequestAppConfig.RequestAppConfigSuccess)
+        if (type == BaseNetResInterface.ENRequestAppConfig.enSuccess)
         {
             UpdateProgress(0.07f);
             Debug.Log("AppConfig Loading Success...");
@@ -447,7 +447,7 @@ public class StateLogin : State
     public static void AccountLogoutCallBack(object param)
     {
         BaseSDKInterface.ENAccountLogoutType type = (BaseSDKInterface.ENAccountLogoutType)param;
-        if (type == BaseSDKInterface.ENAccountLogoutType.AccountLogoutStateSuccess)
+        if (type == BaseSDKInterface.ENAccountLogoutType.enAccountLogoutSuccess)
         {
             PlatformSDKManager.Log("账号注销成功");
         }
@@ -469,7 +469,7 @@ public class StateLogin : State
     public static void SwitchAccountCallBack(object param)
     {
         BaseSDKInterface.ENSwitchAccountType type = (BaseSDKInterface.ENSwitchAccountType)param;
-        if (type == BaseSDKInterface.ENSwitchAccountType.SwitchAccountStateSuccess)
+        if (type == BaseSDKInterface.ENSwitchAccountType.enSwitchAccountSuccess)
         {
 
             PlatformSDKManager.Log("切换账号成功");

@@ -7,7 +7,7 @@ using System.Text;
 /// Format, one entry a line:
 ///   [Section]        starts a section
 ///   Name=Value       stored under "/Name" before any section, else under "/Section/Name"
-///   # ... or // ...  comment
+///   # ..., ; ... or // ...  comment
 /// Names and values are trimmed; blank lines and lines without '=' are skipped.
 /// </summary>
 public static class TinyConfig
@@ -23,7 +23,7 @@ public static class TinyConfig
             while ((line = sr.ReadLine()) != null)
             {
                 line = line.Trim();
-                if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("//"))
+                if (line.Length == 0 || line.StartsWith("#") || line.StartsWith(";") || line.StartsWith("//"))
                 {
                     continue;
                 }
