@@ -83,7 +83,7 @@ public class PropGirl : IPropertyObject
     public PropGirl()
     {
         // Registers for player girl property events so replies arrive in OnNetPropertyChanged.
-        PropertyNotifyManager.Singleton.RegisterReceiver((int)PropertyObjectID.ENUM.PROP_PLAYERGIRL, OnNetPropertyChanged);
+        PropertyNotifyManager.Singleton.RegisterReceiver((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
     }
 
     /// <summary>
@@ -115,7 +115,7 @@ public class PropGirl : IPropertyObject
     {
         switch (eventType)
         {
-            case (int)PropertyPlayerGirl_Net_Change.REC_GET_PLAYERALLGIRL:
+            case NetworkConfig.GetPlayerAllGirlReply:
                 {
                     GetPlayerAllGirlReply reply = (GetPlayerAllGirlReply)eventObj;
 
@@ -206,7 +206,7 @@ public class PropGirl : IPropertyObject
 
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REC_GET_EXILEDGIRL:
+            case NetworkConfig.GetExiledGirlReply:
                 {
                     GetExiledGirlReply reply = (GetExiledGirlReply)eventObj;
                     if (reply.RetCode == 0)
@@ -229,7 +229,7 @@ public class PropGirl : IPropertyObject
                     }
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REC_EXILE_GIRL:
+            case NetworkConfig.ExileGirlReply:
                 {
                     ExileGirlReply reply = (ExileGirlReply) eventObj;
                     if (reply.RetCode == 0)
@@ -274,7 +274,7 @@ public class PropGirl : IPropertyObject
                     }
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REC_RECALL_GIRL:
+            case NetworkConfig.RecallGirlReply:
                 {
                     RecallGirlReply reply = (RecallGirlReply) eventObj;
                     if (reply.RetCode == 0)
@@ -332,7 +332,7 @@ public class PropGirl : IPropertyObject
                     }
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REC_ADD_EXILESEAT:
+            case NetworkConfig.AddGirlExileSeatReply:
                 {
                     AddGirlExileSeatReply reply = (AddGirlExileSeatReply) eventObj;
                     if (reply.RetCode == 0)
@@ -379,7 +379,7 @@ public class PropGirl : IPropertyObject
                     }
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REC_GET_GIRLOPERATION:
+            case NetworkConfig.GetGirlOperationReply:
                 {
                     GetGirlOperationReply replay = (GetGirlOperationReply) eventObj;
                     if (replay.RetCode == 0)
@@ -399,7 +399,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
 
-            case (int)PropertyPlayerGirl_Net_Change.REC_GET_ALLBABYCHILD:
+            case NetworkConfig.GetPlayerAllBabyChildReply:
                 {
                     GetPlayerAllBabyChildReply replay = (GetPlayerAllBabyChildReply) eventObj;
                     if (replay.RetCode == 0)
@@ -470,7 +470,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
 
-            case (int)PropertyPlayerGirl_Net_Change.REP_ADD_CHILDSEAT:
+            case NetworkConfig.AddChildSeatReply:
                 {
                     AddChildSeatReply reply = (AddChildSeatReply) eventObj;
                     if (reply.RetCode == 0)
@@ -506,7 +506,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //改名
-            case (int)PropertyPlayerGirl_Net_Change.REP_CHANGE_CHILDNAME:
+            case NetworkConfig.ChangeChildNameReply:
                 {
                     ChangeChildNameReply reply = (ChangeChildNameReply) eventObj;
                     if (reply.RetCode == 0)
@@ -546,7 +546,7 @@ public class PropGirl : IPropertyObject
                 break;
 
             //培训子女
-            case (int)PropertyPlayerGirl_Net_Change.REP_TRAINCHILD:
+            case NetworkConfig.TrainChildReply:
                 {
                     TrainChildReply reply = (TrainChildReply) eventObj;
                     if (reply.RetCode == 0)
@@ -624,7 +624,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //还原子女培训次数
-            case (int)PropertyPlayerGirl_Net_Change.REP_RECOVERYCHILD:
+            case NetworkConfig.RecoveryChildOperationReply:
                 {
                     RecoveryChildOperationReply reply = (RecoveryChildOperationReply) eventObj;
                     if (reply.RetCode == 0)
@@ -665,7 +665,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //子女参加科举考试
-            case (int)PropertyPlayerGirl_Net_Change.REP_TESTCHILD:
+            case NetworkConfig.TestChildReply:
                 {
                     GameServer_Player_Messages.TestChildReply reply = (GameServer_Player_Messages.TestChildReply) eventObj;
                     if (reply.RetCode == 0)
@@ -696,7 +696,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //获取自己家里子女
-            case (int)PropertyPlayerGirl_Net_Change.REC_GET_PLAYERALLADULTCHILD:
+            case NetworkConfig.GetPlayerAllAdultChildReply:
                 {
                     GetPlayerAllAdultChildReply reply = (GetPlayerAllAdultChildReply) eventObj;
                     if (reply.RetCode == 0)
@@ -734,7 +734,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //提亲列表
-            case (int)PropertyPlayerGirl_Net_Change.REP_GETPROPOSAL:
+            case NetworkConfig.GetProposalReply:
                 {
                     GetProposalReply reply = (GetProposalReply) eventObj;
                     if (reply.RetCode == 0)
@@ -778,7 +778,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //子女提亲
-            case (int)PropertyPlayerGirl_Net_Change.REP_PROPOSALREQUEST:
+            case NetworkConfig.ProposalRequestReply:
                 {
                     ProposalRequestReply reply = (ProposalRequestReply) eventObj;
                     if (reply.RetCode == 0)
@@ -830,7 +830,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //提亲求婚拒绝
-            case (int)PropertyPlayerGirl_Net_Change.REP_PROPOSALREJECT:
+            case NetworkConfig.ProposalRejectReply:
                 {
                     ProposalRejectReply reply = (ProposalRejectReply) eventObj;
                     if (reply.RetCode == 0)
@@ -847,7 +847,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //提亲求婚同意
-            case (int)PropertyPlayerGirl_Net_Change.REP_PROPOSALAPPROVE:
+            case NetworkConfig.ProposalApproveReply:
                 {
                     ProposalApproveReply reply = (ProposalApproveReply) eventObj;
                     if (reply.RetCode == 0)
@@ -911,7 +911,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //获取自己家子女成婚通知
-            case (int)PropertyPlayerGirl_Net_Change.REC_GET_WEDDINGNOTIFY:
+            case NetworkConfig.GetWeddingNotifyReply:
                 {
                     GetWeddingNotifyReply reply = (GetWeddingNotifyReply) eventObj;
                     if (reply.RetCode == 0)
@@ -964,7 +964,7 @@ public class PropGirl : IPropertyObject
                     }
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REP_CANCLEPROPOSAL://取消求婚
+            case NetworkConfig.CancelProposalRequestReply://取消求婚
                 {
                     GameServer_Player_Messages.CancelProposalRequestReply reply = (GameServer_Player_Messages.CancelProposalRequestReply)eventObj;
                     if (reply.RetCode == 0)
@@ -1003,7 +1003,7 @@ public class PropGirl : IPropertyObject
                     }
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REC_GET_VISIT_OPERATION:
+            case NetworkConfig.GetVisitOperationReply:
                 {
                     GetVisitOperationReply reply = (GetVisitOperationReply)eventObj;
                     if (reply.RetCode == 0)
@@ -1032,7 +1032,7 @@ public class PropGirl : IPropertyObject
                     }
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REC_INCREASE_VISIT_LUCK:
+            case NetworkConfig.IncreaseVisitLuckReply:
                 {
                     IncreaseVisitLuckReply reply = (IncreaseVisitLuckReply)eventObj;
                     if (reply.RetCode == 0)
@@ -1069,7 +1069,7 @@ public class PropGirl : IPropertyObject
                     }
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REC_VISIT_GIRL:
+            case NetworkConfig.VisitGirlReply:
                 {
                     VisitGirlReply reply = (VisitGirlReply)eventObj;
                     // The waiting indicator is hidden before the result is checked, so it closes
@@ -1227,7 +1227,7 @@ public class PropGirl : IPropertyObject
                     }
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REP_RECOVERYVISITOPERATION:
+            case NetworkConfig.RecoveryVisitOperationReply:
                 {
                     RecoveryVisitOperationReply reply = (RecoveryVisitOperationReply)eventObj;
                     if (reply.RetCode == 0)
@@ -1263,7 +1263,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //亲家列表
-            case (int)PropertyPlayerGirl_Net_Change.REP_RELATION_GETLIST:
+            case NetworkConfig.RelationGetListReply:
                 {
                     RelationGetListReply replay = (RelationGetListReply) eventObj;
                     if (replay.RetCode == 0)
@@ -1406,7 +1406,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //查询来访
-            case (int)PropertyPlayerGirl_Net_Change.REP_RELATION_GETVISITLIST:
+            case NetworkConfig.RelationGetVisitListReply:
                 {
                     RelationGetVisitListReply replay = (RelationGetVisitListReply)eventObj;
                     if (replay.RetCode == 0)
@@ -1438,7 +1438,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //派女儿打听
-            case (int)PropertyPlayerGirl_Net_Change.REP_RELATION_CHILD_VISIT:
+            case NetworkConfig.RelationChildVisitReply:
                 {
                     RelationChildVisitReply replay = (RelationChildVisitReply)eventObj;
                     if (replay.RetCode == 0 )
@@ -1456,7 +1456,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //拒绝访问（来访联姻 亲家招待）
-            case (int)PropertyPlayerGirl_Net_Change.REP_RELATION_CHILD_REJECT:
+            case NetworkConfig.RelationChildRejectReply:
                 {
                     RelationChildRejectReply replay = (RelationChildRejectReply)eventObj;
                     if (replay.RetCode == 0 )
@@ -1487,7 +1487,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //同意访问（招待亲家）
-            case (int)PropertyPlayerGirl_Net_Change.REP_RELATION_CHILD_APPROVE:
+            case NetworkConfig.RelationChildApproveReply:
                 {
                     RelationChildApproveReply replay = (RelationChildApproveReply)eventObj;
                     if (replay.RetCode == 0 )
@@ -1502,7 +1502,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //撤销访问（来访联姻）
-            case (int)PropertyPlayerGirl_Net_Change.REP_RELATION_CHILD_CANCEL:
+            case NetworkConfig.RelationChildCancelReply:
                 {
                     RelationChildCancelReply replay = (RelationChildCancelReply)eventObj;
                     if (replay.RetCode == 0 )
@@ -1518,7 +1518,7 @@ public class PropGirl : IPropertyObject
                     }
                 }
                 break;
-            case (int)PropertyPlayerGirl_Net_Change.REP_RELATION_GETMAILLIST:
+            case NetworkConfig.RelationGetMailListReply:
                 {
                     RelationGetMailListReply replay = (RelationGetMailListReply)eventObj;
                     if (replay.RetCode == 0 )
@@ -1549,7 +1549,7 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //发送邮件
-            case (int)PropertyPlayerGirl_Net_Change.REP_RELATION_SENDMAIL:
+            case NetworkConfig.RelationSendMailReply:
                 {
                     RelationSendMailReply replay = (RelationSendMailReply)eventObj;
                     if (replay.RetCode == 0 )
@@ -1565,14 +1565,14 @@ public class PropGirl : IPropertyObject
                 }
                 break;
             //7日登陆完成后的返回[玩家获取7日登陆奖励的物品]
-            case (int)PropertyPlayerGirl_Net_Change.REP_SEVEN_DAYS_FINISH:
+            case NetworkConfig.SevenDaysFinishReply:
                 {
                   OnSevenDaysFinishReply(eventObj);
                 }
                 break;
 
             //玩家累积消费返回[累积消费完成获得的物品]
-            case (int)PropertyPlayerGirl_Net_Change.REP_FIRST_CONSUME_FINISH:
+            case NetworkConfig.FirstConsumeFinishReply:
                 {
                     OnFirstConsumeFinishReply(eventObj);
                 }

@@ -22,15 +22,15 @@ public class PropItem:IPropertyObject
 
     public PropItem()
     {
-        PropertyNotifyManager.Singleton.RegisterReceiver((int)ProtoIndex.NET, OnNetPropertyChanged);
+        PropertyNotifyManager.Singleton.RegisterReceiver((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
     }
 
     private void OnNetPropertyChanged(int objectID, int eventType, IPropertyObject obj, System.Object eventObj)
     {
-        switch ((ProtoIndex)eventType)
+        switch (eventType)
         {
             #region 商店
-            case ProtoIndex.PurchaseItemReply:
+            case NetworkConfig.PurchaseItemReply:
                 {
                     PurchaseItemReply reply = (PurchaseItemReply)eventObj;
                     if (reply.RetCode == (int)ErrorCode.Success)
@@ -118,7 +118,7 @@ public class PropItem:IPropertyObject
                     }
                     break;
                 }
-            case ProtoIndex.GetShopReply:
+            case NetworkConfig.GetShopReply:
                 {
                     GetShopReply reply = (GetShopReply)eventObj;
                     ShopData data;
@@ -269,7 +269,7 @@ public class PropItem:IPropertyObject
                     }
                     break;
                 }
-            case ProtoIndex.GetServerTimeReply:
+            case NetworkConfig.Msg_GetServerTimeReply:
                 {
                     GetServerTimeReply reply = (GetServerTimeReply)eventObj;
                     PropStatic.serverTime = reply.ServerTime;
@@ -277,7 +277,7 @@ public class PropItem:IPropertyObject
                 }
             #endregion
             #region 称号
-            case ProtoIndex.TitleItemListReply:
+            case NetworkConfig.TitleItemListReply:
                 {
                     TitleItemListReply reply = (TitleItemListReply)eventObj;
                     for (int i = 0; i < reply.TitleItemLength; i++)
@@ -315,7 +315,7 @@ public class PropItem:IPropertyObject
                 }
             #endregion
             #region 物品
-            case ProtoIndex.GetPlayerAllItemReply:
+            case NetworkConfig.GetPlayerAllItemReply:
                 {
                     GetPlayerAllItemReply reply = (GetPlayerAllItemReply)eventObj;
                     // A full item list replaces the whole bag cache; entries created lazily by
@@ -351,7 +351,7 @@ public class PropItem:IPropertyObject
                 }
             #endregion
             #region 合成
-            case ProtoIndex.ItemSynthesisReply:
+            case NetworkConfig.ItemSynthesisReply:
                 {
                     ItemSynthesisReply reply = (ItemSynthesisReply)eventObj;
                     if (reply.RetCode == (int)ErrorCode.Success)
@@ -398,7 +398,7 @@ public class PropItem:IPropertyObject
                 }
             #endregion
             #region 使用道具
-            case ProtoIndex.ItemUseReply:
+            case NetworkConfig.ItemUseReply:
                 {
                     ItemUseReply reply = (ItemUseReply)eventObj;
                     if (reply.RetCode == (int)ErrorCode.Success)
@@ -558,7 +558,7 @@ public class PropItem:IPropertyObject
                 }
             #endregion
             #region 称号
-            case ProtoIndex.TitleActiveReply:
+            case NetworkConfig.TitleActiveReply:
                 {
                     TitleActiveReply act = (TitleActiveReply)eventObj;
                     if (act.RetCode == (int)ErrorCode.Success)
@@ -620,7 +620,7 @@ public class PropItem:IPropertyObject
                     break;
                 }
 
-            case ProtoIndex.TitleSetReply:
+            case NetworkConfig.TitleSetReply:
                 {
                     TitleSetReply set = (TitleSetReply)eventObj;
                     if (set.RetCode == (int)ErrorCode.Success)
@@ -640,22 +640,22 @@ public class PropItem:IPropertyObject
                     break;
                 }
 
-            case ProtoIndex.PurchaseParcelReply:
+            case NetworkConfig.PurchaseParcelReply:
                 {
                     OnPurchaseParcelReply(eventObj);
                     break;
                 }
-            case ProtoIndex.SevenDaysFinishReply:
+            case NetworkConfig.SevenDaysFinishReply:
                 {
                     OnSevenDaysFinishReply(eventObj);
                     break;
                 }
-            case ProtoIndex.FirstConsumeFinishReply:
+            case NetworkConfig.FirstConsumeFinishReply:
                 {
                     OnFirstConsumeFinishReply(eventObj);
                     break;
                 }
-            case ProtoIndex.ActivityTaskFinishReply:
+            case NetworkConfig.ActivityTaskFinishReply:
                 {
                     OnActivityTaskFinishReply(eventObj);
                     break;
