@@ -1,0 +1,9 @@
+/// <summary>
+/// Achievement types (the shared task condition numbering).
+/// </summary>
+public enum AchievemtntCond
+{
+    Shili = 3,
+    Visit = 10,
+    Marriage = 15,
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// Main task types (the shared task condition numbering).
+/// </summary>
+public enum MainTaskCond
+{
+    SubRolePowerUpgrade = 3,
+    ClickVisitNumber = 10,
+    CompleteMarriageNumber = 15,
+    TrainOwnSon = 16,
+    SubChildrenNumberIncr = 17,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Child training outcomes (TrainChildReply Miracle): GoldMiracle is the rare best result.
+/// </summary>
+public enum MiracleState
+{
+    None = 0,
+    GoldMiracle = 1,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Score kinds of the shops' score lists (GetShopReply Score ScoreID).
+/// </summary>
+public enum ScoreEvent
+{
+    PARTY_SCORE = 1,
+}
