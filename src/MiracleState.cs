@@ -3,6 +3,5 @@
 /// </summary>
 public enum MiracleState
 {
-    None = 0,
     GoldMiracle = 1,
 }
