@@ -83,7 +83,7 @@ public class PropGirl : IPropertyObject
     public PropGirl()
     {
         // Registers for player girl property events so replies arrive in OnNetPropertyChanged.
-        PropertyNotifyManager.Singleton.RegisterReceiver((int)PropertyObjectID.ENUM.PROP_PLAYERGIRL, OnNetPropertyChanged);
+        PropertyNotifyManager.Singleton.RegisterReceiver((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
     }
 
     /// <summary>

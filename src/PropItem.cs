@@ -22,7 +22,7 @@ public class PropItem:IPropertyObject
 
     public PropItem()
     {
-        PropertyNotifyManager.Singleton.RegisterReceiver((int)ProtoIndex.NET, OnNetPropertyChanged);
+        PropertyNotifyManager.Singleton.RegisterReceiver((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
     }
 
     private void OnNetPropertyChanged(int objectID, int eventType, IPropertyObject obj, System.Object eventObj)

@@ -254,7 +254,7 @@ public class UILogin : UIWindow
 		AddChildMouseClickEvent("ChangeServer", OnClickChangeServer);
 		AddChildMouseClickEvent("EnterGame",OnClickEnterGame);
 		AddChildMouseClickEvent("KeFu",OnKeFu);
-		AddPropChangedNotify(ObjectType.LOGIN, OnPropertyChanged);
+		AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
 	}
 	
 	private void OnPropertyChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)

@@ -582,8 +582,8 @@ public class UIMain : UIWindow
     public override void AttachEvent()
     {
         base.AttachEvent();
-        AddPropChangedNotify((int)ObjectID.OBJECT_ID_USER, OnPropertyChanged);   
-        AddPropChangedNotify((int)ObjectID.OBJECT_ID_TASKRED, OnTaskRedChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);   
+        AddPropChangedNotify(21, OnTaskRedChanged);
         // Both IDs go to one handler, which acts only on OBJECT_ID_ACHIE and OBJECT_ID_MAINSTASK.
         // Other IDs change nothing.
         AddPropChangedNotify(22, OnAchievementChanged);
@@ -846,7 +846,7 @@ public class UIMain : UIWindow
 
     private void OnAchievementChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
     {
-        if (objectID == (int)ObjectID.OBJECT_ID_ACHIE)
+        if (objectID == 22)
         {
             // Convert.ToInt32 gives 0 for null, which hides the dot. A value that cannot be
             // converted throws.
@@ -860,7 +860,7 @@ public class UIMain : UIWindow
                 achieveRedPoint.SetActive(false);
             }
         }
-        else if (objectID == (int)ObjectID.OBJECT_ID_MAINSTASK)
+        else if (objectID == 23)
         {
             int mainnum = Convert.ToInt32(eventObj);
             // A positive count switches the main-task button to its active sprites, effect and

@@ -62,7 +62,7 @@ public class UI_ActivityButtons : UIWindow
 	public override void AttachEvent()
 	{
 		base.AttachEvent();
-        AddPropChangedNotify(PropertyID.playerInfo, OnPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
 	}
 
 	private void OnPropertyChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)

@@ -202,7 +202,7 @@ public class UI_ActivityDetail : UIWindow
 	public override void AttachEvent()
 	{
 		base.AttachEvent();
-        AddPropChangedNotify(PropertyID.playerInfo, OnPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
 		AddChildMouseClickEvent ("closeBtn",OnCloseBtn);
 		AddChildMouseClickEvent ("ProgressBtn", OnProgressBtn);
 	}

@@ -120,7 +120,7 @@ public class UI_ActivityMain : UIWindow
 	public override void AttachEvent()
 	{
 		base.AttachEvent();
-        AddPropChangedNotify(PropertyID.playerInfo, OnPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
 		AddChildMouseClickEvent ("backBtn",OnCloseBtn);
 	}
 

@@ -162,7 +162,7 @@ public class UI_ActivityRank : UIWindow {
 
     public override void AttachEvent() {
         base.AttachEvent();
-        this.AddPropChangedNotify((int)PropertyCategory.PC_USER, OnPropertyChanged);
+        this.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
         this.AddChildMouseClickEvent("closeBtn", OnCloseBtn);
     }
 

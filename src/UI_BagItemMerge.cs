@@ -106,7 +106,7 @@ public class UI_BagItemMerge : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify((int)ObjectAtt.ItemChanged, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("Close", OnBackBtn);
         AddChildMouseClickEvent("FuncBtn", OnFuncBtn);
         AddChildMouseClickEvent("SubBtn", OnSubBtn);

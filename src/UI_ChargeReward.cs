@@ -442,7 +442,7 @@ public class UI_ChargeReward : UIWindow {
 
     public override void AttachEvent() {
         base.AttachEvent();
-        this.AddPropChangedNotify((int)PropertyCategory.PC_USER, OnPropertyChanged);
+        this.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
         this.AddChildMouseClickEvent("redcross", OnCloseBtn);
     }
 

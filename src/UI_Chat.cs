@@ -152,7 +152,7 @@ public class UI_Chat : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify((int)ObjectAtt.ItemChanged, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("closeBtn", OnBackBtn);
         AddChildMouseClickEvent("SendBtn", OnSendBtn);
     }

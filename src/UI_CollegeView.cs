@@ -205,7 +205,7 @@ public class UI_CollegeView : UIWindow
     public override void AttachEvent()
     {
         base.AttachEvent();
-        AddPropChangedNotify((int)Net_MsgStaticId.Player, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("backBtn", OnBackBtn);
         AddChildMouseClickEvent("addSeatBtn", OnaddSeatBtn);
         AddChildMouseClickEvent("QuickLearning", OnQuickLearning);

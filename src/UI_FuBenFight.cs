@@ -225,7 +225,7 @@ public class UI_FuBenFight : UIWindow
     /// </summary>
     public override void AttachEvent()
     {
-        AddPropChangedNotify((int)PropertyNotifyManager.ProNotiTypes.NET_MSG, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("Close", OnBackBtn);
         AddChildMouseClickEvent("BattleBtn", OnBattleBtn);
         AddChildMouseClickEvent("SelfIcon", OnSelfIcon);

@@ -190,7 +190,7 @@ public class UI_FuBenMain : UIWindow
         AddChildMouseClickEvent("fightBg", OnFightingBtn);
         AddChildMouseClickEvent("RankBtn", OnRankBtn);
         AddChildMouseClickEvent("ExchangeBtn", OnExchangeBtn);
-        AddPropChangedNotify((int)PropertyNotifyManager.ProNotiTypes.NET_MSG, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
     }
 
     void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)

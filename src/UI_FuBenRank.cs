@@ -257,7 +257,7 @@ public class UI_FuBenRank : UIWindow
         base.AttachEvent();
         AddChildMouseClickEvent("closeBtn", OnCloseBtn);
 
-        AddPropChangedNotify((int)PropsIndex.player, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
     }
 
     /// <summary>

@@ -156,7 +156,7 @@ public class UI_GirlRewardAlert : UIWindow
         base.AttachEvent();
         AddChildMouseClickEvent("closeBtn", OnCloseBtn);
 
-        AddPropChangedNotify((int)EWhichPropertyObject.THE_PLAYER, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
     }
 
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)

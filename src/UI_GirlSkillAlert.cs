@@ -297,7 +297,7 @@ public class UI_GirlSkillAlert : UIWindow
     public override void AttachEvent()
     {
         base.AttachEvent();
-        AddPropChangedNotify((int)EWhichPropertyObject.THE_PLAYER, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("closeBtn", OnCloseBtn);
     }
 

@@ -172,7 +172,7 @@ public class UI_GirlView : UIWindow
     {
         // Server replies for reward and outfit change arrive through this property notification
         // rather than direct callbacks.
-        this.AddPropChangedNotify((int)PropertyType.PROP_TYPE_PLAYER_GIRL_INFO, OnPropertyNetChanged);
+        this.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("backBtn", this.OnBackBtn);
         AddChildMouseClickEvent("JiaoBiao", this.OnRuleBtn);
         AddChildMouseClickEvent("greetingsBtn", this.OnGreetingsBtn);

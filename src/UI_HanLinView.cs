@@ -232,7 +232,7 @@ public class UI_HanLinView : UIWindow
 
     public override void AttachEvent()
     {
-        this.AddPropChangedNotify((int)ClientProperty.NET_PROPERTY, OnNetPropertyChanged);
+        this.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
         AddChildMouseClickEvent("backBtn", OnBackBtn);
         AddChildMouseClickEvent("ruleBtn", OnRuleBtn);
 

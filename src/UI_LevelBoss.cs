@@ -212,7 +212,7 @@ public class UI_LevelBoss : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify((int)PropsIndex.player, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
 
         AddChildMouseClickEvent("Close", OnBackBtn);
         AddChildMouseClickEvent("BattleBtn", OnBattleBtn);

@@ -74,7 +74,7 @@ using UnityEngine;
             {
                 AddChildMouseClickEvent("palaceBtn" + i, OnPalaceBtn);
             }
-            AddPropChangedNotify((uint)PropertyID.RankGetPlayerList, OnNetPropertyChanged);
+            AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
         }
 
         public void OnPalaceBtn(object sender, EventArgs e)

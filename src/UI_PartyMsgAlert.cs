@@ -71,7 +71,7 @@ public class UI_PartyMsgAlert : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify((int)EnID.Player, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("closeBtn", OnBackBtn);
     }
 

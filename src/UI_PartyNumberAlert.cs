@@ -94,7 +94,7 @@ public class UI_PartyNumberAlert : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify((int)EnID.Player, OnNetPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
         AddChildMouseClickEvent("closeBtn", OnBackBtn);
         AddChildMouseClickEvent("SearchButton", OnSearchButton);
         AddChildMouseClickEvent("requestBtn", OnrequestBtn);

@@ -96,7 +96,7 @@ public class UI_PartyRankAlert : UIWindow
     public override void AttachEvent()
     {
         AddChildMouseClickEvent("closeBtn", OnBackBtn);
-        AddPropChangedNotify((int)EnID.Player, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
     }
 
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)

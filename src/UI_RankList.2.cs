@@ -478,7 +478,7 @@ public partial class UI_RankList
         base.AttachEvent();
         AddChildMouseClickEvent("closeBtn", OnCloseBtn);
         AddChildMouseClickEvent("MoBaiBtn", OnMoBaiBtn);
-        AddPropChangedNotify((int)PropertyChg.ePropertyNetChanged, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
     }
     /// <summary>
     /// 膜拜按钮回调

@@ -94,7 +94,7 @@ public class UI_RewardPreView : UIWindow
         {
             _instance = UIManager.Singleton.LoadUI<UI_RewardPreView>(
                 "Prefabs/UI/TaskReward/UI_RewardPreView.prefab",
-                isCacheMaxCountReduce: false);
+                needManage: false);
         }
         _instance.index = index;
         _instance.RefreshUI();

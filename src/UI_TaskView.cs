@@ -378,7 +378,7 @@ public class UI_TaskView : UIWindow
         {
             _instance = UIManager.Singleton.LoadUI<UI_TaskView>(
                 "Prefabs/UI/TaskReward/UI_TaskView.prefab", 
-                isCacheMaxCountReduce: false);
+                needManage: false);
         }
 
         // Always asks the server for fresh data, even when the window is reused. The list is

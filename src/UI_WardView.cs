@@ -403,7 +403,7 @@ public class UI_WardView : UIWindow
 
 	public override void AttachEvent()
 	{ 
-		AddPropChangedNotify((int)eProp.HEROINFO,  new PropertyNotifyManager.OnPropertyChanged(OnPropertyNetChanged));
+		AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI,  new PropertyNotifyManager.OnPropertyChanged(OnPropertyNetChanged));
 
 		AddChildMouseClickEvent("backBtn",new EventHandler<EventArgs>(OnBackBtn));
 		AddChildMouseClickEvent("OneTouch",new EventHandler<EventArgs>(OnOneTouch));

@@ -117,7 +117,7 @@ public class UI_YMRankListAlert : UIWindow
     public override void AttachEvent()
     {
         AddChildMouseClickEvent("closeBtn", OnBackBtn);
-        AddPropChangedNotify((int)ClientPropType.ClientPropType_HeadMessage, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
     }
     /// <summary>
     /// 数据服务器 回来 
