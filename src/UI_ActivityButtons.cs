@@ -72,20 +72,20 @@ public class UI_ActivityButtons : UIWindow
 		case 12289:
 			OnActivityGetListReply(eventObj);
 			break;
-		case NguiUtil.Prop_OnActivityTaskGetInfoReply:
+		case NetworkConfig.ActivityTaskGetInfoReply:
 			OnActivityTaskGetInfoReply(eventObj);
 			break;
 
-		case NguiUtil.Prop_OnSevenDaysGetInfoReply:
+		case NetworkConfig.SevenDaysGetInfoReply:
 			OnSevenDaysGetInfoReply(eventObj);
 			break;
-		case NguiUtil.Prop_OnFirstConsumeGetInfoReply:
+		case NetworkConfig.FirstConsumeGetInfoReply:
 			OnFirstConsumeGetInfoReply(eventObj);
 			break;
-		case NguiUtil.Prop_OnFirstConsumeFinishReply:
+		case NetworkConfig.FirstConsumeFinishReply:
 			OnFirstConsumeFinishReply(eventObj);
 			break;
-		case NguiUtil.Prop_OnNotifyRecharge:
+		case NetworkConfig.NotifyRecharge:
 			OnNotifyRecharge(eventObj);
 			break;
 		}

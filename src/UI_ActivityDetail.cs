@@ -209,7 +209,7 @@ public class UI_ActivityDetail : UIWindow
 
 	private void OnPropertyChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
 	{
-		if(eventType != NguiUtil.Prop_OnActivityTaskFinishReply)
+		if(eventType != NetworkConfig.ActivityTaskFinishReply)
 		{
 			return;
 		}

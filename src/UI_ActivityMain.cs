@@ -130,7 +130,7 @@ public class UI_ActivityMain : UIWindow
 	{
 		switch (eventType) 
 		{
-		case NguiUtil.Prop_OnActivityTaskGetInfoReply:
+		case NetworkConfig.ActivityTaskGetInfoReply:
 			{
 				reply = (GameServer_Player_Messages.ActivityTaskGetInfoReply)eventObj;
 

@@ -112,7 +112,7 @@ public class UI_AllianceBossRank : UIWindow
 	void OnPropertyNetChanged (int objectID, int eventType, IPropertyObject objj, object eventObj)
 	{
 		switch (eventType) {
-		case ProtocalManager.GetGuildBossRankReply: 
+		case NetworkConfig.GetGuildBossRankReply: 
 			{
 				var msg = (GameServer_Player_Messages.GetGuildBossRankReply)eventObj;
 				// Shown here rather than at load time, so the player never sees an empty table.

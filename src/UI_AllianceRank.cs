@@ -321,9 +321,9 @@ public class UI_AllianceRank : UIWindow
 
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, System.Object eventObj)
     {
-        switch ((PropertyGameServerEvenType)eventType)
+        switch (eventType)
         {
-            case PropertyGameServerEvenType.EventTypeRankGetGuildListReply:
+            case NetworkConfig.RankGetGuildListReply:
                 {
                     var reply = (GameServer_Player_Messages.RankGetGuildListReply)eventObj;
 

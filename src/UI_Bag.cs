@@ -526,7 +526,7 @@ public class UI_Bag : UIWindow
     {
         switch (eventType)
         {
-            case (int)GameServer_Player_Messages.MessageID.MID_PlayerRename_Reply:
+            case (int)NetworkConfig.PlayerRenameReply:
                 {
                     GameServer_Player_Messages.PlayerRenameReply reply = (GameServer_Player_Messages.PlayerRenameReply)eventObj;
                     if (reply.RetCode == 0)

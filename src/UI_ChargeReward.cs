@@ -447,14 +447,14 @@ public class UI_ChargeReward : UIWindow {
     }
 
     private void OnPropertyChanged(int objectID, int eventType, IPropertyObject obj, object eventObj) {
-        switch ((ePlayerEvent)eventType) {
-            case ePlayerEvent.ePlayerEvent_ActivityTaskGetInfoReply:
+        switch (eventType) {
+            case NetworkConfig.ActivityTaskGetInfoReply:
                 OnActivityTaskGetInfoReply(eventObj);
                 break;
-            case ePlayerEvent.ePlayerEvent_ActivityTaskFinishReply:
+            case NetworkConfig.ActivityTaskFinishReply:
                 OnActivityTaskFinishReply(eventObj);
                 break;
-            case ePlayerEvent.ePlayerEvent_NotifyRecharge:
+            case NetworkConfig.NotifyRecharge:
                 OnNotifyRecharge();
                 break;
             default:

@@ -239,7 +239,7 @@ public class UI_FuBenFight : UIWindow
     {
         switch (eventType)
         {
-            case (int)MSG_ID.MSG_RankGetPlayerList_Reply:
+            case (int)NetworkConfig.RankGetPlayerListReply:
                 {
                     RankGetPlayerListReply reply = (RankGetPlayerListReply)eventObj;
                     // Old rows are removed first so each reply replaces the list rather than
@@ -266,7 +266,7 @@ public class UI_FuBenFight : UIWindow
                     scrollView.RestrictWithinBounds(true);
                 }
                 break;
-            case (int)MSG_ID.MSG_AttackBoss_Reply:
+            case (int)NetworkConfig.Msg_AttackBossReply:
                 {
                     AttackBossReply reply = (AttackBossReply)eventObj;
                     if (reply.RetCode != (uint)MSGCode.SUCCESS)

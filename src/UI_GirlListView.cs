@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using GameServer;
-using GameCmd;
 using System;
 
 public class UI_GirlListView : UIWindow {
@@ -251,7 +250,7 @@ public class UI_GirlListView : UIWindow {
 	
 	private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, System.Object eventObj){
 		switch (eventType) {
-		case (int)GameCmd.S2CCmdDefine.TagS2CCmdDefine_ApproachesGirlReply:
+		case (int)NetworkConfig.ApproachesGirlReply:
 			GameServer_Player_Messages.ApproachesGirlReply reply = (GameServer_Player_Messages.ApproachesGirlReply)eventObj;
 			// Reset on every reply, success or failure, so the visit button unlocks and stale
 			// results from an earlier visit are not shown.
@@ -369,7 +368,7 @@ public class UI_GirlListView : UIWindow {
 			}
 			RefreshBottom();
 			break;
-		case (int)S2CCmdDefine.TagS2CCmdDefine_RecoveryGirlOperationReply:
+		case (int)NetworkConfig.RecoveryGirlOperationReply:
 			GameServer_Player_Messages.RecoveryGirlOperationReply r = (GameServer_Player_Messages.RecoveryGirlOperationReply)eventObj;
 			
 			if(r.OperationInfo.HasValue){
@@ -385,7 +384,7 @@ public class UI_GirlListView : UIWindow {
 			RefreshBottom();
 			break;
 			
-		case (int)S2CCmdDefine.TagS2CCmdDefine_ChangeGirlTitleReply:
+		case (int)NetworkConfig.ChangeGirlTitleReply:
 			GameServer_Player_Messages.ChangeGirlTitleReply c = (GameServer_Player_Messages.ChangeGirlTitleReply)eventObj;
 			
 			if(c.RetCode == 0){

@@ -161,11 +161,11 @@ public class UI_GirlRewardAlert : UIWindow
 
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
     {
-        switch ((EPropertyNotifyEvent)eventType)
+        switch (eventType)
         {
             // On success, the item, girl, hero and player states from the reply are applied first,
             // before any view is refreshed, so the refreshes read the new values.
-            case EPropertyNotifyEvent.eRewardItemGirlReply:
+            case NetworkConfig.RewardItemGirlReply:
                 {
                     RewardItemGirlReply reply = (GameServer_Player_Messages.RewardItemGirlReply)eventObj;
                     if (reply.RetCode == (uint)RetNews.Arg.Disable_None)

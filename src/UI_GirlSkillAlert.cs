@@ -303,9 +303,9 @@ public class UI_GirlSkillAlert : UIWindow
 
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
     {
-        switch ((EPropertyNotifyEvent)eventType)
+        switch (eventType)
         {
-            case EPropertyNotifyEvent.eUpgradeGirlSkillReply:
+            case NetworkConfig.UpgradeGirlSkillReply:
                 {
                     UpgradeGirlSkillReply reply = (GameServer_Player_Messages.UpgradeGirlSkillReply)eventObj;
                     if (reply.RetCode == (uint)RetNews.Arg.Disable_None)

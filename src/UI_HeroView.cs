@@ -1001,7 +1001,7 @@ public class UI_HeroView : UIWindow
         switch (eventType)
         {
             //请求升级英雄等级返回（SCUpgradeHeroLevelReply）
-            case (int)MessageID.SCUpgradeHeroLevelReply:
+            case (int)NetworkConfig.Msg_G_UpgradeHeroLevelReply:
                 {
                     var reply = (UpgradeHeroLevelReply)eventObj;
                     uint result = PropStatic.propHero.UpgradeHeroLevel(ref reply);
@@ -1050,7 +1050,7 @@ public class UI_HeroView : UIWindow
                 }
                 break;
             //请求升级英雄品阶返回（SCUpgradeHeroRankReply）
-            case (int)MessageID.SCUpgradeHeroRankReply:
+            case (int)NetworkConfig.Msg_G_UpgradeHeroRankReply:
                 {
                     var reply = (UpgradeHeroRankReply)eventObj;
                     int rankID = heroData.RankID;
@@ -1073,7 +1073,7 @@ public class UI_HeroView : UIWindow
                 }
                 break;
             //请求升级英雄技能返回（SCUpgradeHeroSkillReply）
-            case (int)MessageID.SCUpgradeHeroSkillReply:
+            case (int)NetworkConfig.Msg_G_UpgradeHeroSkillReply:
                 {
                     var reply = (UpgradeHeroSkillReply)eventObj;
                     uint result = PropStatic.propHero.UpgradeHeroSkill(ref reply);
@@ -1091,7 +1091,7 @@ public class UI_HeroView : UIWindow
                 }
                 break;
             //请求升级英雄资质返回（SCUpgradeHeroQuaReply）
-            case (int)MessageID.SCUpgradeHeroQuaReply:
+            case (int)NetworkConfig.Msg_G_UpgradeHeroQuaReply:
                 {
                     var reply = (UpgradeHeroQuaReply)eventObj;
                     uint result = PropStatic.propHero.UpgradeHeroQua(ref reply);
@@ -1134,7 +1134,7 @@ public class UI_HeroView : UIWindow
                 }
                 break;
             //请求升级英雄光环返回（SCUpgradeHeroHaloReply）
-            case (int)MessageID.SCUpgradeHeroHaloReply:
+            case (int)NetworkConfig.Msg_G_UpgradeHeroHaloReply:
                 {
                     var reply = (UpgradeHeroHaloReply)eventObj;
                     uint result = PropStatic.propHero.UpgradeHeroHalo(ref reply);
@@ -1154,7 +1154,7 @@ public class UI_HeroView : UIWindow
                     }
                 }
                 break;
-            case (int)MessageID.SCChangeHeroSkinReply:
+            case (int)NetworkConfig.Msg_G_ChangeHeroSkinReply:
                 {
                     var cReply = (ChangeHeroSkinReply)eventObj;
                     uint cResult = PropStatic.propHero.ChangeHeroSkin(ref cReply);

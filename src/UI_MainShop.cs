@@ -129,22 +129,22 @@ public class UI_MainShop : UIWindow
     {
         switch (eventType)
         {
-            case (int)Event_Response_MessageCode.eResponseMessageCode_GET_SHOP://5632
+            case (int)NetworkConfig.GetShopReply://5632
                 {
                     this.OnGetShopReplyReply(eventObj);
                 }
                 break;
-            case (int)Event_Response_MessageCode.eResponseMessageCode_GET_SHOP_PARCEL://5634
+            case (int)NetworkConfig.GetShopParcelReply://5634
                 {
                     this.OnGetShopParcelReply(eventObj);
                 }
                 break;
-            case (int)Event_Response_MessageCode.eResponseMessageCode_PURCHASE_ITEM://5633
+            case (int)NetworkConfig.PurchaseItemReply://5633
                 {
                     OnPurchaseItemReply(eventObj);
                 }
                 break;
-            case (int)Event_Response_MessageCode.eResponseMessageCode_PURCHASE_PARCEL:
+            case (int)NetworkConfig.PurchaseParcelReply:
                 {
                     OnPurchaseParcelReply(eventObj);
                 }

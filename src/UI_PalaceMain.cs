@@ -88,9 +88,9 @@ using UnityEngine;
 
         private void OnNetPropertyChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
         {
-            switch ((PropertyID)eventType)
+            switch (eventType)
             {
-                case PropertyID.REPLY_RankGetPlayerList:
+                case NetworkConfig.RankGetPlayerListReply:
                     RankGetPlayerListReply rankGetPlayerListReply = (RankGetPlayerListReply)eventObj;
                     if (rankGetPlayerListReply.RetCode == 0)
                     {
@@ -108,7 +108,7 @@ using UnityEngine;
                         Debug.LogError("RankGetPlayerListReply Error: " + rankGetPlayerListReply.RetCode);
                     }
                     break;
-                case PropertyID.REPLY_PalaceGetList:
+                case NetworkConfig.PalaceGetListReply:
                     PalaceGetListReply pg = (PalaceGetListReply)eventObj;
                     if (pg.RetCode == 0)
                     {
@@ -125,7 +125,7 @@ using UnityEngine;
                         Debug.LogError("PalaceGetListReply Error: " + pg.RetCode);
                     }
                     break;
-                case PropertyID.REPLY_PalaceWorship:
+                case NetworkConfig.PalaceWorshipReply:
                     PalaceWorshipReply pw = (PalaceWorshipReply)eventObj;
                     if (pw.RetCode == 0)
                     {
@@ -149,7 +149,7 @@ using UnityEngine;
                         Debug.LogError("PalaceWorshipRepl Error: " + pw.RetCode);
                     }
                     break;
-                case PropertyID.REPLY_GetPlayerInfo:
+                case NetworkConfig.Msg_G_GetPlayerInfoReply:
                     GetPlayerInfoReply fg = (GetPlayerInfoReply)eventObj;
                     if (fg.RetCode == 0)
                     {

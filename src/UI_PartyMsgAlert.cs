@@ -84,7 +84,7 @@ public class UI_PartyMsgAlert : UIWindow
     {
         switch (eventType)
         {
-            case (int)CMD_GPC.PartyGetRecordReply:
+            case (int)NetworkConfig.PartyGetRecordReply:
                 {
                     GameServer_Player_Messages.PartyGetRecordReply reply = (GameServer_Player_Messages.PartyGetRecordReply)eventObj;
                 

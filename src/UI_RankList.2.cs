@@ -583,7 +583,7 @@ public partial class UI_RankList
         switch (eventType) {
             // Only a reply for board 11001 shows the window, so the window stays hidden if that
             // board fails or never replies.
-            case (int)tagC2LRuntimeMsg.C2L_Rank_GetPlayerList:
+            case (int)NetworkConfig.RankGetPlayerListReply:
             {
                 GameServer_Player_Messages.RankGetPlayerListReply reply = (GameServer_Player_Messages.RankGetPlayerListReply)eventObj;
 
@@ -636,7 +636,7 @@ public partial class UI_RankList
                 }
                 break;
             }
-            case (int)tagC2LRuntimeMsg.C2L_Rank_Worship:
+            case (int)NetworkConfig.RankWorshipReply:
             {
                 GameServer_Player_Messages.RankWorshipReply reply = (GameServer_Player_Messages.RankWorshipReply)eventObj;
                 // Cleared first so a failed reply never keeps a stale value from an earlier reply.

@@ -126,7 +126,7 @@ public class UI_YMRankListAlert : UIWindow
     {
         switch (eventType)
         {
-            case (int)MessageTypeTR.TR_rankGetPlayerList:
+            case (int)NetworkConfig.RankGetPlayerListReply:
                 RankGetPlayerListReply rankGetPlayerListReply = (RankGetPlayerListReply)eventObj;
                 if (rankGetPlayerListReply.RetCode == 0 && rankGetPlayerListReply.RankID == 11004)
                 {
