@@ -319,9 +319,18 @@ public class UIWindow
         return trans.GetComponent<T>();
     }
 
+    /// <summary>
+    /// Searches parent and all its descendants (UnityUtil.FindChild); a name found nowhere is
+    /// last asked of parent.Find, which under a blank placeholder prefab makes the child.
+    /// </summary>
     public static Transform FindChild(Transform parent, string name)
     {
-        return UnityUtil.FindChild(parent, name);
+        Transform trans = UnityUtil.FindChild(parent, name);
+        if (trans == null)
+        {
+            trans = parent.Find(name);
+        }
+        return trans;
     }
     #endregion
 
