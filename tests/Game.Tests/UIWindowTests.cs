@@ -1,0 +1,78 @@
+using UnityEngine;
+using Xunit;
+
+public class UIWindowTests
+{
+    /// <summary>
+    /// The first scene's objects that UIManager and the click sound look up.
+    /// </summary>
+    static void MakeScene()
+    {
+        if (UIManager.Singleton != null)
+        {
+            return;
+        }
+        GameObject mainGame = new GameObject("MainGame");
+        GameObject uiRoot = new GameObject("UI Root");
+        uiRoot.AddComponent<UIRoot>();
+        uiRoot.transform.SetParent(mainGame.transform, false);
+        GameObject camera = new GameObject("2D Camera");
+        camera.AddComponent<Camera>();
+        camera.AddComponent<AudioSource>();
+        camera.transform.SetParent(uiRoot.transform, false);
+        foreach (string layer in new string[] { "LayerCG", "LayerLevel2", "LayerMain", "LayerNPCComm", "LayerNPCDialogue",
+            "LayerFuncOpen", "LayerHighest", "LayerNoviceBoot", "LayerReconection" })
+        {
+            new GameObject(layer).transform.SetParent(uiRoot.transform, false);
+        }
+        new GameObject("SoundSource").AddComponent<AudioSource>();
+        new GameObject("BGSoundSource").AddComponent<AudioSource>();
+        mainGame.AddComponent<MainGame>();
+    }
+
+    [Fact]
+    public void ClickOnCloseButtonClosesTheWindow()
+    {
+        MakeScene();
+        UISettingKeFu win = UISettingKeFu.LoadSelf();
+        GameObject root = win.WindowRoot;
+        Assert.Same(UIManager.Singleton.GetLayerRoot(UIManager.LayerID.main), root.transform.parent);
+        Assert.Same(win, UIManager.Singleton.GetUIWithoutLoad<UISettingKeFu>());
+
+        win.FindChild("closeBtn").SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+
+        Assert.Null(UISettingKeFu.GetInstance());
+        Assert.Null(win.WindowRoot);
+        Assert.Null(UIManager.Singleton.GetUIWithoutLoad<UISettingKeFu>());
+    }
+
+    [Fact]
+    public void ShownLevel2WindowDestroysTheOtherOnTheSameLayer()
+    {
+        MakeScene();
+        UI_Rule first = UIManager.Singleton.LoadUI<UI_Rule>("Prefabs/UI/UI_Rule.prefab");
+        first.ShowWindow();
+        UI_Rule second = UIManager.Singleton.LoadUI<UI_Rule>("Prefabs/UI/UI_Rule.prefab");
+        second.ShowWindow();
+
+        Assert.Null(first.WindowRoot);
+        Assert.True(second.IsVisiable());
+        second.Destroy();
+    }
+
+    [Fact]
+    public void DestroyedWindowNoLongerReceivesReplies()
+    {
+        MakeScene();
+        int calls = 0;
+        UISettingKeFu win = UISettingKeFu.LoadSelf();
+        PropertyNotifyManager.OnPropertyChanged handler = delegate { calls++; };
+        win.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, handler);
+        win.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, handler);
+        PropertyNotifyManager.Singleton.NotifyChange(2, NetworkConfig.Msg_G_LoginReply, null, null);
+        UISettingKeFu.Cleanup();
+        PropertyNotifyManager.Singleton.NotifyChange(2, NetworkConfig.Msg_G_LoginReply, null, null);
+
+        Assert.Equal(1, calls);
+    }
+}
