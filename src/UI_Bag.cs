@@ -513,7 +513,7 @@ public class UI_Bag : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyEventId.local, OnPropertyNetChanged);
         AddChildMouseClickEvent("backBtn", OnBackBtn);
         AddChildMouseClickEvent("UseBtn", OnUseBtn);
     }
@@ -526,7 +526,7 @@ public class UI_Bag : UIWindow
     {
         switch (eventType)
         {
-            case (int)NetworkConfig.PlayerRenameReply:
+            case NetworkConfig.PlayerRenameReply:
                 {
                     GameServer_Player_Messages.PlayerRenameReply reply = (GameServer_Player_Messages.PlayerRenameReply)eventObj;
                     if (reply.RetCode == 0)
