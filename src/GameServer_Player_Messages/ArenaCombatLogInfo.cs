@@ -16,13 +16,13 @@ public struct ArenaCombatLogInfo : IFlatbufferObject
   public ushort Round { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetUshort(o + __p.bb_pos) : (ushort)0; } }
   public ushort Crit { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetUshort(o + __p.bb_pos) : (ushort)0; } }
   public ulong Damage { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
-  public long HPLeft { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetLong(o + __p.bb_pos) : (long)0; } }
+  public ulong HPLeft { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
 
   public static Offset<ArenaCombatLogInfo> CreateArenaCombatLogInfo(FlatBufferBuilder builder,
       ushort Round = 0,
       ushort Crit = 0,
       ulong Damage = 0,
-      long HPLeft = 0) {
+      ulong HPLeft = 0) {
     builder.StartObject(4);
     ArenaCombatLogInfo.AddHPLeft(builder, HPLeft);
     ArenaCombatLogInfo.AddDamage(builder, Damage);
@@ -35,7 +35,7 @@ public struct ArenaCombatLogInfo : IFlatbufferObject
   public static void AddRound(FlatBufferBuilder builder, ushort Round) { builder.AddUshort(0, Round, 0); }
   public static void AddCrit(FlatBufferBuilder builder, ushort Crit) { builder.AddUshort(1, Crit, 0); }
   public static void AddDamage(FlatBufferBuilder builder, ulong Damage) { builder.AddUlong(2, Damage, 0); }
-  public static void AddHPLeft(FlatBufferBuilder builder, long HPLeft) { builder.AddLong(3, HPLeft, 0); }
+  public static void AddHPLeft(FlatBufferBuilder builder, ulong HPLeft) { builder.AddUlong(3, HPLeft, 0); }
   public static Offset<ArenaCombatLogInfo> EndArenaCombatLogInfo(FlatBufferBuilder builder) {
     int o = builder.EndObject();
     return new Offset<ArenaCombatLogInfo>(o);

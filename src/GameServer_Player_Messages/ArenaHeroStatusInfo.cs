@@ -13,14 +13,14 @@ public struct ArenaHeroStatusInfo : IFlatbufferObject
   public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
   public ArenaHeroStatusInfo __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
-  public long HPLeft { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetLong(o + __p.bb_pos) : (long)0; } }
-  public long HP { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetLong(o + __p.bb_pos) : (long)0; } }
+  public ulong HPLeft { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
+  public ulong HP { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
   public ushort AttackAddtion { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetUshort(o + __p.bb_pos) : (ushort)0; } }
   public ushort SkillAddtion { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetUshort(o + __p.bb_pos) : (ushort)0; } }
 
   public static Offset<ArenaHeroStatusInfo> CreateArenaHeroStatusInfo(FlatBufferBuilder builder,
-      long HPLeft = 0,
-      long HP = 0,
+      ulong HPLeft = 0,
+      ulong HP = 0,
       ushort AttackAddtion = 0,
       ushort SkillAddtion = 0) {
     builder.StartObject(4);
@@ -32,8 +32,8 @@ public struct ArenaHeroStatusInfo : IFlatbufferObject
   }
 
   public static void StartArenaHeroStatusInfo(FlatBufferBuilder builder) { builder.StartObject(4); }
-  public static void AddHPLeft(FlatBufferBuilder builder, long HPLeft) { builder.AddLong(0, HPLeft, 0); }
-  public static void AddHP(FlatBufferBuilder builder, long HP) { builder.AddLong(1, HP, 0); }
+  public static void AddHPLeft(FlatBufferBuilder builder, ulong HPLeft) { builder.AddUlong(0, HPLeft, 0); }
+  public static void AddHP(FlatBufferBuilder builder, ulong HP) { builder.AddUlong(1, HP, 0); }
   public static void AddAttackAddtion(FlatBufferBuilder builder, ushort AttackAddtion) { builder.AddUshort(2, AttackAddtion, 0); }
   public static void AddSkillAddtion(FlatBufferBuilder builder, ushort SkillAddtion) { builder.AddUshort(3, SkillAddtion, 0); }
   public static Offset<ArenaHeroStatusInfo> EndArenaHeroStatusInfo(FlatBufferBuilder builder) {

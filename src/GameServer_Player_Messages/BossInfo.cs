@@ -15,8 +15,8 @@ public struct BossInfo : IFlatbufferObject
 
   public ulong AvailableTime { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
   public uint BossID { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetUint(o + __p.bb_pos) : (uint)0; } }
-  public long HPLeft { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetLong(o + __p.bb_pos) : (long)0; } }
-  public long HP { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetLong(o + __p.bb_pos) : (long)0; } }
+  public ulong HPLeft { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
+  public ulong HP { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
   public uint AvailableHeros(int j) { int o = __p.__offset(12); return o != 0 ? __p.bb.GetUint(__p.__vector(o) + j * 4) : (uint)0; }
   public int AvailableHerosLength { get { int o = __p.__offset(12); return o != 0 ? __p.__vector_len(o) : 0; } }
   public uint Unrecoverable(int j) { int o = __p.__offset(14); return o != 0 ? __p.bb.GetUint(__p.__vector(o) + j * 4) : (uint)0; }
@@ -25,8 +25,8 @@ public struct BossInfo : IFlatbufferObject
   public static Offset<BossInfo> CreateBossInfo(FlatBufferBuilder builder,
       ulong AvailableTime = 0,
       uint BossID = 0,
-      long HPLeft = 0,
-      long HP = 0,
+      ulong HPLeft = 0,
+      ulong HP = 0,
       VectorOffset AvailableHerosOffset = default(VectorOffset),
       VectorOffset UnrecoverableOffset = default(VectorOffset)) {
     builder.StartObject(6);
@@ -42,8 +42,8 @@ public struct BossInfo : IFlatbufferObject
   public static void StartBossInfo(FlatBufferBuilder builder) { builder.StartObject(6); }
   public static void AddAvailableTime(FlatBufferBuilder builder, ulong AvailableTime) { builder.AddUlong(0, AvailableTime, 0); }
   public static void AddBossID(FlatBufferBuilder builder, uint BossID) { builder.AddUint(1, BossID, 0); }
-  public static void AddHPLeft(FlatBufferBuilder builder, long HPLeft) { builder.AddLong(2, HPLeft, 0); }
-  public static void AddHP(FlatBufferBuilder builder, long HP) { builder.AddLong(3, HP, 0); }
+  public static void AddHPLeft(FlatBufferBuilder builder, ulong HPLeft) { builder.AddUlong(2, HPLeft, 0); }
+  public static void AddHP(FlatBufferBuilder builder, ulong HP) { builder.AddUlong(3, HP, 0); }
   public static void AddAvailableHeros(FlatBufferBuilder builder, VectorOffset AvailableHerosOffset) { builder.AddOffset(4, AvailableHerosOffset.Value, 0); }
   public static VectorOffset CreateAvailableHerosVector(FlatBufferBuilder builder, uint[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddUint(data[i]); return builder.EndVector(); }
   public static void StartAvailableHerosVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
