@@ -6,7 +6,7 @@ public class ShopItemData
     /// <summary>
     /// -1 is unlimited.
     /// </summary>
-    public long ItemAmount;             //剩余数量
+    public int ItemAmount;              //剩余数量
     public int Price;                   //价格
     public short Currency;              //货币类型
 }
