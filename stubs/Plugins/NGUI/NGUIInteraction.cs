@@ -142,7 +142,7 @@ public class UIEventListener : MonoBehaviour
 
 public class UIButtonColor : MonoBehaviour
 {
-    bool mIsEnabled = true;
+    [SerializeField] bool mIsEnabled = true;
 
     /// <summary>A disabled button ignores clicks.</summary>
     public virtual bool isEnabled
@@ -157,7 +157,7 @@ public class UIButton : UIButtonColor
     public static UIButton current;
 
     public List<EventDelegate> onClick = new List<EventDelegate>();
-    string mNormalSprite;
+    [SerializeField] string mNormalSprite;
     public string pressedSprite;
 
     /// <summary>The sprite shown in the normal state: setting it shows it on the button's sprite.</summary>
@@ -302,7 +302,7 @@ public class UIInput : MonoBehaviour
     public List<EventDelegate> onChange = new List<EventDelegate>();
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
-    string mValue = "";
+    [SerializeField] string mValue = "";
 
     public string value
     {
@@ -337,7 +337,7 @@ public class UIPopupList : MonoBehaviour
 
     public List<string> items = new List<string>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    string mSelected;
+    [SerializeField] string mSelected;
 
     public string value
     {
@@ -363,7 +363,7 @@ public class UIProgressBar : MonoBehaviour
     public static UIProgressBar current;
 
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    float mValue = 1f;
+    [SerializeField] float mValue = 1f;
 
     public float value
     {

@@ -151,7 +151,7 @@ public class TweenPosition : UITweener
 {
     public Vector3 from;
     public Vector3 to;
-    bool mSet;
+    [SerializeField] bool mSet;
 
     public Vector3 value
     {
@@ -177,7 +177,7 @@ public class TweenScale : UITweener
 {
     public Vector3 from = Vector3.one;
     public Vector3 to = Vector3.one;
-    bool mSet;
+    [SerializeField] bool mSet;
 
     public Vector3 value
     {
@@ -203,7 +203,7 @@ public class TweenRotation : UITweener
 {
     public Vector3 from;
     public Vector3 to;
-    bool mSet;
+    [SerializeField] bool mSet;
 
     public Quaternion value
     {

@@ -1,6 +1,7 @@
 // Stand-in for NGUI's widgets: UIRect, UIWidget, UILabel, UISprite, UITexture, UIAtlas, UIPanel, UIRoot.
 // Nothing is drawn. A widget keeps what the code gives it: a label its text, a sprite its sprite name
 // and atlas, colour/alpha, depth, size and anchors. The Player's text screen reads these values.
+// The state NGUI serializes (a label's text...) is kept in [SerializeField] fields, so clones keep it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -50,7 +51,7 @@ public class UIWidget : UIRect
 
 public class UILabel : UIWidget
 {
-    string mText = "";
+    [SerializeField] string mText = "";
     public int fontSize = 16;
     public Color effectColor = Color.black;
 
@@ -80,7 +81,7 @@ public class UIAtlas : MonoBehaviour
 
 public class UIPanel : UIRect
 {
-    float mAlpha = 1f;
+    [SerializeField] float mAlpha = 1f;
     public int depth;
     public Vector2 clipOffset;
 
