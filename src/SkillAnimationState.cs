@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using MyGame;
 
 /// <summary>
 /// Plays one SkillAnimationClip: fires key callbacks as time passes and keeps one runtime entry per

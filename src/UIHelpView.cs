@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using AppDto;
 
 /// <summary>
 /// 帮助界面

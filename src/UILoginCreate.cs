@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using GameServer_Player_Messages;
-using LS_Messages;
-using AG_Messages;
 using Hash = System.Collections.Hashtable;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 
-using AG_Messages;
-using LS_Messages;
 
 /// <summary>
 /// Server-picker window: recent logins, areas, and the servers of the chosen area. Picking an entry

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using GameFramework;
 using System;
 using System.Collections.Generic;
 using GameServer_Player_Messages;

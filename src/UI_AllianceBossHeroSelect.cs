@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using GameFramework;
 using GameServer_Player_Messages;
 
 /// <summary>

@@ -1,12 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GameMsg;
-using Utils;
-using Assets.Table;
-using Loader;
-using Elements;
-using Audio;
 
 /// <summary>
 /// Main bag window, kept as one shared instance in _instance. Its four tabs switch between the item

@@ -1,10 +1,5 @@
 using UnityEngine;
 using System;
-using Utils;
-using Assets.Table;
-using Loader;
-using Elements;
-using Audio;
 
 /// <summary>
 /// Pop-up that shows one item's name, effect and source, as a single shared instance.

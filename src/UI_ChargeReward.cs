@@ -1,5 +1,4 @@
 using UnityEngine;
-using package;
 using System.Collections.Generic;
 using System;
 

@@ -6,11 +6,8 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Game.PropertyNs.BaseProperty;
 
-using Game.SoundNs;
 
-using Net;
 
 
 public class UI_ChildList : UIWindow

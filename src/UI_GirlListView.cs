@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameServer;
 using System;
 
 public class UI_GirlListView : UIWindow {

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
-using MG;
 using GameServer_Player_Messages;
-using WordsCode;
 
 
 /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using GameServer_Player_Messages;
 using System;
-using MG;
 
 /// <summary>
 /// 红颜选中

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Qarth;
 using System;
 using GameServer_Player_Messages;
 

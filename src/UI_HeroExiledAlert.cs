@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using assets.scripts.proto;
 
 /// <summary>
 /// Hero picker for one seat. Its mode decides whether each row banishes the hero or starts its

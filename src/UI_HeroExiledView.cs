@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Hotfix_LT.Data;
-using PureMVC.Interfaces;
-using Table;
 /// <summary>
 /// Exile screen. Only one instance exists at a time; LoadSelf creates it, Cleanup or OnDestroy
 /// clears the static reference so the next LoadSelf builds a fresh window.

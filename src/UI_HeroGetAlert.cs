@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using PureMVC.Interfaces;
-using Table;
-using Hotfix_LT.Data;
 
 /// <summary>
 /// Popup for a newly obtained hero showing its talent entries. It can hand over to the girl popup

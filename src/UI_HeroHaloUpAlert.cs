@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using Hotfix_LT.Data;
-using PureMVC.Interfaces;
-using Table;
 
 /// <summary>
 /// Aura level-up popup comparing the current level with the next one. It sits on layer level2,

@@ -4,8 +4,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using MyLib;
-using DataTable;
 using ProtoBuf;
 using GameServer_Player_Messages;
 public class UI_HeroView : UIWindow

@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections;
 using GameServer_Player_Messages;
 using System.Collections.Generic;
-using LT.IO;
 
-using BaseClass;
 
 /// <summary>
 /// Battle window that shows both commanders and animates up to 42 squads per side after the server

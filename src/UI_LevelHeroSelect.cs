@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Net.Data;
 
 public class UI_LevelHeroSelect : UIWindow
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Net.Data;
 using System;
 
 public class UI_LevelMain : UIWindow

@@ -4,7 +4,6 @@
 
 using System.Collections.Generic;
 using UnityEngine;
-using Qarth;
 using System;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Folder;
 using GameServer_Player_Messages;
 using System;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Logic;
 using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;

@@ -1,13 +1,5 @@
 using System;
-using AG;
-using Effect;
-using GameData;
-using GameMath;
-using GameObjectPool;
-using GameServer_Hero_Messages;
 using GameServer_Player_Messages;
-using SPELLGame_RU;
-using SPELLGame_RU.WorldObj.logic;
 using UnityEngine;
 
 /// <summary>

@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
-using AG;
-using GameData;
-using GameObjectPool;
-using GameServer_Hero_Messages;
 using GameServer_Player_Messages;
-using GameServer_Task_Messages;
-using SPELLGame_RU.WorldObj.logic;
 using UnityEngine;
 
 /// <summary>

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using System.Security.Cryptography;
 using ProtoBuf;
-using Module.Log;
-using SimpleJson;
 using Newtonsoft.Json;
 public class UI_YMChaseView:UIWindow
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UdpLib.Network;
 using GameServer_Player_Messages;
 
 /// <summary>
