@@ -582,8 +582,8 @@ public class UIMain : UIWindow
     public override void AttachEvent()
     {
         base.AttachEvent();
-        AddPropChangedNotify((int)ObjectID.OBJECT_ID_USER, OnPropertyChanged);   
-        AddPropChangedNotify((int)ObjectID.OBJECT_ID_TASKRED, OnTaskRedChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);   
+        AddPropChangedNotify(21, OnTaskRedChanged);
         // Both IDs go to one handler, which acts only on OBJECT_ID_ACHIE and OBJECT_ID_MAINSTASK.
         // Other IDs change nothing.
         AddPropChangedNotify(22, OnAchievementChanged);
@@ -797,13 +797,13 @@ public class UIMain : UIWindow
     {
         switch (eventType)
         {
-            case (int)ObjectEvent.USER_UPDATE_DEVICE:
+            case (int)NetworkConfig.UpdatePlayerDeviceReply:
                 {
                     GameServer_Player_Messages.UpdatePlayerDeviceReply reply = (GameServer_Player_Messages.UpdatePlayerDeviceReply)(eventObj);
                     Debug.Log("UpdatePlayerDeviceReply: " + reply.RetCode);
                 }
                 break;
-            case (int)ObjectEvent.USER_NEWPLAYER_EVENT:
+            case (int)NetworkConfig.NewPlayerReply:
                 {
                     GameServer_Player_Messages.BeginnerGetRecordReply reply = (GameServer_Player_Messages.BeginnerGetRecordReply)(eventObj);
                     // Steps are recorded only on success. A failed reply leaves every step as it
@@ -823,7 +823,7 @@ public class UIMain : UIWindow
                     }
                 }
                 break;
-            case (int)ObjectEvent.USER_NEWPLAYER_SET_EVENT:
+            case (int)NetworkConfig.NewPlayerSetReply:
                 GameServer_Player_Messages.BeginnerSetRecordReply set_reply = (GameServer_Player_Messages.BeginnerSetRecordReply)(eventObj);
                 Debug.Log("NewPlayerSetReply: SetStepType: " + set_reply.Record);
                 break;
@@ -846,7 +846,7 @@ public class UIMain : UIWindow
 
     private void OnAchievementChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
     {
-        if (objectID == (int)ObjectID.OBJECT_ID_ACHIE)
+        if (objectID == 22)
         {
             // Convert.ToInt32 gives 0 for null, which hides the dot. A value that cannot be
             // converted throws.
@@ -860,7 +860,7 @@ public class UIMain : UIWindow
                 achieveRedPoint.SetActive(false);
             }
         }
-        else if (objectID == (int)ObjectID.OBJECT_ID_MAINSTASK)
+        else if (objectID == 23)
         {
             int mainnum = Convert.ToInt32(eventObj);
             // A positive count switches the main-task button to its active sprites, effect and

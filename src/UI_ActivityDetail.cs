@@ -202,14 +202,14 @@ public class UI_ActivityDetail : UIWindow
 	public override void AttachEvent()
 	{
 		base.AttachEvent();
-        AddPropChangedNotify(PropertyID.playerInfo, OnPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
 		AddChildMouseClickEvent ("closeBtn",OnCloseBtn);
 		AddChildMouseClickEvent ("ProgressBtn", OnProgressBtn);
 	}
 
 	private void OnPropertyChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
 	{
-		if(eventType != NguiUtil.Prop_OnActivityTaskFinishReply)
+		if(eventType != NetworkConfig.ActivityTaskFinishReply)
 		{
 			return;
 		}

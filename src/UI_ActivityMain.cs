@@ -120,7 +120,7 @@ public class UI_ActivityMain : UIWindow
 	public override void AttachEvent()
 	{
 		base.AttachEvent();
-        AddPropChangedNotify(PropertyID.playerInfo, OnPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
 		AddChildMouseClickEvent ("backBtn",OnCloseBtn);
 	}
 
@@ -130,7 +130,7 @@ public class UI_ActivityMain : UIWindow
 	{
 		switch (eventType) 
 		{
-		case NguiUtil.Prop_OnActivityTaskGetInfoReply:
+		case NetworkConfig.ActivityTaskGetInfoReply:
 			{
 				reply = (GameServer_Player_Messages.ActivityTaskGetInfoReply)eventObj;
 

@@ -442,19 +442,19 @@ public class UI_ChargeReward : UIWindow {
 
     public override void AttachEvent() {
         base.AttachEvent();
-        this.AddPropChangedNotify((int)PropertyCategory.PC_USER, OnPropertyChanged);
+        this.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
         this.AddChildMouseClickEvent("redcross", OnCloseBtn);
     }
 
     private void OnPropertyChanged(int objectID, int eventType, IPropertyObject obj, object eventObj) {
-        switch ((ePlayerEvent)eventType) {
-            case ePlayerEvent.ePlayerEvent_ActivityTaskGetInfoReply:
+        switch (eventType) {
+            case NetworkConfig.ActivityTaskGetInfoReply:
                 OnActivityTaskGetInfoReply(eventObj);
                 break;
-            case ePlayerEvent.ePlayerEvent_ActivityTaskFinishReply:
+            case NetworkConfig.ActivityTaskFinishReply:
                 OnActivityTaskFinishReply(eventObj);
                 break;
-            case ePlayerEvent.ePlayerEvent_NotifyRecharge:
+            case NetworkConfig.NotifyRecharge:
                 OnNotifyRecharge();
                 break;
             default:

@@ -156,16 +156,16 @@ public class UI_GirlRewardAlert : UIWindow
         base.AttachEvent();
         AddChildMouseClickEvent("closeBtn", OnCloseBtn);
 
-        AddPropChangedNotify((int)EWhichPropertyObject.THE_PLAYER, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
     }
 
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
     {
-        switch ((EPropertyNotifyEvent)eventType)
+        switch (eventType)
         {
             // On success, the item, girl, hero and player states from the reply are applied first,
             // before any view is refreshed, so the refreshes read the new values.
-            case EPropertyNotifyEvent.eRewardItemGirlReply:
+            case NetworkConfig.RewardItemGirlReply:
                 {
                     RewardItemGirlReply reply = (GameServer_Player_Messages.RewardItemGirlReply)eventObj;
                     if (reply.RetCode == (uint)RetNews.Arg.Disable_None)

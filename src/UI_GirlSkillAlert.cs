@@ -297,15 +297,15 @@ public class UI_GirlSkillAlert : UIWindow
     public override void AttachEvent()
     {
         base.AttachEvent();
-        AddPropChangedNotify((int)EWhichPropertyObject.THE_PLAYER, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("closeBtn", OnCloseBtn);
     }
 
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
     {
-        switch ((EPropertyNotifyEvent)eventType)
+        switch (eventType)
         {
-            case EPropertyNotifyEvent.eUpgradeGirlSkillReply:
+            case NetworkConfig.UpgradeGirlSkillReply:
                 {
                     UpgradeGirlSkillReply reply = (GameServer_Player_Messages.UpgradeGirlSkillReply)eventObj;
                     if (reply.RetCode == (uint)RetNews.Arg.Disable_None)

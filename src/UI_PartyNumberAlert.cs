@@ -94,7 +94,7 @@ public class UI_PartyNumberAlert : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify((int)EnID.Player, OnNetPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
         AddChildMouseClickEvent("closeBtn", OnBackBtn);
         AddChildMouseClickEvent("SearchButton", OnSearchButton);
         AddChildMouseClickEvent("requestBtn", OnrequestBtn);
@@ -104,7 +104,7 @@ public class UI_PartyNumberAlert : UIWindow
     {
         switch (eventType)
         {
-            case (int)CMD_GPC.PartyFindRoomReply:
+            case (int)NetworkConfig.PartyFindRoomReply:
                 {
                     GameServer_Player_Messages.PartyFindRoomReply reply = (GameServer_Player_Messages.PartyFindRoomReply)eventObj;
 

@@ -96,14 +96,14 @@ public class UI_PartyRankAlert : UIWindow
     public override void AttachEvent()
     {
         AddChildMouseClickEvent("closeBtn", OnBackBtn);
-        AddPropChangedNotify((int)EnID.Player, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
     }
 
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
     {
         switch (eventType)
         {
-            case (int)CMD_GPC.RankGetPlayerListReply:
+            case (int)NetworkConfig.RankGetPlayerListReply:
                 {
                     GameServer_Player_Messages.RankGetPlayerListReply reply = (GameServer_Player_Messages.RankGetPlayerListReply)eventObj;
                 

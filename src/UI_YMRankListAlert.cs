@@ -117,7 +117,7 @@ public class UI_YMRankListAlert : UIWindow
     public override void AttachEvent()
     {
         AddChildMouseClickEvent("closeBtn", OnBackBtn);
-        AddPropChangedNotify((int)ClientPropType.ClientPropType_HeadMessage, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
     }
     /// <summary>
     /// 数据服务器 回来 
@@ -126,7 +126,7 @@ public class UI_YMRankListAlert : UIWindow
     {
         switch (eventType)
         {
-            case (int)MessageTypeTR.TR_rankGetPlayerList:
+            case (int)NetworkConfig.RankGetPlayerListReply:
                 RankGetPlayerListReply rankGetPlayerListReply = (RankGetPlayerListReply)eventObj;
                 if (rankGetPlayerListReply.RetCode == 0 && rankGetPlayerListReply.RankID == 11004)
                 {
