@@ -201,7 +201,7 @@ public class ActorAIControl
 
     private bool CheckTapMove(Actor actor, ref ActorAICmd cmd, ref Vector3 curPos)
     {
-        if (ActorAICmd.ms_joyStickState == ActorAICmd.JoystickState.enStartTouch || ActorAICmd.ms_joyStickState == ActorAICmd.JoystickState.enTouching)
+        if (ActorAICmd.ms_joyStickState == ActorAICmd.JoystickState.enStartTouch || ActorAICmd.ms_joyStickState == ActorAICmd.JoystickState.enTouched)
         {
             // A fresh touch clears any pending command.
             if (ActorAICmd.ms_joyStickState == ActorAICmd.JoystickState.enStartTouch)

@@ -1,4 +1,3 @@
-using TelneTro.Data.GameModeConfig;
 using System;
 using System.Collections;
 using System.Collections.Generic;

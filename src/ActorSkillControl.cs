@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using TelneTro.Data.PVPConfig;
-using TelneTro.Data.LadderScoreConfig;
-using TelneTro.Data.GameModeConfig;
 
 /// <summary>
 /// Per-actor skill selection, with per-skill and shared cooldowns measured in milliseconds since

@@ -1,5 +1,4 @@
 using UnityEngine;
-using AttackTask;
 
 public class AutoMove : MonoBehaviour {
 

@@ -139,6 +139,16 @@ public enum ENResultClassID
 
     PlayAnimationResult = 201, //播放动作
 
+    // ResultTree's own command ids, which have no entry above
+    ENRCI_HOTKEY_SKILL_CMD = 72,
+    ENRCI_HIT_SKILL_CMD = 73,
+    ENRCI_RECV_SKILL_CMD = 74,
+    ENRCI_RECV_DEAD = 75,
+    ENRCI_SKILL_AREA_CHANGE_BUFFER = 76,
+    // client side results are kept at ENRCI_CLIENT_MAX + n
+    ENRCI_CLIENT_MAX = 100,
+    ENRCI_DEC_HP_PERCENT = 9,
+
     enResultCount
 };
 

@@ -49,7 +49,7 @@ public class ResultTree
 		// filled, and its Exec does nothing.
 		ms_resultList[0] = new ARPGResult();
 
-		ms_resultList[(byte)ENResultClassID.ENRCI_SKILL_CMD] = new CSkillCmd();
+		ms_resultList[(byte)ENResultClassID.SkillCmd] = new CSkillCmd();
 		ms_resultList[(byte)ENResultClassID.ENRCI_HOTKEY_SKILL_CMD] = new CSkillCmd();
 		ms_resultList[(byte)ENResultClassID.ENRCI_HIT_SKILL_CMD] = new CSkillCmd();
         // 命令base类型
@@ -57,16 +57,16 @@ public class ResultTree
         ms_resultList[(byte)ENResultClassID.ENRCI_RECV_DEAD] = new ARPGResult();
 		ms_resultList[(byte)ENResultClassID.ENRCI_SKILL_AREA_CHANGE_BUFFER] = new ARPGResult();
 
-		ms_resultList[(byte)ENResultClassID.ENRCI_DEAD] = new CDeadResult();
-		ms_resultList[(byte)ENResultClassID.ENRCI_WAR_DAMAGE] = new CWarDamageResult();
-		ms_resultList[(byte)ENResultClassID.ENRCI_DAMAGE_TO_HP] = new CDamageToHpResult();
-		ms_resultList[(byte)ENResultClassID.ENRCI_SKILL_CURE] = new CSkillCureResult();
-		ms_resultList[(byte)ENResultClassID.ENRCI_ADD_MP] = new CAddMpResult();
+		ms_resultList[(byte)ENResultClassID.DeadResult] = new CDeadResult();
+		ms_resultList[(byte)ENResultClassID.WarDamageResult] = new CWarDamageResult();
+		ms_resultList[(byte)ENResultClassID.DamageToHpResult] = new CDamageToHpResult();
+		ms_resultList[(byte)ENResultClassID.SkillCureResult] = new CSkillCureResult();
+		ms_resultList[(byte)ENResultClassID.AddMpResult] = new CAddMpResult();
 
-		ms_resultList[(byte)ENResultClassID.ENRCI_ADD_BUFFER] = new CAddBufferResult();
-		ms_resultList[(byte)ENResultClassID.ENRCI_ENTER_CD] = new CEnterCDResult();
-		ms_resultList[(byte)ENResultClassID.ENRCI_RELIVE] = new CReliveResult();
-        ms_resultList[(byte)ENResultClassID.ENRCI_BUFFER_DAMAGE] = new CBufferDamageResult();
+		ms_resultList[(byte)ENResultClassID.AddBufferResult] = new CAddBufferResult();
+		ms_resultList[(byte)ENResultClassID.EnterCDResult] = new CEnterCDResult();
+		ms_resultList[(byte)ENResultClassID.ReliveResult] = new CReliveResult();
+        ms_resultList[(byte)ENResultClassID.BufferDamageResult] = new CBufferDamageResult();
 
         // client side 用完即被回收的一些非protocol命令
         ms_resultList[(byte)ENResultClassID.ENRCI_CLIENT_MAX + (byte)ENResultClassID.ENRCI_DEC_HP_PERCENT] = new ARPGResult();

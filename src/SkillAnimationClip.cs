@@ -224,7 +224,7 @@ public class SkillAnimationClip
 
 			switch (key.typeID)
 			{
-				case SkillAnimationType.skillHit:
+				case (int)SkillAnimationKey.Type.enHit:
 					// The hit flags sit in bits 16..31 of intValue. The shift is sizeof(short) <<
 					// 3 = 16, so intValue 0x00030005 gives flag 0x0003.
 					SkillAnimationClipManager.HitFlag flag = (SkillAnimationClipManager.HitFlag)((key.intValue & (long)0x0ffff0000) >> (sizeof(short) << 3));

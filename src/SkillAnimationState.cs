@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using MyGame;
 
 /// <summary>
 /// Plays one SkillAnimationClip: fires key callbacks as time passes and keeps one runtime entry per
@@ -491,7 +490,7 @@ public class SkillAnimationState
                 {
                     actor = ActorManager.Instance.Lookup(runtimeData.m_id);
                 }
-                else if (runtimeData.m_type == SkillAnimationClip.DynamicObjectType.enNOType)
+                else if (runtimeData.m_type == SkillAnimationClip.DynamicObjectType.enActor)
                 {
                     SkillAnimationClip.DynamicObject coderData = m_clip.m_dynamicObject[idx];
                     // Clip objects named "self" and "target" with no type resolve to the owning
@@ -595,7 +594,7 @@ public class SkillAnimationState
                 selfModel.transform.localPosition = coderData.m_position;
                 selfModel.transform.localRotation = Quaternion.Euler(coderData.m_rotator);
 
-                int maskFlags = (int)SkillAnimationClip.DynamicObjectFlagMask.enShow;
+                int maskFlags = (int)SkillAnimationClip.DynamicObjectFlagMask.enVisable;
                 int andMask = coderData.m_flagMask & maskFlags;
                 if (andMask != 0)
                 {
@@ -779,7 +778,7 @@ public class SkillAnimationState
                 // 组成员， 结果稍后处理
                 SafeDynamicList.Add(dyn);
             }
-            else if (!d.IsPreLoad || d.m_type == SkillAnimationClip.DynamicObjectType.enNOType)
+            else if (!d.IsPreLoad || d.m_type == SkillAnimationClip.DynamicObjectType.enActor)
             {
                 // 不需要预加载的编辑器对象。在加载真正需要的时候加载
 
