@@ -30,6 +30,7 @@ public class ActorAIControl
         {
             return;
         }
+        m_lastTickTime = TimeWrap.time;
         UpdateImpl();
     }
 
@@ -193,7 +194,7 @@ public class ActorAIControl
         bool continuousCast = false;
         // Skill data is prepared before the attack action is added, so it is in place when the
         // action enters.
-        AttackAction.PrepareSkill(actor, skillid, targetid, accumulateTime, continuousCast);
+        AttackAction.PrepareSkill(actor, skillid, targetid, accumulateTime, continuousCast, 0.0f);
 
         control.AddAction(ActorAction.ENType.enAttackAction);
         return true;

@@ -170,6 +170,8 @@ public class ActorActionControl
                 return BehitAction.ms_action;
             case ActorAction.ENType.enCastForbidMove:
                 return ForbidMoveAction.ms_action;
+            case ActorAction.ENType.enMovieAction:
+                return MovieAction.ms_action;
             default:
                 return null;
         }

@@ -96,9 +96,42 @@ public class ActorBufferControl
     }
     #endregion
 
+    /// <summary>
+    /// Gives this actor buffer bufferID for lastTime seconds (0 or less: until removed), or
+    /// refreshes the one it has. There is no buffer table, so a buffer takes the result whose
+    /// result id equals its id (12 vertigo, 28 no skill, 123 hide); other ids have no result.
+    /// </summary>
     public bool AddBuffer(int srcActorID, int bufferID, int bufferLevel, int lastTime)
     {
-        
+        ActorBuffer buffer = LookupBufferByID(bufferID);
+        if (buffer != null)
+        {
+            buffer.Refreshed();
+            buffer.SetDuration(lastTime);
+            return true;
+        }
+
+        buffer = new ActorBuffer();
+        buffer.Reset();
+        buffer.SetBufferCfgID(bufferID);
+        buffer.SetOwner(m_actor.ID);
+        buffer.SetAddBufferActor(srcActorID);
+        buffer.m_bufferLevel = bufferLevel;
+        buffer.SetDuration(lastTime);
+
+        BufferResult result = CreateBufferResult(bufferID);
+        if (result != null)
+        {
+            result.SetOwnerID(m_actor.ID);
+            result.SetBufferID(bufferID);
+            result.SetLevel(bufferLevel);
+            result.SetBuffer(buffer);
+            buffer.AddBufferResult(result);
+        }
+
+        m_bufferList.Add(buffer);
+        buffer.OnGot();
+        AsyncLoadAnimatorPrefab(bufferID, m_actor);
         return true;
     }
     /// <summary>
@@ -161,23 +194,38 @@ public class ActorBufferControl
     }
 
     /// <summary>
-    /// Null slots are skipped, because RemoveBuffer can leave entries nulled.
+    /// Null slots are skipped, because RemoveBuffer can leave entries nulled. A timed buffer whose
+    /// time has run out is marked while the list is walked and removed after it.
     /// </summary>
     public void OnFixedUpdate()
     {
         if (m_bufferList.Count == 0)
             return;
         
+        m_lockRemove++;
         for (int i = 0; i < m_bufferList.Count; ++i)
         {
             ActorBuffer buffer = m_bufferList[i];
             if (buffer == null)
                 continue;
             buffer.Update(this);
+            if (buffer.m_isNeedTime && buffer.GetBufferResidualTime() <= 0)
+            {
+                buffer.MarkRemoved();
+            }
 
             if (buffer.IsEffect())
             {
                 PlayAnimatorPrefabByType(buffer.m_configId, m_actor, AnimatorAddPrefabType.enHitType);
+            }
+        }
+        m_lockRemove--;
+
+        for (int i = m_bufferList.Count - 1; i >= 0; --i)
+        {
+            if (i < m_bufferList.Count && m_bufferList[i] != null && m_bufferList[i].IsNeedRemove())
+            {
+                RemoveBuffer(m_bufferList[i].m_configId);
             }
         }
     }
@@ -235,7 +283,7 @@ public class ActorBufferControl
     {
         if (actor == null)
         {
-            yield return null;
+            yield break;
         }
 
         string prefabName = string.Empty;
@@ -426,7 +474,7 @@ public class ActorBufferControl
                 Animator animator = animPrefab.GetComponent<Animator>();
                 if (animator == null)
                 {
-                    yield return null;
+                    yield break;
                 }
                 animator.CrossFade(animatonName, 0.0f);
             }

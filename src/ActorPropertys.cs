@@ -80,9 +80,9 @@ public class ActorPropertys
     public ActorPropertys(Actor actor)
     {
         m_actor = actor;
-        // ConfigID is still 0 at this point, so this reads the hero entry for key 0. The indexer
-        // throws if that key is missing.
-        heroData = TableManager.HeroTable.heroDic[ConfigID];
+        // ConfigID is still 0 at this point, so this reads the hero entry for key 0, and heroData
+        // stays null when the table has no such key.
+        TableManager.HeroTable.heroDic.TryGetValue(ConfigID, out heroData);
     }
 
     #region 函数

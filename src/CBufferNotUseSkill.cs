@@ -62,9 +62,6 @@ public class CBufferNotUseSkill : BufferResult
                 return;
             }
         }
-        // This line only runs when the value was not found, so removing a value that is absent
-        // adds it to the list instead.
-        m_forbidTypeList.Add(param);
     }
 
     //禁止使用某种技能

@@ -20,6 +20,7 @@ public class CBufferVertigo : BufferResult
         // This flag is only set once the owner is found, and OnLost returns false while it is
         // still unset.
         m_isAdded = true;
+        ownerActor.AProps.m_isDizzy = true;
 
         return true;
     }
@@ -35,7 +36,7 @@ public class CBufferVertigo : BufferResult
         {
             return false;
         }
-        
+        ownerActor.AProps.m_isDizzy = false;
         return true;
     }
 }

@@ -71,10 +71,10 @@ public class StateGameEditor : State
         if (!string.IsNullOrEmpty(m_tryLoadSceneFile))
         {
             m_isLoading = true;
-            // The scene name is passed here, not the stripped file path. m_isLoading stays true
-            // until OnSceneLoaded reports isDone, and the scene list shows "Loading..." until
-            // then.
-            MainGame.Singleton.StartCoroutine(ResourceManager.Instance.LoadSceneAsync(m_tryLoadSceneName, null, OnSceneLoaded));
+            // The file path after AssetPrePath is passed, as LoadSceneAsync prefixes it again.
+            // m_isLoading stays true until OnSceneLoaded reports isDone, and the scene list shows
+            // "Loading..." until then.
+            MainGame.Singleton.StartCoroutine(ResourceManager.Instance.LoadSceneAsync(m_tryLoadSceneFile, null, OnSceneLoaded));
             m_tryLoadSceneFile = string.Empty;
         }
 
