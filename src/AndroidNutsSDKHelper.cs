@@ -142,7 +142,7 @@ public class AndroidNutsSDKHelper : NutsSDKHelper
 		{
 			if (adapterObj != null) {
 				//Only this is different
-				adapterObj.Call("FacebookInvite");
+				adapterObj.Call("FacebookShare");
 			}
 			else Debug.LogError ("get facebook support failed");
 		}
@@ -156,7 +156,7 @@ public class AndroidNutsSDKHelper : NutsSDKHelper
 		{
 			if (adapterObj != null) {
 			//Only this is different
-				adapterObj.Call("FacebookShare");
+				adapterObj.Call("FacebookInvite");
 			}
 			else Debug.LogError ("get facebook support failed");	
 		}

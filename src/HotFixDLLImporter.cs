@@ -36,6 +36,6 @@ public abstract class HotFixDLLImporter
     protected virtual byte[] LoadBytes(string filename)
     {
         var reader = new FileReader();
-        return reader.ReadHotFixDLLBytes(filename);
+        return filename.EndsWith(".pdb") ? reader.ReadHotFixPDBBytes(filename) : reader.ReadHotFixDLLBytes(filename);
     }
 }

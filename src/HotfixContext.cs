@@ -10,14 +10,15 @@ public class HotfixContext : UnityEngine.MonoBehaviour
     bool _isHotFixReady = false;
 
     /// <summary>
-    /// Returns null, after logging, if no HotfixContext has run Awake yet.
+    /// The first call adds the context to MainGame (its Awake sets the shared instance); the domain is
+    /// loaded in its Start.
     /// </summary>
     public static HotfixContext GetSharedContext()
     {
         if (_context == null)
         {
             Debug.LogError("the shared hotfix context is not ready");
-            var mainGame = GameObject.Find("MainGame");
+            GameObject.Find("MainGame").AddComponent<HotfixContext>();
         }
 
         return _context;

@@ -112,7 +112,7 @@ public class SelfSDKInterface : BaseSDKInterface
 
     public override string GetChannel()
     {
-        return SDKUserLibrary.channel;
+        return SDKUserLibrary.get_channel();
     }
 
 	/// <summary>

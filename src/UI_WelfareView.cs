@@ -684,6 +684,7 @@ public class UI_WelfareView : UIWindow
             {
                 UICWaiting.HideWaiting();
             }
+            if (BaseSDKInterface.ENPayResultType.enPayResultFail.Equals(param1)) return;
             // -30 is the sentinel that RefreshMonthAndYear shows as 30 days until the player info
             // requested next replaces it with the real end time.
             PropStatic.propCollection.MonthEndTime = -30L;
@@ -708,6 +709,7 @@ public class UI_WelfareView : UIWindow
             {
                 UICWaiting.HideWaiting();
             }
+            if (BaseSDKInterface.ENPayResultType.enPayResultFail.Equals(param1)) return;
             // -365 is the year card's sentinel, shown as 365 days until the requested player info
             // arrives.
             PropStatic.propCollection.YearEndTime = -365L;
