@@ -4,7 +4,7 @@
 // PingPong styles, set the transform/alpha they drive and run onFinished at the end; Begin, Play,
 // PlayForward, PlayReverse and ResetToBeginning as in NGUI. Since the art is missing, every tween
 // and sprite animation the code finds is a blank one, so:
-// - a blank TweenPosition/TweenScale/TweenRotation starts from and ends at the current value;
+// - a blank tween (from/to never given by the code or Begin) changes nothing while it runs;
 // - UIPlayTween with no tweens to play finishes on its next frame (its onFinished runs);
 // - UISpriteAnimation plays at least one frame and does not loop unless the code asks for it,
 //   so the windows that wait for isPlaying to fall see it end.
@@ -149,9 +149,12 @@ public abstract class UITweener : MonoBehaviour
 
 public class TweenPosition : UITweener
 {
-    public Vector3 from;
-    public Vector3 to;
+    [SerializeField] Vector3 mFrom;
+    [SerializeField] Vector3 mTo;
     [SerializeField] bool mSet;
+
+    public Vector3 from { get { return mFrom; } set { mFrom = value; mSet = true; } }
+    public Vector3 to { get { return mTo; } set { mTo = value; mSet = true; } }
 
     public Vector3 value
     {
@@ -159,14 +162,11 @@ public class TweenPosition : UITweener
         set { transform.localPosition = value; }
     }
 
-    protected virtual void Awake() { if (!mSet) { from = to = value; } }
-
-    protected override void OnUpdate(float factor, bool isFinished) { value = from * (1f - factor) + to * factor; }
+    protected override void OnUpdate(float factor, bool isFinished) { if (mSet) value = from * (1f - factor) + to * factor; }
 
     public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
     {
         TweenPosition comp = Begin<TweenPosition>(go, duration);
-        comp.mSet = true;
         comp.from = comp.value;
         comp.to = pos;
         return Finish(comp, duration);
@@ -175,9 +175,12 @@ public class TweenPosition : UITweener
 
 public class TweenScale : UITweener
 {
-    public Vector3 from = Vector3.one;
-    public Vector3 to = Vector3.one;
+    [SerializeField] Vector3 mFrom = Vector3.one;
+    [SerializeField] Vector3 mTo = Vector3.one;
     [SerializeField] bool mSet;
+
+    public Vector3 from { get { return mFrom; } set { mFrom = value; mSet = true; } }
+    public Vector3 to { get { return mTo; } set { mTo = value; mSet = true; } }
 
     public Vector3 value
     {
@@ -185,14 +188,11 @@ public class TweenScale : UITweener
         set { transform.localScale = value; }
     }
 
-    protected virtual void Awake() { if (!mSet) { from = to = value; } }
-
-    protected override void OnUpdate(float factor, bool isFinished) { value = from * (1f - factor) + to * factor; }
+    protected override void OnUpdate(float factor, bool isFinished) { if (mSet) value = from * (1f - factor) + to * factor; }
 
     public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
     {
         TweenScale comp = Begin<TweenScale>(go, duration);
-        comp.mSet = true;
         comp.from = comp.value;
         comp.to = scale;
         return Finish(comp, duration);
@@ -201,9 +201,12 @@ public class TweenScale : UITweener
 
 public class TweenRotation : UITweener
 {
-    public Vector3 from;
-    public Vector3 to;
+    [SerializeField] Vector3 mFrom;
+    [SerializeField] Vector3 mTo;
     [SerializeField] bool mSet;
+
+    public Vector3 from { get { return mFrom; } set { mFrom = value; mSet = true; } }
+    public Vector3 to { get { return mTo; } set { mTo = value; mSet = true; } }
 
     public Quaternion value
     {
@@ -211,25 +214,18 @@ public class TweenRotation : UITweener
         set { transform.localRotation = value; }
     }
 
-    protected virtual void Awake() { if (!mSet) { from = to = value.eulerAngles; } }
-
-    protected override void OnUpdate(float factor, bool isFinished) { value = Quaternion.Euler(from * (1f - factor) + to * factor); }
-
-    public static TweenRotation Begin(GameObject go, float duration, Quaternion rot)
-    {
-        TweenRotation comp = Begin<TweenRotation>(go, duration);
-        comp.mSet = true;
-        comp.from = comp.value.eulerAngles;
-        comp.to = rot.eulerAngles;
-        return Finish(comp, duration);
-    }
+    protected override void OnUpdate(float factor, bool isFinished) { if (mSet) value = Quaternion.Euler(from * (1f - factor) + to * factor); }
 }
 
 /// <summary>Fades the object's widget or panel (its UIRect).</summary>
 public class TweenAlpha : UITweener
 {
-    public float from = 1f;
-    public float to = 1f;
+    [SerializeField] float mFrom = 1f;
+    [SerializeField] float mTo = 1f;
+    [SerializeField] bool mSet;
+
+    public float from { get { return mFrom; } set { mFrom = value; mSet = true; } }
+    public float to { get { return mTo; } set { mTo = value; mSet = true; } }
     UIRect mRect;
     float mAlpha = 1f;
 
@@ -248,7 +244,7 @@ public class TweenAlpha : UITweener
         }
     }
 
-    protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
+    protected override void OnUpdate(float factor, bool isFinished) { if (mSet) value = Mathf.Lerp(from, to, factor); }
 
     public static TweenAlpha Begin(GameObject go, float duration, float alpha)
     {
