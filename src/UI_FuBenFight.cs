@@ -438,7 +438,7 @@ public class UI_FuBenFight : UIWindow
         }
     }
 
-    public BLL.FbConfig bossCfg;
+    public FbConfig bossCfg;
     int mHeroId;
     long demage;
     AttackBossReply mReply;

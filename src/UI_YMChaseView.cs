@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Security.Cryptography;
 using ProtoBuf;
-using Newtonsoft.Json;
 public class UI_YMChaseView:UIWindow
 {
 	private static UI_YMChaseView _instance;
