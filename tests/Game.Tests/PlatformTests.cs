@@ -19,7 +19,7 @@ public class PlatformTests
     /// <summary>The first scene's objects that UIManager and HotfixContext look up.</summary>
     static void MakeScene()
     {
-        if (UIManager.Singleton != null && GameObject.Find("MainGame") != null)
+        if (UIManager.Singleton != null && MainGame.Singleton != null)
         {
             return;
         }
