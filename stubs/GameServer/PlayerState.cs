@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace GameServer
 {
-    public class PlayerState
+    public partial class PlayerState
     {
         // login server
         public uint ServerID = 1;

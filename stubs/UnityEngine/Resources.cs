@@ -172,6 +172,7 @@ namespace UnityEngine
     {
         static readonly List<AssetBundle> s_Loaded = new List<AssetBundle>();
         readonly Dictionary<string, Object> m_Assets = new Dictionary<string, Object>();
+        string m_Path;
 
         static AssetBundle Open(string name)
         {
@@ -184,7 +185,9 @@ namespace UnityEngine
         public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
         {
             if (path == null || !File.Exists(path)) { Debug.LogError("Unable to open archive file: " + path); return null; }
-            return Open(Path.GetFileName(path));
+            AssetBundle b = Open(Path.GetFileName(path));
+            b.m_Path = path;
+            return b;
         }
         public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return LoadFromFileAsync(path, 0, 0); }
         public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc, ulong offset = 0)
@@ -215,6 +218,9 @@ namespace UnityEngine
         public Object LoadAsset(string name, Type type)
         {
             if (type == typeof(AssetBundleManifest)) return new AssetBundleManifest { m_Name = name };
+            // A bundle file that holds one text asset of its own name (a hot-fix assembly) gives its bytes.
+            if (type == typeof(TextAsset) && m_Path != null && Path.GetFileName(name) == Path.GetFileName(m_Path))
+                return new TextAsset(name, File.ReadAllBytes(m_Path));
             string key = type.FullName + "|" + name;
             Object o;
             if (m_Assets.TryGetValue(key, out o) && o) return o;
