@@ -54,6 +54,7 @@ namespace UnityEngine
         public bool allowMSAA { get; set; }
         public bool useOcclusionCulling { get; set; } = true;
         public DepthTextureMode depthTextureMode { get; set; }
+        public float[] layerCullDistances { get; set; } = new float[32];
 
         public Matrix4x4 worldToCameraMatrix
         {
