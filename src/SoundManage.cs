@@ -164,7 +164,7 @@ public class SoundManage
     #endregion
 
 
-    public void PlaySound(string path, bool isloop, int canReplace, int dynamicObjUID)
+    public void PlaySound(string path, bool isloop = false, int canReplace = 1, int dynamicObjUID = 0)
     {
         if (m_isStopSound)
         {
