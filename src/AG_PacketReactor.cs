@@ -13,7 +13,8 @@ public class AG_PacketReactor
 
     public AG_PacketReactor()
     {
-		m_queueMsg = new Queue();
+		// Receive callbacks enqueue on the socket's thread while MsgUpdate drains on the main thread.
+		m_queueMsg = Queue.Synchronized(new Queue());
     }
 
     public void RegisterHandler(ushort MsgType, FlatBuffers.ByteBuffer byteBuf, OnPacketReceive receive)

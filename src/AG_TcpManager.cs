@@ -99,14 +99,13 @@ public class AG_TcpManager : IPropertyObject
         else
         {
             Debug.Log("连接失败：" + ex.Message);
-            // A failed connect only reaches the player if a previous session left an error
-            // reactor. Otherwise the failure is only logged.
-            if (ErrorReactor != null)
+            // The failure reaches the player through the error reactor, which MsgUpdate drains.
+            if (ErrorReactor == null)
             {
-                ErrorReactor.RegisterErrorHandler(0, ErrorHandleMsg);
-                m_reactor = null;
-                error_Reactor = null;
+                error_Reactor = new AG_PacketReactor();
             }
+            ErrorReactor.RegisterErrorHandler(0, ErrorHandleMsg);
+            m_reactor = null;
         }
     }
 

@@ -230,7 +230,8 @@ public class AsyncTcpClient
         _msgCount++;
         try
         {
-            sslStream.BeginWrite(newbuff, 0, newbuff.Length, WriteCallback, conn);
+            // SslStream refuses a write while another is pending, so each send waits for its own.
+            sslStream.BeginWrite(newbuff, 0, newbuff.Length, WriteCallback, conn).AsyncWaitHandle.WaitOne();
         }
         catch (Exception ex)
         {
