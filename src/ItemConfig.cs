@@ -10,6 +10,6 @@ public class ItemConfig
 	public int Explain2;
 	public int FormulaId;
 	public int ClassValue1;
-	public ulong Number;
+	public int Number;
 	public string Icon;
 }

@@ -36,10 +36,8 @@ public class TaskAddNum
     public static ushort RedCount = 0;
     public static List<bool> ShowReds = new List<bool>();
 
-    /// <summary>
-    /// Adds 21 false entries on each call, so calling it twice leaves 42 entries.
-    /// </summary>
     public static void InitShowReds() {
+        ShowReds.Clear();
         for (int i = 0; i < 21; i++) { 
             ShowReds.Add(false);
         }

@@ -468,7 +468,7 @@ public class UIWindow
         return go;
     }
 
-    public static UnityEngine.Object Instantiate(UnityEngine.Object original)
+    public static T Instantiate<T>(T original) where T : UnityEngine.Object
     {
         return UnityEngine.Object.Instantiate(original);
     }

@@ -507,7 +507,7 @@ public class UI_Bag : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify((int)PropertyEventId.local, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("backBtn", OnBackBtn);
         AddChildMouseClickEvent("UseBtn", OnUseBtn);
     }

@@ -77,7 +77,7 @@ public class UI_BagItemMerge : UIWindow
         mCfg = cfg;
         Title.text = TableManager.LangTable.ColorLang(LangKey.UIBag_ItemMerge, LangTable.TitleLiang);
         FuncLab.text = TableManager.LangTable.ColorLang(LangKey.UIBag_HeCheng, LangTable.BtnHei);
-        UI_Item.LoadClick(cfg.ID, 0, ItemParent);
+        UI_Item.LoadClick(cfg.ID, 0, ItemParent, false);
         ItemName.text = TableManager.LangTable.ColorLang(cfg.Name, LangTable.TextYellow);
         string itemDesc = TableManager.LangTable.GetLang(cfg.Explain1);
         ItemDesc.text = TableManager.LangTable.ColorLang(LangKey.UIBag_XiaoGuoVal, LangTable.TextAn, itemDesc);
@@ -92,7 +92,7 @@ public class UI_BagItemMerge : UIWindow
         UILabel itemnum = UIWindow.FindChild(itemObj.transform, "ItemNum").GetComponent<UILabel>();
         itemnum.text = LangTable.TextYellow + "(" + itemdata.ItemAmount + "/" + cfg.Number + ")" + LangTable.E;
         GameObject itemicon = UIWindow.FindChild(itemObj.transform, "ItemParent").gameObject;
-        UI_Item.LoadClick(cfg.FormulaId, 0, itemicon);
+        UI_Item.LoadClick(cfg.FormulaId, 0, itemicon, false);
         this.MergeGrid.Reposition();
         // Integer division: how many full crafts the held material allows. With 23 held and
         // cfg.Number 5, MaxNum is 4 and the 3 left over are ignored.

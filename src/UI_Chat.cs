@@ -161,12 +161,12 @@ public class UI_Chat : UIWindow
     {
         // The handler is registered for item changes but only acts on chat history replies, so
         // every other event type is ignored.
-        if ((int)GameServerToC_MessageType.ChatGetHistoryReply != eventType)
+        if (NetworkConfig.ChatGetHistoryReply != eventType)
         {
             return;
         }
         ChatGetHistoryReply msg = (ChatGetHistoryReply)eventObj;
-        if (msg.RetCode == (int)BattleMessage.Successful)
+        if (msg.RetCode == (int)ErrorCode.Success)
         {
             if (!IsVisiable())
             {

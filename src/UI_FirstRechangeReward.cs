@@ -147,7 +147,7 @@ public class UI_FirstRechangeReward : UIWindow
 	private void RefreshItem (GameServer_Player_Messages.ItemInfo itemInfo)
 	{
 		ItemConfig itemConfig = TableManager.ItemTable.MyItemForId ((int)itemInfo.ItemID);
-		UI_Item.LoadClick (itemConfig.ID, (int)itemInfo.ItemAmount, itemGrid);
+		UI_Item.LoadClick (itemConfig.ID, (int)itemInfo.ItemAmount, itemGrid, false);
 	}
 
 	private void RefreshHero (int heroID)

@@ -210,7 +210,7 @@ public class UI_MainShop : UIWindow
     {
         GameObject gridGo = this.FindChild("item_grid", lineGo);
         GameServer_Player_Messages.ShopItemInfo _shopItemInfo = shopItemInfo;
-        UI_Item.LoadClick(cfgShop.ItemID, cfgShop.Bundle, gridGo);
+        UI_Item.LoadClick(cfgShop.ItemID, cfgShop.Bundle, gridGo, false);
 
         ItemConfig cfgItem = TableManager.ItemTable.MyItemForId(TableManager.ShopTable.upDic[(int)shopItemInfo.ShopID].ItemID);
         UILabel nameLab = this.FindChildComponent<UILabel>("name_lab", lineGo);
@@ -256,7 +256,7 @@ public class UI_MainShop : UIWindow
                     string text = TableManager.LangTable.GetLang(744);
                     string replytext = TableManager.LangTable.GetLang(LangKey.UI_Confirm);
                     string canceltext = TableManager.LangTable.GetLang(LangKey.UI_Cancel);
-                    UIMessage.ShowTwo(MessageBoxType.MBT_YESNO, text, replytext, canceltext, (btText) =>
+                    UIMessage.ShowTwo(0, text, replytext, canceltext, (btText) =>
                     {
                         // Confirming opens the top-up window; both buttons return true.
                         UI_Charge.LoadSelf().ShowWindow();
@@ -309,35 +309,35 @@ public class UI_MainShop : UIWindow
         // repositioned once after all are loaded.
         if (cfgSaleList.Item1ID > 0)
         {
-            UI_Item.LoadClick(cfgSaleList.Item1ID, cfgSaleList.Item1Num, gridGo);
+            UI_Item.LoadClick(cfgSaleList.Item1ID, cfgSaleList.Item1Num, gridGo, false);
         }
         if (cfgSaleList.Item2ID > 0)
         {
-            UI_Item.LoadClick(cfgSaleList.Item2ID, cfgSaleList.Item2Num, gridGo);
+            UI_Item.LoadClick(cfgSaleList.Item2ID, cfgSaleList.Item2Num, gridGo, false);
         }
         if (cfgSaleList.Item3ID > 0)
         {
-            UI_Item.LoadClick(cfgSaleList.Item3ID, cfgSaleList.Item3Num, gridGo);
+            UI_Item.LoadClick(cfgSaleList.Item3ID, cfgSaleList.Item3Num, gridGo, false);
         }
         if (cfgSaleList.Item4ID > 0)
         {
-            UI_Item.LoadClick(cfgSaleList.Item4ID, cfgSaleList.Item4Num, gridGo);
+            UI_Item.LoadClick(cfgSaleList.Item4ID, cfgSaleList.Item4Num, gridGo, false);
         }
         if (cfgSaleList.Item5ID > 0)
         {
-            UI_Item.LoadClick(cfgSaleList.Item5ID, cfgSaleList.Item5Num, gridGo);
+            UI_Item.LoadClick(cfgSaleList.Item5ID, cfgSaleList.Item5Num, gridGo, false);
         }
         if (cfgSaleList.Item6ID > 0)
         {
-            UI_Item.LoadClick(cfgSaleList.Item6ID, cfgSaleList.Item6Num, gridGo);
+            UI_Item.LoadClick(cfgSaleList.Item6ID, cfgSaleList.Item6Num, gridGo, false);
         }
         if (cfgSaleList.Item7ID > 0)
         {
-            UI_Item.LoadClick(cfgSaleList.Item7ID, cfgSaleList.Item7Num, gridGo);
+            UI_Item.LoadClick(cfgSaleList.Item7ID, cfgSaleList.Item7Num, gridGo, false);
         }
         if (cfgSaleList.Item8ID > 0)
         {
-            UI_Item.LoadClick(cfgSaleList.Item8ID, cfgSaleList.Item8Num, gridGo);
+            UI_Item.LoadClick(cfgSaleList.Item8ID, cfgSaleList.Item8Num, gridGo, false);
         }
 
         gridGo.GetComponent<UIGrid>().Reposition();
@@ -545,7 +545,7 @@ public class UI_MainShop : UIWindow
     private void OnGetShopReplyReply(System.Object eventObj)
     {
         GameServer_Player_Messages.GetShopReply reply = (GameServer_Player_Messages.GetShopReply)eventObj;
-        if (reply.RetCode == (uint)Event_Response_RetCode.RetCode_Success)
+        if (reply.RetCode == (uint)ErrorCode.Success)
         {
             // Replies for other shop types are ignored, so they never add a tab or count as a
             // reply.
@@ -606,7 +606,7 @@ public class UI_MainShop : UIWindow
     private void OnGetShopParcelReply(System.Object eventObj)
     {
         GameServer_Player_Messages.GetShopParcelReply reply = (GameServer_Player_Messages.GetShopParcelReply)eventObj;
-        if (reply.RetCode == (uint)Event_Response_RetCode.RetCode_Success)
+        if (reply.RetCode == (uint)ErrorCode.Success)
         {      
             replyCount+=1;
             Debug.Log("replyCount " + replyCount);
@@ -627,7 +627,7 @@ public class UI_MainShop : UIWindow
     private void OnPurchaseItemReply(System.Object eventObj)
     {
         GameServer_Player_Messages.PurchaseItemReply reply = (GameServer_Player_Messages.PurchaseItemReply)eventObj;
-        if (reply.RetCode == (uint)Event_Response_RetCode.RetCode_Success)
+        if (reply.RetCode == (uint)ErrorCode.Success)
         {
             if (reply.ShopType == 1)
             {
@@ -671,7 +671,7 @@ public class UI_MainShop : UIWindow
     private void OnPurchaseParcelReply(System.Object eventObj)
     {
         GameServer_Player_Messages.PurchaseParcelReply reply = (GameServer_Player_Messages.PurchaseParcelReply)eventObj;
-        if (reply.RetCode == (uint)Event_Response_RetCode.RetCode_Success)
+        if (reply.RetCode == (uint)ErrorCode.Success)
         {
             for (int i = 0; i < reply.ItemLength; ++i)
             {

@@ -228,6 +228,7 @@ public partial class UI_RankList
         {
             return;
         }
+        {
         var Rank = FindChildComponent<UILabel>("Rank", ServerShiLiTitle);
         var Name = FindChildComponent<UILabel>("Name", ServerShiLiTitle);
         var GuanPin = FindChildComponent<UILabel>("GuanPin", ServerShiLiTitle);
@@ -236,6 +237,7 @@ public partial class UI_RankList
         Name.text = TableManager.LangTable.ColorLang(LangKey.UIFuBen_WanJiaNick, LangTable.TextYellow);
         GuanPin.text = TableManager.LangTable.ColorLang(LangKey.UIRank_GuanPin, LangTable.TextYellow);
         ShiLi.text = TableManager.LangTable.ColorLang(LangKey.UIRank_ShiLi, LangTable.TextYellow);
+        }
         // Runs only when the grid is empty, so this clears nothing in practice.
         NGUITools.DestroyChildren(ServerShiLiGrid.gameObject.transform);
 
@@ -314,12 +316,14 @@ public partial class UI_RankList
         {
             return;
         }
+        {
         var Rank = FindChildComponent<UILabel>("Rank", ServerLevelTitle);
         var Name = FindChildComponent<UILabel>("Name", ServerLevelTitle);
         var GuanQia = FindChildComponent<UILabel>("GuanQia", ServerLevelTitle);
         Rank.text = TableManager.LangTable.ColorLang(LangKey.UIRank_Rank, LangTable.TextYellow);
         Name.text = TableManager.LangTable.ColorLang(LangKey.UIFuBen_WanJiaNick, LangTable.TextYellow);
         GuanQia.text = TableManager.LangTable.ColorLang(LangKey.UIRank_Level, LangTable.TextYellow);
+        }
         NGUITools.DestroyChildren(ServerLevelGrid.gameObject.transform);
 
 
@@ -397,12 +401,14 @@ public partial class UI_RankList
         {
             return;
         }
+        {
         var Rank = FindChildComponent<UILabel>("Rank", ServerQinMiTitle);
         var Name = FindChildComponent<UILabel>("Name", ServerQinMiTitle);
         var QinMi = FindChildComponent<UILabel>("QinMi", ServerQinMiTitle);
         Rank.text = TableManager.LangTable.ColorLang(LangKey.UIRank_Rank, LangTable.TextYellow);
         Name.text = TableManager.LangTable.ColorLang(LangKey.UIFuBen_WanJiaNick, LangTable.TextYellow);
         QinMi.text = TableManager.LangTable.ColorLang(LangKey.UIRank_QinMiDu, LangTable.TextYellow);
+        }
         NGUITools.DestroyChildren(ServerQinMiGrid.gameObject.transform);
 
 
