@@ -94,6 +94,10 @@ public static class PropStatic
         userInfo.Intimacy = (uint)info.Intimacy;
         userInfo.GuildName = info.GuildName;
         userInfo.StageID = (uint)info.StageID;
+        userInfo.Money = info.Money;
+        userInfo.Food = info.Food;
+        userInfo.Soldier = info.Soldier;
+        userInfo.Diamond = info.Diamond;
     }
 
     /// <summary>

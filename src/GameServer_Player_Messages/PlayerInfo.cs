@@ -29,6 +29,11 @@ public struct PlayerInfo : IFlatbufferObject
   public uint StageID { get { int o = __p.__offset(30); return o != 0 ? __p.bb.GetUint(o + __p.bb_pos) : (uint)0; } }
   public uint TitleList(int j) { int o = __p.__offset(32); return o != 0 ? __p.bb.GetUint(__p.__vector(o) + j * 4) : (uint)0; }
   public int TitleListLength { get { int o = __p.__offset(32); return o != 0 ? __p.__vector_len(o) : 0; } }
+  /// The player's silver, grain, soldiers and diamonds (PropStatic.UpdateUserInfo; UIMain's top bar).
+  public ulong Money { get { int o = __p.__offset(34); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
+  public ulong Food { get { int o = __p.__offset(36); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
+  public ulong Soldier { get { int o = __p.__offset(38); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
+  public ulong Diamond { get { int o = __p.__offset(40); return o != 0 ? __p.bb.GetUlong(o + __p.bb_pos) : (ulong)0; } }
 
   public static Offset<PlayerInfo> CreatePlayerInfo(FlatBufferBuilder builder,
       ulong Attack = 0,
@@ -45,8 +50,16 @@ public struct PlayerInfo : IFlatbufferObject
       ulong Policy = 0,
       ulong Charm = 0,
       uint StageID = 0,
-      VectorOffset TitleListOffset = default(VectorOffset)) {
-    builder.StartObject(15);
+      VectorOffset TitleListOffset = default(VectorOffset),
+      ulong Money = 0,
+      ulong Food = 0,
+      ulong Soldier = 0,
+      ulong Diamond = 0) {
+    builder.StartObject(19);
+    PlayerInfo.AddDiamond(builder, Diamond);
+    PlayerInfo.AddSoldier(builder, Soldier);
+    PlayerInfo.AddFood(builder, Food);
+    PlayerInfo.AddMoney(builder, Money);
     PlayerInfo.AddCharm(builder, Charm);
     PlayerInfo.AddPolicy(builder, Policy);
     PlayerInfo.AddIntelligence(builder, Intelligence);
@@ -65,7 +78,7 @@ public struct PlayerInfo : IFlatbufferObject
     return PlayerInfo.EndPlayerInfo(builder);
   }
 
-  public static void StartPlayerInfo(FlatBufferBuilder builder) { builder.StartObject(15); }
+  public static void StartPlayerInfo(FlatBufferBuilder builder) { builder.StartObject(19); }
   public static void AddAttack(FlatBufferBuilder builder, ulong Attack) { builder.AddUlong(0, Attack, 0); }
   public static void AddAvatar(FlatBufferBuilder builder, StringOffset AvatarOffset) { builder.AddOffset(1, AvatarOffset.Value, 0); }
   public static void AddExp(FlatBufferBuilder builder, ulong Exp) { builder.AddUlong(2, Exp, 0); }
@@ -81,6 +94,10 @@ public struct PlayerInfo : IFlatbufferObject
   public static void AddCharm(FlatBufferBuilder builder, ulong Charm) { builder.AddUlong(12, Charm, 0); }
   public static void AddStageID(FlatBufferBuilder builder, uint StageID) { builder.AddUint(13, StageID, 0); }
   public static void AddTitleList(FlatBufferBuilder builder, VectorOffset TitleListOffset) { builder.AddOffset(14, TitleListOffset.Value, 0); }
+  public static void AddMoney(FlatBufferBuilder builder, ulong Money) { builder.AddUlong(15, Money, 0); }
+  public static void AddFood(FlatBufferBuilder builder, ulong Food) { builder.AddUlong(16, Food, 0); }
+  public static void AddSoldier(FlatBufferBuilder builder, ulong Soldier) { builder.AddUlong(17, Soldier, 0); }
+  public static void AddDiamond(FlatBufferBuilder builder, ulong Diamond) { builder.AddUlong(18, Diamond, 0); }
   public static VectorOffset CreateTitleListVector(FlatBufferBuilder builder, uint[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddUint(data[i]); return builder.EndVector(); }
   public static void StartTitleListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<PlayerInfo> EndPlayerInfo(FlatBufferBuilder builder) {

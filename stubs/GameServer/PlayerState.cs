@@ -23,15 +23,16 @@ namespace GameServer
         public ushort VIP;
         public ulong VIPExp;
         public ushort Title;
-        public List<uint> Titles = new List<uint>();
+        public List<uint> Titles = new List<uint> { 20001 };
         public ulong Diamond = 100;
         public ulong Money = 10000;
         public ulong Food = 10000;
         public ulong Soldier = 10000;
-        public ulong Attack;
-        public ulong Intelligence;
-        public ulong Policy;
-        public ulong Charm;
+        // the sums of the heroes' attributes (the first hero has 10 of each)
+        public ulong Attack = 10;
+        public ulong Intelligence = 10;
+        public ulong Policy = 10;
+        public ulong Charm = 10;
         public uint Intimacy;
         public uint GuildID;
         public string GuildName = "";

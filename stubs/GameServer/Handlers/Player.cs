@@ -93,7 +93,7 @@ namespace GameServer
             return GameServer_Player_Messages.PlayerInfo.CreatePlayerInfo(fbb, PlayerID: p.PlayerID, NicknameOffset: nickname,
                 AvatarOffset: avatar, Level: p.Level, Exp: p.Exp, VIP: p.VIP, Title: p.Title, TitleListOffset: titles,
                 Attack: p.Attack, Intelligence: p.Intelligence, Policy: p.Policy, Charm: p.Charm, Intimacy: p.Intimacy,
-                GuildNameOffset: guildName, StageID: p.StageID);
+                GuildNameOffset: guildName, StageID: p.StageID, Money: p.Money, Food: p.Food, Soldier: p.Soldier, Diamond: p.Diamond);
         }
     }
 }
