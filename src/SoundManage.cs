@@ -64,7 +64,8 @@ public class SoundManage
 
                 if (null == m_curUISound)
                 {
-                    m_curUISound = GameObject.Find("2D Camera").GetComponent<AudioSource>();
+                    GameObject source = GameObject.Find("2D Camera");
+                    m_curUISound = source == null ? null : source.GetComponent<AudioSource>();
                 }
 
                 if (null != m_curUISound)
@@ -178,7 +179,8 @@ public class SoundManage
 
         if (m_curPlaySound == null)
         {
-            m_curPlaySound = GameObject.Find("SoundSource").GetComponent<AudioSource>();
+            GameObject source = GameObject.Find("SoundSource");
+            m_curPlaySound = source == null ? null : source.GetComponent<AudioSource>();
             if (null == m_curPlaySound)
             {
                 return;
@@ -257,7 +259,8 @@ public class SoundManage
 
         if (m_curPlaySound == null)
         {
-            m_curPlaySound = GameObject.Find("SoundSource").GetComponent<AudioSource>();
+            GameObject source = GameObject.Find("SoundSource");
+            m_curPlaySound = source == null ? null : source.GetComponent<AudioSource>();
             if (null == m_curPlaySound)
                 return;
         }
@@ -308,7 +311,8 @@ public class SoundManage
     {
         if (m_curPlayBGSound == null)
         {
-            m_curPlayBGSound = GameObject.Find("BGSoundSource").GetComponent<AudioSource>();
+            GameObject source = GameObject.Find("BGSoundSource");
+            m_curPlayBGSound = source == null ? null : source.GetComponent<AudioSource>();
             if (null == m_curPlayBGSound)
             {
                 return;
