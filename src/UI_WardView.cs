@@ -520,7 +520,7 @@ public class UI_WardView : UIWindow
                     // which CheckBit polls once per frame.
                     bitCo=MainGame.Singleton.StartCoroutine(CheckBit());
 
-                    SoundManage.Instance.PlaySound("Audio/Other/jiaoyufanren.mp3");
+                    SoundManage.Instance.PlaySound("Audio/Other/jiaoyufanren.mp3", false, 1, 0);
 
 					if(UIMain.GetInstance() != null)
 					{

@@ -79,7 +79,7 @@ public class UI_YMArrestAlert : UIWindow
     }
 
     /// <summary>
-    /// Only the Tri case shows the cancel button and names the arena opponent. The win and lose
+    /// Only the Play case shows the cancel button and names the arena opponent. The win and lose
     /// cases show a single acknowledge button. Any other enum value leaves the labels and buttons
     /// as they were.
     /// </summary>
@@ -87,7 +87,7 @@ public class UI_YMArrestAlert : UIWindow
     {
         HeroConfig heroConf = TableManager.HeroTable.heroDic[heroId];
         HeroPic.StartCorTexture(heroConf.Icon2);
-        if (ArrestType == ArrestEnum.ArrestEnumTri)
+        if (ArrestType == ArrestEnum.ArrestEnumPlay)
         {
             arrestBtn.gameObject.SetActive(true);
             cancelBtn.gameObject.SetActive(true);

@@ -249,7 +249,7 @@ public class UI_YMFightingView : UIWindow
     /// </summary>
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
     {
-        if ((int)eventType == (int)ClientCustomMSG.msg_arena_attack_succeed)
+        if ((int)eventType == NetworkConfig.ArenaAttackReply)
         {
             ArenaAttackReply msg = (ArenaAttackReply)eventObj;
             if (msg.RetCode == 0)

@@ -105,7 +105,7 @@ public class UI_YMResult : UIWindow
         // Only Result == 1 counts as a win. Any other value takes the loss branch.
         if (resultData.Result == 1)//玩家胜利
         {
-            SoundManage.Instance.PlaySound("Audio/Other/zhandoushengli.mp3");
+            SoundManage.Instance.PlaySound("Audio/Other/zhandoushengli.mp3", false, 1, 0);
             winTitle.text = TableManager.LangTable.GetLang(LangKey.UIYM_YMScore);
             winTitle1.text = TableManager.LangTable.GetLang(LangKey.UIYM_BookExp);
             winDesc.text = TableManager.LangTable.GetLang(LangKey.UIYM_GongXi);
@@ -132,7 +132,7 @@ public class UI_YMResult : UIWindow
         }
         else
         {
-            SoundManage.Instance.PlaySound("Audio/Other/zhandoushibai.mp3");
+            SoundManage.Instance.PlaySound("Audio/Other/zhandoushibai.mp3", false, 1, 0);
             normalWin.SetActive(false);
             normalLose.SetActive(true);
             loseDesc.text = TableManager.LangTable.GetLang(LangKey.UIYM_YMScore) + "0";

@@ -124,7 +124,7 @@ public class UI_YMRewardAlert : UIWindow
     ItemInfo item;
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, System.Object eventObj)
     {
-        if (eventType != (int)ePropID.arenaChoicdBonus)
+        if (eventType != NetworkConfig.ArenaChioceBonusReply)
         {
             return;
         }

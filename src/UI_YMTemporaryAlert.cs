@@ -287,7 +287,7 @@ public class UI_YMTemporaryAlert: UIWindow
                         string lang = TableManager.LangTable.GetLang(LangKey.UI_Confirm);//"确定";
                         string lang2 = TableManager.LangTable.GetLang(LangKey.UI_Cancel);//"取消";
 
-                        UIMessage.ShowTwo((int)ShowStyle.NormalTitle, desc, lang, lang2,
+                        UIMessage.ShowTwo(0, desc, lang, lang2,
                           (btnText) =>
                           {
                               // Only the request is sent here; this window does not redraw when
