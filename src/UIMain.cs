@@ -1067,10 +1067,10 @@ public class UIMain : UIWindow
     }
     public void OnYaMen(object sender, System.EventArgs e)
     {
-        // Opens only with at least 15 heroes, sorted by coin income.
+        // Opens only with at least 15 heroes, with no result alert (show type 0).
         if (PropStatic.propHero.heroDic.Count >= 15)
         {
-            UI_YaMenView.LoadSelf().RequestData((int)Sortworks.CoinIncome);
+            UI_YaMenView.LoadSelf().RequestData(0);
         }
         else
         {

@@ -211,9 +211,7 @@ public class UI_HanLinView : UIWindow
 
         // Indexing the dictionary directly throws when the leader's level has no row in the table.
         PlayerExpConfig lvConfig = TableManager.PlayerExpTable.dic[(int)chairman.Level];
-        // The format string holds only {0}, so the level description passed as the second argument
-        // is never shown.
-        tNameLab.text = string.Format("{0}: ", chairman.Nickname, TableManager.LangTable.GetLang(lvConfig.PlayerLvDes));
+        tNameLab.text = string.Format("{0}: {1}", chairman.Nickname, TableManager.LangTable.GetLang(lvConfig.PlayerLvDes));
         tEffectLab.text = TableManager.LangTable.GetLang(633, lvConfig.StudyExp);
         // Addtion is divided by 100 and then 100 is added. For example, an Addtion of 2500 becomes
         // 25 + 100 = 125.

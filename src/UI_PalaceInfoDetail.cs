@@ -12,6 +12,8 @@ public class UI_PalaceInfoDetail : UIWindow
     /// unchanged.
     /// </summary>
     uint roomId;
+    /// <summary>The player whose info this window asked for; other player-info replies are not its own.</summary>
+    public uint pid;
 
     #endregion
 
@@ -45,6 +47,7 @@ public class UI_PalaceInfoDetail : UIWindow
             _instance = UIManager.Singleton.LoadUI<UI_PalaceInfoDetail>("Prefabs/UI/Palace/UI_PalaceInfoDetail.prefab", false, false);
             AG_TcpManager.Singleton.SendGetPlayerInfo(pid);
             _instance.roomId = roomId;
+            _instance.pid = pid;
         }
 
         return _instance;

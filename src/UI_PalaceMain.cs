@@ -152,8 +152,12 @@ using UnityEngine;
                     GetPlayerInfoReply fg = (GetPlayerInfoReply)eventObj;
                     if (fg.RetCode == 0)
                     {
-                        // Assumes the detail window is still open; if it was closed first,
-                        // GetInstance returns null and this throws.
+                        // Only the reply about the player the open detail window asked for is
+                        // its own; other screens ask for player info too.
+                        if (UI_PalaceInfoDetail.GetInstance() == null || fg.Player.Value.PlayerID != UI_PalaceInfoDetail.GetInstance().pid)
+                        {
+                            break;
+                        }
                         UI_PalaceInfoDetail.GetInstance().ShowWindow();
                         UI_PalaceInfoDetail.GetInstance().RefreshUI(ref fg);
                     }

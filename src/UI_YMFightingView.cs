@@ -280,14 +280,14 @@ public class UI_YMFightingView : UIWindow
                     var item = msg.Heros(k).Value;
                     AttackData.Heros.Add(item);
                 }
-                PropStatic.propCollection.launchData.Heros = AttackData.Heros;
+                PropStatic.propCollection.launchData.Heros = new List<ArenaOpponentHeroInfo>(AttackData.Heros);
 
                 AttackData.Addtion.Clear();
                 for (int j = 0; j < msg.AddtionLength; j++)
                 {
                     AttackData.Addtion.Add(msg.Addtion(j));
                 }
-                PropStatic.propCollection.launchData.Addtion = AttackData.Addtion;
+                PropStatic.propCollection.launchData.Addtion = new List<ushort>(AttackData.Addtion);
 
                 AttackData.ChoiceAddtion = msg.ChoiceAddtion;
                 PropStatic.propCollection.launchData.ChoiceAddtion = msg.ChoiceAddtion;
