@@ -177,7 +177,8 @@ public class ResourceManager
         WebUrl = url + "Android/";
         LocalPath = Application.persistentDataPath + "/SelfUpdateFile/";
         LocalUrl = "file://" + Application.persistentDataPath + "/SelfUpdateFile/";
-        StreamingAssetsUrl = Application.streamingAssetsPath + "/";
+        // Only Android's streamingAssetsPath is a URL already (jar:file://); elsewhere it is a plain path.
+        StreamingAssetsUrl = (Application.platform == RuntimePlatform.Android ? "" : "file://") + Application.streamingAssetsPath + "/";
         StreamingAssetsPath = Application.streamingAssetsPath + "/";
         BundleListWebUrl = WebUrl + "bundlelist.txt";
         AssetListWebUrl = WebUrl + "assetlist.txt";

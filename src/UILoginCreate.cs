@@ -128,6 +128,9 @@ public class UILoginCreate : UIWindow
             string iconPath = "Item" + i;
             GameObject item = this.FindChild(iconPath);
             GameObject bg = this.FindChild("selectBg", item);
+            // The prefab's icons show the head icons 11 to 15; a blank prefab's icons name none.
+            ShowNetImage icon = this.FindChild("icon", item).GetComponent<ShowNetImage>();
+            if (string.IsNullOrEmpty(icon.URL)) icon.URL = "HeadIcon/" + (10 + i) + ".png";
 
             if (i == 1)
             {

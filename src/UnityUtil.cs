@@ -40,8 +40,15 @@ public class UnityUtil
 
     }
 
-    // 找到指定名字的子节点（递归）
+    // 找到指定名字的子节点（递归）; a name found nowhere is last asked of parent.Find, which
+    // under a blank placeholder prefab makes the child.
     public static Transform FindChild(Transform parent, string objName)
+    {
+        Transform found = SearchChild(parent, objName);
+        return found != null ? found : parent.Find(objName);
+    }
+
+    static Transform SearchChild(Transform parent, string objName)
     {
         if (parent.name == objName)
         {
@@ -50,7 +57,7 @@ public class UnityUtil
         for (int i = 0; i < parent.childCount; ++i)
         {
             Transform child = parent.GetChild(i);
-            Transform destiny = FindChild(child, objName);
+            Transform destiny = SearchChild(child, objName);
             if (null != destiny)
             {
                 return destiny;

@@ -162,12 +162,12 @@ public static class Program
             foreach (Transform t in Descendants(window))
             {
                 if (!t.gameObject.activeInHierarchy) continue;
-                UILabel label; UISprite sprite; UIMouseClick click; UIButton button;
+                UILabel label; UISprite sprite; UIMouseClick click; UIButton button; UIEventListener listener;
                 if (t.gameObject.TryGetComponent(out label) && label.enabled && !string.IsNullOrEmpty(label.text))
                     sb.AppendLine("  " + t.name + ": " + label.text.Replace("\n", " | "));
                 if (t.gameObject.TryGetComponent(out sprite) && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
                     sb.AppendLine("  " + t.name + " [sprite " + sprite.spriteName + "]");
-                if (t.gameObject.TryGetComponent(out click) || t.gameObject.TryGetComponent(out button))
+                if (t.gameObject.TryGetComponent(out click) || t.gameObject.TryGetComponent(out button) || t.gameObject.TryGetComponent(out listener))
                     sb.AppendLine("  [" + t.name + "]");
             }
         }
