@@ -246,7 +246,7 @@ public class UI_CollegeView : UIWindow
             case NetworkConfig.Msg_G_GetLearningHeroReply:
                 GameServer_Player_Messages.GetLearningHeroReply getLearningHeroReply = (GameServer_Player_Messages.GetLearningHeroReply)eventObj;
                 uint errGetLearnHeroCode = PropStatic.propHero.GetLearningHeroList(ref getLearningHeroReply);
-                if (errGetLearnHeroCode == (uint)GameServer_errors.OK)
+                if (errGetLearnHeroCode == (uint)ErrorCode.Success)
                 {
                     InitUI();
                 }
@@ -254,7 +254,7 @@ public class UI_CollegeView : UIWindow
             case NetworkConfig.Msg_G_StartHeroLearningReply:
                 GameServer_Player_Messages.StartHeroLearningReply startHeroLearningReply = (GameServer_Player_Messages.StartHeroLearningReply)eventObj;
                 uint errStartLearnHeroCode = PropStatic.propHero.StartHeroLeaning(ref startHeroLearningReply);
-                if (errStartLearnHeroCode == (uint)GameServer_errors.OK)
+                if (errStartLearnHeroCode == (uint)ErrorCode.Success)
                 {
                     RefreshUI();
                     RefreshSeatUI();
@@ -269,7 +269,7 @@ public class UI_CollegeView : UIWindow
             case NetworkConfig.Msg_G_StartAllHeroLearningReply:
                 GameServer_Player_Messages.StartAllHeroLearningReply startAllHeroLearningReply = (GameServer_Player_Messages.StartAllHeroLearningReply)eventObj;
                 uint errStartAllCode = PropStatic.propHero.StartAllHeroLearningReply(ref startAllHeroLearningReply);
-                if (errStartAllCode == (uint)GameServer_errors.OK)
+                if (errStartAllCode == (uint)ErrorCode.Success)
                 {
                     RefreshUI();
                     RefreshSeatUI();
@@ -282,7 +282,7 @@ public class UI_CollegeView : UIWindow
             case NetworkConfig.Msg_G_AddHeroLearningSeatReply:
                 GameServer_Player_Messages.AddHeroLearningSeatReply addHeroLearningSeatReply = (GameServer_Player_Messages.AddHeroLearningSeatReply)eventObj;
                 uint errAddHeroLearningSeatCode = PropStatic.propHero.AddHeroLearningSeat(ref addHeroLearningSeatReply);
-                if (errAddHeroLearningSeatCode == (uint)GameServer_errors.OK)
+                if (errAddHeroLearningSeatCode == (uint)ErrorCode.Success)
                 {
                     // Buying a seat rebuilds the whole grid so the new seat appears, then scrolls
                     // toward it.

@@ -55,11 +55,11 @@ public class UI_HeroView : UIWindow
             viewObj.transform.localScale = Vector3.one;
             viewObj.transform.localPosition = Vector3.zero;
 
-            titleLab = DataTable.UnityUtil.FindChild(viewObj.transform, "titleLab").GetComponent<UILabel>();
-            ScrollView = DataTable.UnityUtil.FindChild(viewObj.transform, "ScrollView").GetComponent<UIScrollView>();
-            QGrid = DataTable.UnityUtil.FindChild(viewObj.transform, "QGrid").GetComponent<UIGrid>();
+            titleLab = UnityUtil.FindChild(viewObj.transform, "titleLab").GetComponent<UILabel>();
+            ScrollView = UnityUtil.FindChild(viewObj.transform, "ScrollView").GetComponent<UIScrollView>();
+            QGrid = UnityUtil.FindChild(viewObj.transform, "QGrid").GetComponent<UIGrid>();
 
-            qualiItem = DataTable.UnityUtil.FindChild(viewObj.transform, "qualiItem").gameObject;
+            qualiItem = UnityUtil.FindChild(viewObj.transform, "qualiItem").gameObject;
             qualiItem.SetActive(false);
             UpdateQuality(heroData);
         }
@@ -98,12 +98,12 @@ public class UI_HeroView : UIWindow
             obj.SetActive(true);
             obj.transform.localScale = Vector3.one;
             obj.transform.localPosition = Vector3.zero;
-            quaItemRed = DataTable.UnityUtil.FindChild(obj.transform, "quaItemRed").GetComponent<UISprite>();
-            bookIcon = DataTable.UnityUtil.FindChild(obj.transform, "bookIcon").GetComponent<UISprite>();
-            bookName = DataTable.UnityUtil.FindChild(obj.transform, "bookName").GetComponent<UILabel>();
-            qualiLab = DataTable.UnityUtil.FindChild(obj.transform, "qualiLab").GetComponent<UILabel>();
-            starGrid = DataTable.UnityUtil.FindChild(obj.transform, "starGrid").GetComponent<UIGrid>();
-            star = DataTable.UnityUtil.FindChild(obj.transform, "star").gameObject;
+            quaItemRed = UnityUtil.FindChild(obj.transform, "quaItemRed").GetComponent<UISprite>();
+            bookIcon = UnityUtil.FindChild(obj.transform, "bookIcon").GetComponent<UISprite>();
+            bookName = UnityUtil.FindChild(obj.transform, "bookName").GetComponent<UILabel>();
+            qualiLab = UnityUtil.FindChild(obj.transform, "qualiLab").GetComponent<UILabel>();
+            starGrid = UnityUtil.FindChild(obj.transform, "starGrid").GetComponent<UIGrid>();
+            star = UnityUtil.FindChild(obj.transform, "star").gameObject;
             star.SetActive(false);
 
             // Reads the list by index through the static instance, not through the heroData passed
@@ -154,10 +154,10 @@ public class UI_HeroView : UIWindow
         public GameObject skillItem;
         public void InitSkillView(GameObject viewObj, HeroData heroData)
         {
-            titleLab = DataTable.UnityUtil.FindChild(viewObj.transform, "titleLab").GetComponent<UILabel>();
-            ScrollView = DataTable.UnityUtil.FindChild(viewObj.transform, "ScrollView").GetComponent<UIScrollView>();
-            SGrid = DataTable.UnityUtil.FindChild(viewObj.transform, "SGrid").GetComponent<UIGrid>();
-            skillItem = DataTable.UnityUtil.FindChild(viewObj.transform, "skillItem").gameObject;
+            titleLab = UnityUtil.FindChild(viewObj.transform, "titleLab").GetComponent<UILabel>();
+            ScrollView = UnityUtil.FindChild(viewObj.transform, "ScrollView").GetComponent<UIScrollView>();
+            SGrid = UnityUtil.FindChild(viewObj.transform, "SGrid").GetComponent<UIGrid>();
+            skillItem = UnityUtil.FindChild(viewObj.transform, "skillItem").gameObject;
             skillItem.SetActive(false);
             UpdateSkill(heroData);
         }
@@ -200,14 +200,14 @@ public class UI_HeroView : UIWindow
             obj.SetActive(true);
             obj.transform.localScale = Vector3.one;
             obj.transform.localPosition = Vector3.zero;
-            skillIcon = DataTable.UnityUtil.FindChild(obj.transform, "skillIcon").GetComponent<UISprite>();
-            nameLab = DataTable.UnityUtil.FindChild(obj.transform, "nameLab").GetComponent<UILabel>();
-            currentLab = DataTable.UnityUtil.FindChild(obj.transform, "currentLab").GetComponent<UILabel>();
-            upEffectLab = DataTable.UnityUtil.FindChild(obj.transform, "upEffectLab").GetComponent<UILabel>();
-            depletionLab = DataTable.UnityUtil.FindChild(obj.transform, "depletionLab").GetComponent<UILabel>();
-            upBtn = DataTable.UnityUtil.FindChild(obj.transform, "upBtn").gameObject;
-            upbutton = DataTable.UnityUtil.FindChild(obj.transform, "upBtn").GetComponent<UIButton>();
-            upBtnLab = DataTable.UnityUtil.FindChild(obj.transform, "upBtnLab").GetComponent<UILabel>();
+            skillIcon = UnityUtil.FindChild(obj.transform, "skillIcon").GetComponent<UISprite>();
+            nameLab = UnityUtil.FindChild(obj.transform, "nameLab").GetComponent<UILabel>();
+            currentLab = UnityUtil.FindChild(obj.transform, "currentLab").GetComponent<UILabel>();
+            upEffectLab = UnityUtil.FindChild(obj.transform, "upEffectLab").GetComponent<UILabel>();
+            depletionLab = UnityUtil.FindChild(obj.transform, "depletionLab").GetComponent<UILabel>();
+            upBtn = UnityUtil.FindChild(obj.transform, "upBtn").gameObject;
+            upbutton = UnityUtil.FindChild(obj.transform, "upBtn").GetComponent<UIButton>();
+            upBtnLab = UnityUtil.FindChild(obj.transform, "upBtnLab").GetComponent<UILabel>();
 
             upBtnLab.text = _instance.Language(LangKey.UIHero_ShengJi);
         }
@@ -361,10 +361,10 @@ public class UI_HeroView : UIWindow
         public GameObject haloItem;
         public void InitHaloView(GameObject viewObj, List<int> halos)
         {
-            ScrollView = DataTable.UnityUtil.FindChild(viewObj.transform, "ScrollView").GetComponent<UIScrollView>();
-            HGrid = DataTable.UnityUtil.FindChild(viewObj.transform, "HGrid").GetComponent<UIGrid>();
+            ScrollView = UnityUtil.FindChild(viewObj.transform, "ScrollView").GetComponent<UIScrollView>();
+            HGrid = UnityUtil.FindChild(viewObj.transform, "HGrid").GetComponent<UIGrid>();
 
-            haloItem = DataTable.UnityUtil.FindChild(viewObj.transform, "haloItem").gameObject;
+            haloItem = UnityUtil.FindChild(viewObj.transform, "haloItem").gameObject;
             haloItem.SetActive(false);
 
             UpdateHalo(halos);
@@ -424,16 +424,16 @@ public class UI_HeroView : UIWindow
         public UILabel useLabel;
         public void InitSkinView(GameObject viewObj)
         {
-            titleLab = DataTable.UnityUtil.FindChild(viewObj.transform, "titleLab").GetComponent<UILabel>();
-            ScrollView = DataTable.UnityUtil.FindChild(viewObj.transform, "ScrollView").GetComponent<UIScrollView>();
-            skinGrid = DataTable.UnityUtil.FindChild(viewObj.transform, "skinGrid").GetComponent<UIGrid>();
-            skinItem = DataTable.UnityUtil.FindChild(viewObj.transform, "skinItem").gameObject;
+            titleLab = UnityUtil.FindChild(viewObj.transform, "titleLab").GetComponent<UILabel>();
+            ScrollView = UnityUtil.FindChild(viewObj.transform, "ScrollView").GetComponent<UIScrollView>();
+            skinGrid = UnityUtil.FindChild(viewObj.transform, "skinGrid").GetComponent<UIGrid>();
+            skinItem = UnityUtil.FindChild(viewObj.transform, "skinItem").gameObject;
             skinItem.SetActive(false);
-            skinDetailLab = DataTable.UnityUtil.FindChild(viewObj.transform, "skinDetailLab").GetComponent<UILabel>();
+            skinDetailLab = UnityUtil.FindChild(viewObj.transform, "skinDetailLab").GetComponent<UILabel>();
 
-            useButton = DataTable.UnityUtil.FindChild(viewObj.transform, "useButton").gameObject;
+            useButton = UnityUtil.FindChild(viewObj.transform, "useButton").gameObject;
 
-            useLabel = DataTable.UnityUtil.FindChild(viewObj.transform, "useLabel").GetComponent<UILabel>();
+            useLabel = UnityUtil.FindChild(viewObj.transform, "useLabel").GetComponent<UILabel>();
 
             List<int> skins = TableManager.HeroTable.GetSkinListOnHeroId(_instance.heroData.HeroID);
             string skinString = string.Format("{0}/{1}", _instance.heroData.SkinList.Count, skins.Count);
@@ -501,8 +501,8 @@ public class UI_HeroView : UIWindow
             obj.transform.localScale = Vector3.one;
             obj.transform.localPosition = Vector3.zero;
 
-            skinIcon = DataTable.UnityUtil.FindChild(obj.transform, "skinIcon").GetComponent<UISprite>();
-            nameLab = DataTable.UnityUtil.FindChild(obj.transform, "nameLab").GetComponent<UILabel>();
+            skinIcon = UnityUtil.FindChild(obj.transform, "skinIcon").GetComponent<UISprite>();
+            nameLab = UnityUtil.FindChild(obj.transform, "nameLab").GetComponent<UILabel>();
 
             // Each item overwrites the shared static switchSkinId, so after UpdateSkin it holds
             // the value set by the last item created, which is always -1. With -1, the use button
@@ -781,9 +781,9 @@ public class UI_HeroView : UIWindow
         toggle.transform.localScale = Vector3.one;
         toggle.transform.localPosition = Vector3.zero;
 
-        UILabel lab = DataTable.UnityUtil.FindChild(toggle.transform, "togLab1").GetComponent<UILabel>();
+        UILabel lab = UnityUtil.FindChild(toggle.transform, "togLab1").GetComponent<UILabel>();
         UIToggle tog = toggle.GetComponent<UIToggle>();
-        UISprite red = DataTable.UnityUtil.FindChild(toggle.transform, "togRed").GetComponent<UISprite>();
+        UISprite red = UnityUtil.FindChild(toggle.transform, "togRed").GetComponent<UISprite>();
         if (indexName == 1)
         {
             quaRed = red;
@@ -847,7 +847,7 @@ public class UI_HeroView : UIWindow
             {
                 GameObject obj = toggleList[i];
                 UIToggle toggle = obj.GetComponent<UIToggle>();
-                UILabel lab = DataTable.UnityUtil.FindChild(obj.transform, "togLab1").GetComponent<UILabel>();
+                UILabel lab = UnityUtil.FindChild(obj.transform, "togLab1").GetComponent<UILabel>();
                 if (toggle.name == tog.name)
                 {
                     Color color;

@@ -6,6 +6,12 @@ public class UI_Rule : UIWindow
 
     private UILabel ruleLabel;
 
+    /// <summary>Help table ids of the rule texts.</summary>
+    public enum RuleType
+    {
+        Hero = 1,
+    }
+
     public UI_Rule()
     {
         WindowLayer = UIManager.LayerID.level2;
