@@ -188,7 +188,7 @@ public class UI_CollegeView : UIWindow
             foreach (var item in PropStatic.propHero.learningDic.Keys)
             {
                 LearningHeroData learningData = PropStatic.propHero.learningDic[item];
-                if ((PropStatic.serverTime - learningData.LearningTime) >= 0 && learningData.HeroID != 0)
+                if (PropStatic.serverTime >= learningData.LearningTime && learningData.HeroID != 0)
                 {
                     QuickLearningLab.text = TableManager.LangTable.GetLang(LangKey.UI_College_29).Replace("\\n", "\n");
                 }
@@ -343,7 +343,7 @@ public class UI_CollegeView : UIWindow
             foreach (var item in PropStatic.propHero.learningDic.Keys)
             {
                 LearningHeroData learningData = PropStatic.propHero.learningDic[item];
-                if ((PropStatic.serverTime - learningData.LearningTime) >= 0 && learningData.HeroID != 0)
+                if (PropStatic.serverTime >= learningData.LearningTime && learningData.HeroID != 0)
                 {
                     BackHeroLearning = true;
                     endNum++;
@@ -528,7 +528,7 @@ public class UI_CollegeView : UIWindow
                     UI_HeroExiledAlert.LoadSelf(HeroChooseAlertType.college, (int)learningData.LearningID, UI_CollegeView._instance.heroDic)
                         .ShowWindow();
                 }
-                else if ((PropStatic.serverTime - learningData.LearningTime) >= 0)
+                else if (PropStatic.serverTime >= learningData.LearningTime)
                 {
                     AG_TcpManager.Singleton.SendEndHeroLearning((uint)learningData.LearningID, (uint)learningData.HeroID);
                 }
@@ -592,7 +592,7 @@ public class UI_CollegeView : UIWindow
             }
             else
             {
-                if ((PropStatic.serverTime - learningData.LearningTime) >= 0)
+                if (PropStatic.serverTime >= learningData.LearningTime)
                 {
                     HeroConfig heroConfig = TableManager.HeroTable.heroDic[learningData.HeroID];
                     itemIcon.StartCorTexture(heroConfig.Icon2);

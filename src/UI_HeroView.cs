@@ -458,6 +458,7 @@ public class UI_HeroView : UIWindow
             // skins.Count + 3 items in total. For example, 2 table skins give indices 0..4, and
             // indices 2 and 3 read SkinList[0] and SkinList[1].
             NGUITools.DestroyChildren(skinGrid.gameObject.transform);
+            switchSkinId = -1;
             List<int> skins = TableManager.HeroTable.GetSkinListOnHeroId(_instance.heroData.HeroID);
             int addItemCount = skins.Count + 3;
             for (int i = 0; i < addItemCount; i++)
@@ -504,16 +505,16 @@ public class UI_HeroView : UIWindow
             skinIcon = UnityUtil.FindChild(obj.transform, "skinIcon").GetComponent<UISprite>();
             nameLab = UnityUtil.FindChild(obj.transform, "nameLab").GetComponent<UILabel>();
 
-            // Each item overwrites the shared static switchSkinId, so after UpdateSkin it holds
-            // the value set by the last item created, which is always -1. With -1, the use button
-            // sends nothing.
+            // The item's own choice: -1 for a padding slot or a skin not owned. Tapping the item
+            // makes it the skin the use button sends.
+            int pickId = -1;
             if (skinID == -1)
             {
-                switchSkinId = -1;
+                pickId = -1;
             }
             else if (skinID == 0)
             {
-                switchSkinId = 0;
+                pickId = 0;
             }
             else if (_instance.heroData.SkinList.Count > 0)
             {
@@ -523,21 +524,25 @@ public class UI_HeroView : UIWindow
                     if (item == skinID)
                     {
                         isHaveItem = true;
-                        switchSkinId = item;
+                        pickId = item;
                     }
                 }
                 if (!isHaveItem)
                 {
-                    switchSkinId = -1;
+                    pickId = -1;
                 }
             }
             else
             {
-                switchSkinId = -1;
+                pickId = -1;
             }
 
             skinIcon.spriteName = string.Empty;
             nameLab.text = "--";
+            AddMouseClickEvent(obj, delegate (System.Object sender, EventArgs e)
+            {
+                switchSkinId = pickId;
+            });
         }
     }
 
@@ -739,6 +744,7 @@ public class UI_HeroView : UIWindow
                 AddToggle(i + 1);
             }
         }
+        AddToggle(4);
         btnGrid.Reposition();
 
         // 添加资质

@@ -44,7 +44,7 @@ namespace GameServer
         public HashSet<string> TakenNames = new HashSet<string>();
 
         // a new player's first hero, consort and bag (ids of src/Resources/TableData: Hero, Girl, Item)
-        public List<HeroState> Heroes = new List<HeroState> { new HeroState { HeroID = 1 } };
+        public List<HeroState> Heroes = StartHeroes();
         public List<GirlState> Girls = new List<GirlState> { new GirlState { GirlID = 1 } };
         /// <summary>Item id -> amount (bag items; resources are the fields above).</summary>
         public Dictionary<uint, ulong> Items = new Dictionary<uint, ulong> { { 13, 2 }, { 26, 2 } };
@@ -63,7 +63,7 @@ namespace GameServer
         public ushort[] EventHints = new ushort[7];
     }
 
-    public class HeroState
+    public partial class HeroState
     {
         public uint HeroID;
         public ushort Level = 1;
