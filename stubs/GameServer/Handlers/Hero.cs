@@ -221,7 +221,7 @@ namespace GameServer
             HeroState h = p.Hero(req.HeroID);
             Seat seat;
             if (h == null) return Finish(fbb, ExileHeroReply.CreateExileHeroReply(fbb, NO_HERO));
-            if (!p.ExileSeats.TryGetValue(req.ExileID, out seat) || seat.HeroID != 0 || h.Exiled != 0
+            if (!p.ExileSeats.TryGetValue((uint)req.ExileID, out seat) || seat.HeroID != 0 || h.Exiled != 0
                 || p.LearningSeats.Values.Any(s => s.HeroID == h.HeroID))
                 return Finish(fbb, ExileHeroReply.CreateExileHeroReply(fbb, NOT_MET));
             seat.HeroID = h.HeroID;
@@ -238,7 +238,7 @@ namespace GameServer
             var req = GameServer_Player_Messages.RecallHero.GetRootAsRecallHero(bb);
             FlatBufferBuilder fbb = new FlatBufferBuilder(64);
             Seat seat;
-            if (!p.ExileSeats.TryGetValue(req.ExileID, out seat) || seat.HeroID == 0 || seat.HeroID != req.HeroID)
+            if (!p.ExileSeats.TryGetValue((uint)req.ExileID, out seat) || seat.HeroID == 0 || seat.HeroID != req.HeroID)
                 return Finish(fbb, RecallHeroReply.CreateRecallHeroReply(fbb, NO_HERO));
             ulong now = PlayerState.Now();
             ulong cost = seat.EndTime > now ? (seat.EndTime - now + 86399) / 86400 * 100 : 0;
@@ -345,10 +345,10 @@ namespace GameServer
             var req = GameServer_Player_Messages.EndHeroLearning.GetRootAsEndHeroLearning(bb);
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
             Seat seat;
-            if (!p.LearningSeats.TryGetValue(req.LearningID, out seat) || seat.HeroID != req.HeroID || seat.HeroID == 0)
+            if (!p.LearningSeats.TryGetValue((uint)req.LearningID, out seat) || seat.HeroID != req.HeroID || seat.HeroID == 0)
                 return Finish(fbb, EndHeroLearningReply.CreateEndHeroLearningReply(fbb, NO_HERO));
             if (!Finished(seat)) return Finish(fbb, EndHeroLearningReply.CreateEndHeroLearningReply(fbb, NOT_MET));
-            Offset<HeroLearningEndInfo> end = EndLearning(fbb, p, req.LearningID);
+            Offset<HeroLearningEndInfo> end = EndLearning(fbb, p, (uint)req.LearningID);
             return Finish(fbb, EndHeroLearningReply.CreateEndHeroLearningReply(fbb, 0, end));
         }
 
