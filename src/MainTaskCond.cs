@@ -3,6 +3,7 @@
 /// </summary>
 public enum MainTaskCond
 {
+    AddHeroLearningSeat = 31,
     SubRolePowerUpgrade = 3,
     ClickVisitNumber = 10,
     CompleteMarriageNumber = 15,
