@@ -6,4 +6,5 @@ public enum AchievemtntCond
     Shili = 3,
     Visit = 10,
     Marriage = 15,
+    Children = 17,
 }

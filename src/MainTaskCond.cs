@@ -8,4 +8,5 @@ public enum MainTaskCond
     CompleteMarriageNumber = 15,
     TrainOwnSon = 16,
     SubChildrenNumberIncr = 17,
+    GreetGirl = 25,
 }

@@ -1423,6 +1423,9 @@ public class PropGirl : IPropertyObject
                             data.ChildName = visit.ChildName;
                             data.Attrib = visit.Attrib;
                             data.VaildTime = visit.VaildTime;
+                            data.LevelLimit = visit.LevelLimit;
+                            data.Level = visit.Level;
+                            data.Sex = visit.Sex;
                             relationVisits.Add(data);
                         }
                         if (UI_GuanJiaLaiFang.GetInstance() != null) {

@@ -394,7 +394,7 @@ public class UI_ChildList : UIWindow
                     path = child.Sex == 0 ? "Audio/Other/xiaonanhai.mp3" : "Audio/Other/xiaonvhai.mp3";
 
                 }
-                SoundManage.Instance.PlaySound(path);
+                SoundManage.Instance.PlaySound(path, false, 0, 0);
             }
         }
        
@@ -1138,9 +1138,7 @@ public class UI_ChildList : UIWindow
             cData.Policy = item.Policy;
             cData.Charm = item.Charm;
             cData.Level = item.Level;
-            // The copy's Exp takes the Level value, so only Level and the stats are meaningful for
-            // comparing after quick train.
-            cData.Exp = item.Level;
+            cData.Exp = item.Exp;
 
             oldBabys.Add(cData);
 

@@ -131,7 +131,7 @@ public class UI_EncounterAlert : UIWindow
     /// Resets MarryGirlId before RefreshUI so a companion from an earlier visit is not shown again
     /// when this popup closes.
     /// </summary>
-    public static void AlertShowGirl(VistitEventData eventData, EncounterMoveDelegate moveDelegate)
+    public static void AlertShowGirl(VistitEventData eventData, EncounterMoveDelegate moveDelegate = null)
     {
         LoadSelf().ShowWindow();
         _instance.encounterMoveDelegate = moveDelegate;

@@ -93,7 +93,7 @@ public class UI_GirlChuanHuanResult : UIWindow
     /// <summary>
     /// When isOnce is true, dic must be non-null; it maps girl id to experience gained.
     /// </summary>
-    public void RefreshUI(int girlId, int addExp, bool isOnce, Dictionary<int, int> dic = null)
+    public void RefreshUI(int girlId, int addExp, bool isOnce = false, Dictionary<int, int> dic = null)
     {
         // The batch path shows the TenChuanHuan panel and can close at once.
         if (isOnce)
@@ -101,7 +101,7 @@ public class UI_GirlChuanHuanResult : UIWindow
             canClose = true;
             OneChuanHuan.SetActive(false);
             TenChuanHuan.SetActive(true);
-            titleLabel.text = TableManager.LangTable.GetLang(LangKey.UIHongYan_OnceChuanNoChild, LangTable.TextHui);
+            titleLabel.text = TableManager.LangTable.ColorLang(LangKey.UIHongYan_OnceChuanNoChild, LangTable.TextHui);
             NGUITools.DestroyChildren(GridList.gameObject.transform);
             foreach (var pair in dic)
             {
@@ -146,7 +146,7 @@ public class UI_GirlChuanHuanResult : UIWindow
             mr1.sortingOrder = 3;
             wifeSpine1.SetActive(true);
             go.SetActive(false);
-            SoundManage.Instance.PlaySound(cfg.Music1);
+            SoundManage.Instance.PlaySound(cfg.Music1, false, 0, 0);
             HideWifeSpine1Co = MainGame.Singleton.StartCoroutine(HideWifeSpine1());
         }
         else

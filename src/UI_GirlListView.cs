@@ -234,7 +234,7 @@ public class UI_GirlListView : UIWindow {
 	
 	public override void AttachEvent ()
 	{
-		AddPropChangedNotify ((int)Globle.ePropertyChanged.Girl, OnPropertyNetChanged);
+		AddPropChangedNotify ((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
 		AddChildMouseClickEvent ("backBtn", OnBackBtn);
 		AddChildMouseClickEvent ("ChuanHuanBtn", OnChuanHuan);
 		AddChildMouseClickEvent ("JiaoBiao", OnJiaoBiao);
@@ -277,7 +277,8 @@ public class UI_GirlListView : UIWindow {
 				PropStatic.userInfo.Intelligence += childInfo.Intelligence;
 				PropStatic.userInfo.Policy += childInfo.Policy;
 				PropStatic.userInfo.Charm += childInfo.Charm;
-				PropStatic.propGirl.childList.Add(new ChildrenData());
+				PropStatic.propGirl.childList.Add(new ChildrenData { ChildID = childInfo.ChildID, GirlID = childInfo.GirlID, Name = childInfo.Name, Sex = childInfo.Sex, Level = child.Level, LevelLimit = child.LevelLimit, Exp = child.Exp,
+					Attack = childInfo.Attack, Intelligence = childInfo.Intelligence, Policy = childInfo.Policy, Charm = childInfo.Charm, attributes = childInfo.Attack + childInfo.Intelligence + childInfo.Policy + childInfo.Charm });
 				AchievementTable.achievementRedNoti.AchievementChanged(17, 1);
 				MainTaskTable.mainTaskRedNoti.MainTaskChangedValue (17,true, 1);
 				// The power string from GetShiLi must parse as ulong, or this throws.
@@ -759,7 +760,7 @@ public class UI_GirlListView : UIWindow {
 							hyLab.gameObject.SetActive(true);
 							hyLab.text = TableManager.LangTable.ColorLang(gcfg.Name, LangTable.TextBai);
 						}
-						// tempHyObj is used here without a null check, so a missing slot throws.
+						if (tempHyObj != null)
 						AddMouseClickEvent(tempHyObj.gameObject, delegate(object sender, EventArgs e) {
 							UI_GirlDetail.LoadSelf().ShowWindow();
 							UI_GirlDetail.LoadSelf().RefreshUI(girl);

@@ -167,7 +167,7 @@ public class UI_GirlRewardAlert : UIWindow
             case NetworkConfig.RewardItemGirlReply:
                 {
                     RewardItemGirlReply reply = (GameServer_Player_Messages.RewardItemGirlReply)eventObj;
-                    if (reply.RetCode == (uint)RetNews.Arg.Disable_None)
+                    if (reply.RetCode == (uint)ErrorCode.Success)
                     {
                         if (reply.Item != null)
                         {

@@ -307,7 +307,7 @@ public class UI_GirlSkillAlert : UIWindow
             case NetworkConfig.UpgradeGirlSkillReply:
                 {
                     UpgradeGirlSkillReply reply = (GameServer_Player_Messages.UpgradeGirlSkillReply)eventObj;
-                    if (reply.RetCode == (uint)RetNews.Arg.Disable_None)
+                    if (reply.RetCode == (uint)ErrorCode.Success)
                     {
                         uint skillId = reply.SkillID;
 

@@ -186,7 +186,7 @@ public class UI_GirlView : UIWindow
     /// </summary>
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
     {
-        if ((NetMsgCode)eventType == NetMsgCode.ROUND_GIRL_SEND_REWARD_RET)
+        if (eventType == NetworkConfig.RewardGirlReply)
         {
             GameServer_Player_Messages.RewardGirlReply reply = (GameServer_Player_Messages.RewardGirlReply)eventObj;
             LevelLimit = -1;
@@ -196,13 +196,15 @@ public class UI_GirlView : UIWindow
                 if (reply.Child != null) 
                 {
                     GameServer_Player_Messages.BabyChildInfo child = reply.Child.Value;
-                    ChildrenData tmp = new ChildrenData();
+                    GameServer_Player_Messages.ChildInfo childInfo = child.Child.Value;
+                    ChildrenData tmp = new ChildrenData { ChildID = childInfo.ChildID, GirlID = childInfo.GirlID, Name = childInfo.Name, Sex = childInfo.Sex, Level = child.Level, LevelLimit = child.LevelLimit, Exp = child.Exp,
+                        Attack = childInfo.Attack, Intelligence = childInfo.Intelligence, Policy = childInfo.Policy, Charm = childInfo.Charm, attributes = childInfo.Attack + childInfo.Intelligence + childInfo.Policy + childInfo.Charm };
                     // A new child adds one entry to the local child list and bumps achievement and
                     // main task counters by 1.
                     PropStatic.propGirl.childList.Add(tmp);
                     LevelLimit = child.LevelLimit;
-                    AchievementTable.achievementRedNoti.AchievementChanged((int)NoticeType.Achieve_NUKE_Girl, 1);
-                    MainTaskTable.mainTaskRedNoti.MainTaskChangedValue((int)MainTaskType.Girl, true, 1);
+                    AchievementTable.achievementRedNoti.AchievementChanged((int)AchievemtntCond.Children, 1);
+                    MainTaskTable.mainTaskRedNoti.MainTaskChangedValue((int)MainTaskCond.SubChildrenNumberIncr, true, 1);
                 }
                 if (reply.Hero != null) 
                 {
@@ -216,21 +218,20 @@ public class UI_GirlView : UIWindow
                     // Strength is stored as a string, so it is parsed back to a number for the
                     // achievement and task counters.
                     ulong tmp_ShiLi = ulong.Parse(PropStatic.userInfo.GetShiLi());
-                    AchievementTable.achievementRedNoti.AchievementChanged((int)NoticeType.Achieve_ShiLi, tmp_ShiLi);
-                    MainTaskTable.mainTaskRedNoti.MainTaskChangedValue((int)MainTaskType.ShiLi, false, tmp_ShiLi);
+                    AchievementTable.achievementRedNoti.AchievementChanged((int)AchievemtntCond.Shili, tmp_ShiLi);
+                    MainTaskTable.mainTaskRedNoti.MainTaskChangedValue((int)MainTaskCond.SubRolePowerUpgrade, false, tmp_ShiLi);
                 }
                 // Gained skill experience is read before UpdateGirlData overwrites the stored
-                // value. Example: stored 120, reply 150 gives 30. The subtraction is unsigned, so
-                // a smaller reply value wraps around instead of going negative.
-                ulong ne_exp = girl.SkillExp - PropStatic.propGirl.girlDic[girl.GirlID].SkillExp;
+                // value. Example: stored 120, reply 150 gives 30.
+                long ne_exp = (long)girl.SkillExp - (long)PropStatic.propGirl.girlDic[girl.GirlID].SkillExp;
                 GirlData gData = PropStatic.propGirl.UpdateGirlData(ref girl);
                 GirlConfig gConfig = TableManager.GirlTable.dic[(int)gData.GirlID];
                 RefreshUI(gData, gConfig);
                 UI_GirlListView.GetInstance().alreadyClass.UpdateAlreadyGirlItem();
-                // When the difference is 0 the result screen shows the total skill experience
+                // When the difference is 0 or less the result screen shows the total skill experience
                 // instead of the gain.
                 UI_GirlChuanHuanResult.LoadSelf().RefreshUI((int)gData.GirlID, ne_exp <= 0 ? (int)girl.SkillExp : (int)ne_exp);
-                MainTaskTable.mainTaskRedNoti.MainTaskChangedValue((int)MainTaskType.LuoYang, true, 1);
+                MainTaskTable.mainTaskRedNoti.MainTaskChangedValue((int)MainTaskCond.GreetGirl, true, 1);
                 UIMain.GetInstance().RefreshUI();
             }
             else
@@ -238,7 +239,7 @@ public class UI_GirlView : UIWindow
                 Debug.LogError("ErrorCode: " + reply.RetCode);
             }
         }
-        else if ((NetMsgCode)eventType == NetMsgCode.ROUND_GIRL_CHANGE_SKIN_RET)
+        else if (eventType == NetworkConfig.ChangeGirlSkinReply)
         {
             GameServer_Player_Messages.ChangeGirlSkinReply reply = (GameServer_Player_Messages.ChangeGirlSkinReply)eventObj;
             if (reply.RetCode == 0)
@@ -272,7 +273,7 @@ public class UI_GirlView : UIWindow
         string lang = TableManager.LangTable.GetLang(LangKey.UIHongYan_WenHouTip, cost);
         string ok = TableManager.LangTable.GetLang(LangKey.UI_Confirm);
         string cancel = TableManager.LangTable.GetLang(LangKey.UI_Cancel);
-        UIMessage.ShowTwo(msg_type.STATIC_MESSAGE, lang , ok, cancel, (string btnText) =>
+        UIMessage.ShowTwo(0, lang , ok, cancel, (string btnText) =>
         {
             // Diamonds are checked when the player confirms, not when the dialog opens, so the
             // balance at confirmation decides.
@@ -281,7 +282,7 @@ public class UI_GirlView : UIWindow
                 string lang2 = TableManager.LangTable.GetLang(744);
                 string ok2 = TableManager.LangTable.GetLang(LangKey.UI_Confirm);
                 string cancel2 = TableManager.LangTable.GetLang(LangKey.UI_Cancel);
-                UIMessage.ShowTwo(msg_type.SIMPLE_MESSAGE, lang2, ok2, cancel2, (string btText) =>
+                UIMessage.ShowTwo(0, lang2, ok2, cancel2, (string btText) =>
                 {
                     UI_Charge.LoadSelf().ShowWindow();
                     return true;

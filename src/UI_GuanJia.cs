@@ -540,19 +540,20 @@ public class UI_GuanJiaShuXin : UIWindow
 	}
 	
 	/// <summary>
-	/// A mail whose PlayerID is the local player's is labelled with the selected relative's
-	/// nickname, and its reply button is hidden. Any other mail is labelled with the local player's
-	/// nickname and can be replied to. This needs the main window open with a row selected.
+	/// PlayerID is the sender: a mail whose PlayerID is the local player's is labelled with the
+	/// local player's nickname, and its reply button is hidden. Any other mail is labelled with the
+	/// selected relative's nickname and can be replied to. This needs the main window open with a
+	/// row selected.
 	/// </summary>
 	public void RefreshUI(RelationMailData data)
     {
         if (data.PlayerID == PropStatic.userInfo.PlayerID)
         {
-            SendName.text = LangTable.TextBai + UI_GuanJiaMain.GetInstance().GetCurRelation().Nickname + LangTable.E;
+            SendName.text = LangTable.TextBai + PropStatic.userInfo.Nickname + LangTable.E;
         }
         else
         {
-            SendName.text = LangTable.TextBai + PropStatic.userInfo.Nickname + LangTable.E;
+            SendName.text = LangTable.TextBai + UI_GuanJiaMain.GetInstance().GetCurRelation().Nickname + LangTable.E;
         }
         SendTime.text = LangTable.TextBai + PropStatic.GetTimeStr(data.MailTime) + LangTable.E;
         Content.text = LangTable.TextBai + data.Content + LangTable.E;

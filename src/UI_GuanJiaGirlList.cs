@@ -115,7 +115,7 @@ public class UI_GuanJiaGirlList : UIWindow
                 string str = TableManager.LangTable.GetLang(797, Name.text);
                 string ok = TableManager.LangTable.GetLang(LangKey.UI_Confirm);
                 string cancel = TableManager.LangTable.GetLang(LangKey.UI_Cancel);
-                UIMessage.ShowTwo(UIMessage.MessageType.SystemAlert, str, ok, cancel,
+                UIMessage.ShowTwo(0, str, ok, cancel,
                     (string btnText) =>
                     {
                         // Reads the visit stored by the Accept button in UI_GuanJiaLaiFang; that

@@ -206,7 +206,7 @@ public class UI_MarRecruitListAlert : UIWindow
 	/// </summary>
 	public void OnRefreshBtn(object sender, EventArgs e)
 	{
-		UIMessage.ShowTwo(UIMessageContentType.Normal, TableManager.LangTable.GetLang(LangKey.UIMar_buyRefresh, null), TableManager.LangTable.GetLang(LangKey.UI_Confirm, null), TableManager.LangTable.GetLang(LangKey.UI_Cancel, null), delegate(string sss)
+		UIMessage.ShowTwo(0, TableManager.LangTable.GetLang(LangKey.UIMar_buyRefresh, null), TableManager.LangTable.GetLang(LangKey.UI_Confirm, null), TableManager.LangTable.GetLang(LangKey.UI_Cancel, null), delegate(string sss)
 		{
 			this.RequestData();
 			return true;

@@ -472,7 +472,7 @@ public class UI_MarriageView : UIWindow
             string tipStr = TableManager.LangTable.GetLang(LangKey.UIMar_QuXiaoTiQiMa);
             string btnOKStr = TableManager.LangTable.GetLang(LangKey.UI_Confirm);
             string btnCancelStr = TableManager.LangTable.GetLang(LangKey.UI_Cancel);
-            UIMessage.ShowTwo((int)AlertSetting.Type.Def, tipStr, btnOKStr, btnCancelStr, (string btnText) =>
+            UIMessage.ShowTwo(0, tipStr, btnOKStr, btnCancelStr, (string btnText) =>
             {
                 // Sends the cancel request only; the screen changes when the server reply
                 // refreshes the data.
