@@ -435,6 +435,15 @@ public class PropStage:IPropertyObject
 					Debug.Log("ExpelGuildMemberRepl.RetCode: " + reply.RetCode);
 				break;
 			}
+		case NetworkConfig.QuitGuildReply:
+		case NetworkConfig.DisbandGuildReply:
+			{
+				// The guild windows and data were already cleared when the request was sent.
+				uint ret = eventType == NetworkConfig.QuitGuildReply ? ((GameServer_Player_Messages.QuitGuildReply)eventObj).RetCode : ((GameServer_Player_Messages.DisbandGuildReply)eventObj).RetCode;
+				if(ret != 0)
+					Debug.Log("QuitGuild/DisbandGuild RetCode: " + ret);
+				break;
+			}
 		case (int)PropertyNotifyManager.NetEventType.ListGuildBossReply:
 			{
 				var reply = (GameServer_Player_Messages.ListGuildBossReply)eventObj;

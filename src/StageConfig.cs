@@ -14,7 +14,7 @@ public class StageConfig
 	public int EnemyAtextId6;
 	public int EnemyAtextId7;
 	public int EnemyAtextId8;
-	public float BossHp;
+	public double BossHp;
 	public string Background;
 	public string FightMap;
 	public string BossIcon;

@@ -326,6 +326,8 @@ public class UIMessage : UIWindow
 
     // <Left Button>
     GameObject ItemParent;  //物件Parent
+    /// <summary>ShowTwo without an item: a plain confirm box.</summary>
+    public const int Type_Ok = 0;
     int m_itemId;  //道具Id
     UILabel ItemDesc;  // 道具信息
     string m_desc;  //道具信息

@@ -100,7 +100,7 @@ public class UI_AllianceBossRank : UIWindow
 	public override void AttachEvent ()
 	{
 		base.AttachEvent ();
-		AddPropChangedNotify ((int)PropertyNotifyType.OnNotify, OnPropertyNetChanged);
+		AddPropChangedNotify ((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
 		AddChildMouseClickEvent ("closeBtn", OnCloseBtn);
 	}
 
@@ -175,8 +175,8 @@ public class UI_AllianceBossRank : UIWindow
 				// after the loop or the rows would overlap at the origin.
 				mGrid.Reposition ();
 				MyAliance.text = TableManager.LangTable.ColorLang (LangKey.UIAliance_MyAliance, LangTable.TextBai, PropStatic.userInfo.Nickname);
-				AreaVal.text = TableManager.LangTable.ColorLang (LangKey.UIAliance_MyArea, LangTable.TextBai, MyRank);
-				CurRank.text = TableManager.LangTable.ColorLang (LangKey.UIAliance_CurRank, LangTable.TextBai, MyDamage);
+				AreaVal.text = TableManager.LangTable.ColorLang (LangKey.UIAliance_MyArea, LangTable.TextBai, PropStatic.ServerIdStr);
+				CurRank.text = TableManager.LangTable.ColorLang (LangKey.UIAliance_CurRank, LangTable.TextBai, MyRank);
 				BtlScore.text = TableManager.LangTable.ColorLang (LangKey.UIAliance_MyScore, LangTable.TextBai, MyScore);
 			}
 		

@@ -78,7 +78,7 @@ public class UI_AllianceExChange : UIWindow
 
 		// The shop is requested at init. InitUI must be called only once shopDic holds the guild
 		// shop entry, because the lookup below throws otherwise.
-		AG_TcpManager.Singleton.SendGetShop ((short)EnShopType.GongHui);
+		AG_TcpManager.Singleton.SendGetShop ((ushort)EnShopType.GongHui);
 	}
 
 	public void InitUI ()
@@ -141,7 +141,7 @@ public class UI_AllianceExChange : UIWindow
 					UI_ProgressHUD.ShowHud (TableManager.LangTable.GetLang (LangKey.UIAliance_Score001), 1.5f);
 					return;
 				}
-				AG_TcpManager.Singleton.SendPurchaseItem ((short)EnShopType.GongHui, (uint)sData.ShopID);
+				AG_TcpManager.Singleton.SendPurchaseItem ((ushort)EnShopType.GongHui, (uint)sData.ShopID);
 			});
 
 			if (sData.ItemAmount != -1) {

@@ -165,9 +165,8 @@ public class UI_AllianceSearch : UIWindow
     public void OnApplyBtn(object sender, EventArgs e)
     {
         // A non-empty remaining-time string means the wait from UI_AllianceFirst's mEndTime has
-        // not run out, so the join is refused with a short notice. This needs UI_AllianceFirst to
-        // be loaded, or GetInstance returns null and this line throws.
-        if (PropStatic.GetDiffTimeStr(UI_AllianceFirst.GetInstance().mEndTime) != string.Empty)
+        // not run out, so the join is refused with a short notice.
+        if (UI_AllianceFirst.GetInstance() != null && PropStatic.GetDiffTimeStr(UI_AllianceFirst.GetInstance().mEndTime) != string.Empty)
         {
             UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(869), 1.5f, true);
             return;

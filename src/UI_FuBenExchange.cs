@@ -62,12 +62,12 @@ public class UI_FuBenExchange : UIWindow
 
         ItemTmp.SetActive(false);
 
-        // The shop request goes out, but InitUI then draws at once from the cached shopDic entry.
-        // Fresh server data only shows after a later InitUI or RefreshUI. If no FuBen entry is
-        // cached, the lookup in InitUI throws.
+        // The shop request goes out, and InitUI draws at once from the cached shopDic entry when
+        // there is one; otherwise the reply's RefreshUI builds the rows.
         AG_TcpManager.Singleton.SendGetShop(5);//副本
 
-        InitUI();
+        if (PropStatic.propItem.shopDic.ContainsKey(EnShopType.FuBen))
+            InitUI();
     }
 
     public void InitUI()
@@ -86,6 +86,8 @@ public class UI_FuBenExchange : UIWindow
     }
     public void RefreshUI()
     {
+        if (mShop == null)
+            InitUI();
         // Expects scoreList to hold at least one entry. The first entry is taken as the usable
         // score.
         canUseScore.text = TableManager.LangTable.ColorLang(LangKey.UIFuBen_CurScore, LangTable.TextHui, mShop.scoreList[0].Score);

@@ -242,6 +242,8 @@ public class UI_FuBenFight : UIWindow
             case (int)NetworkConfig.RankGetPlayerListReply:
                 {
                     RankGetPlayerListReply reply = (RankGetPlayerListReply)eventObj;
+                    // Other windows ask for other boards; only the dungeon board (11006) is shown here.
+                    if (reply.RankID != 11006) break;
                     // Old rows are removed first so each reply replaces the list rather than
                     // adding to it.
                     NGUITools.DestroyChildren(mGrid.gameObject.transform);

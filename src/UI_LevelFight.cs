@@ -834,7 +834,7 @@ public class UI_LevelFight : UIWindow {
 		int type = 2;
 		bool res = PlayAnimation(type);
 		if (res) {
-			SoundManage.Instance.PlaySound("Audio/Other/sheji.mp3");
+			SoundManage.Instance.PlaySound("Audio/Other/sheji.mp3", false, 0, 0);
 		} else {
 			for (int i = 0; i < MySelfList.Count; i ++) {
 				MySelfList[i].Reset2();

@@ -1,0 +1,5 @@
+/// <summary>Reply RetCode values.</summary>
+public enum MSGCode
+{
+    SUCCESS = 0,
+}
