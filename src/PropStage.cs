@@ -435,13 +435,15 @@ public class PropStage:IPropertyObject
 					Debug.Log("ExpelGuildMemberRepl.RetCode: " + reply.RetCode);
 				break;
 			}
+		// The guild windows and data were already cleared when quit or disband was sent; the quit
+		// reply carries nothing.
 		case NetworkConfig.QuitGuildReply:
+			break;
 		case NetworkConfig.DisbandGuildReply:
 			{
-				// The guild windows and data were already cleared when the request was sent.
-				uint ret = eventType == NetworkConfig.QuitGuildReply ? ((GameServer_Player_Messages.QuitGuildReply)eventObj).RetCode : ((GameServer_Player_Messages.DisbandGuildReply)eventObj).RetCode;
-				if(ret != 0)
-					Debug.Log("QuitGuild/DisbandGuild RetCode: " + ret);
+				var reply = (GameServer_Player_Messages.DisbandGuildReply)eventObj;
+				if(reply.RetCode != 0)
+					Debug.Log("DisbandGuildReply.RetCode: " + reply.RetCode);
 				break;
 			}
 		case (int)PropertyNotifyManager.NetEventType.ListGuildBossReply:
