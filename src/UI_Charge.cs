@@ -147,8 +147,6 @@ public class UI_Charge : UIWindow
         for (int i = 0; i < TableManager.payTable.upList.Count; i++)
         {
             PayConfig cfg = TableManager.payTable.upList[i];
-            if (cfg.ID == 7 || cfg.ID == 8)
-                continue;
             GameObject obj = GameObject.Instantiate<GameObject>(ItemTmp);
             obj.SetActive(true);
             // After reparenting, scale and position are reset so each clone takes the grid's

@@ -548,8 +548,8 @@ public class UI_MainShop : UIWindow
         if (reply.RetCode == (uint)ErrorCode.Success)
         {
             // Replies for other shop types are ignored, so they never add a tab or count as a
-            // reply.
-            if (reply.ShopType != 1)
+            // reply; so is the re-fetch after a purchase, once the tab is built.
+            if (reply.ShopType != 1 || isRecvShop)
                 return;
             replyCount+=1;
             // Requires at least one score entry; its value is shown as the diamond count before

@@ -89,10 +89,10 @@ public partial class UI_RankList
     private UInt32 Rank3 = 0;
 
     /// <summary>
-    /// Shared by all three boards. It holds the row picked at random from whichever list reply
-    /// arrived last, and that row goes to the result window.
+    /// One per board: the row picked at random from that board's list reply, shown by the result
+    /// window when the board is worshipped.
     /// </summary>
-    private GameServer_Player_Messages.RankPlayerListInfo mRreply;
+    private GameServer_Player_Messages.RankPlayerListInfo mRreply1, mRreply2, mRreply3;
     /// <summary>
     /// Reset to zero on every respects reply; it keeps the reply's value only when RetCode is 0.
     /// </summary>
@@ -607,8 +607,8 @@ public partial class UI_RankList
                         {
                             // Random.Range with int bounds excludes the upper bound, so the index
                             // is always valid when the list has at least one row.
-                            mRreply = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
-                            name1 = mRreply.Nickname;
+                            mRreply1 = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
+                            name1 = mRreply1.Nickname;
                         }
                     }
                     else if (reply.RankID == 11002) {	
@@ -618,8 +618,8 @@ public partial class UI_RankList
                         RefreshServerLevel(ref reply);
                         if (reply.RankListLength > 0)
                         {
-                            mRreply = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
-                            name2 = mRreply.Nickname;
+                            mRreply2 = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
+                            name2 = mRreply2.Nickname;
                         }
                     }
                     else if (reply.RankID == 11003) {
@@ -629,8 +629,8 @@ public partial class UI_RankList
                         RefreshServerQinMi(ref reply);
                         if(reply.RankListLength > 0)
                         {
-                            mRreply = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
-                            name3 = mRreply.Nickname;
+                            mRreply3 = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
+                            name3 = mRreply3.Nickname;
                         }
                     }
                     else {
@@ -664,19 +664,17 @@ public partial class UI_RankList
                         // treated the same by RefreshUI.
                         this.Worship1 = 1;                        
                         UI_RankResult.LoadSelf().ShowWindow();
-                        // mRreply is the row from the last list reply of any board, not
-                        // necessarily the board in this reply, while the name is per board.
-                        UI_RankResult.LoadSelf().RefreshUI(0,Money,name1,ref mRreply);
+                        UI_RankResult.LoadSelf().RefreshUI(0,Money,name1,ref mRreply1);
                     }
                     else if (reply.RankID == 11002) {
                         this.Worship2 = 2;
                         UI_RankResult.LoadSelf().ShowWindow();
-                        UI_RankResult.LoadSelf().RefreshUI(0, Money,name2,ref mRreply);
+                        UI_RankResult.LoadSelf().RefreshUI(0, Money,name2,ref mRreply2);
                     }
                     else if (reply.RankID == 11003) {
                         this.Worship3 = 3;
                         UI_RankResult.LoadSelf().ShowWindow();
-                        UI_RankResult.LoadSelf().RefreshUI(0, Money,name3,ref mRreply);
+                        UI_RankResult.LoadSelf().RefreshUI(0, Money,name3,ref mRreply3);
                     }
                     else {
                         UnityEngine.Debug.LogError("RankWorshipReply RankID: " + reply.RankID);
