@@ -89,8 +89,8 @@ public partial class UI_RankList
     private UInt32 Rank3 = 0;
 
     /// <summary>
-    /// One per board: the row picked at random from that board's list reply, shown by the result
-    /// window when the board is worshipped.
+    /// One per board: the row picked at random from that board's last list reply, which goes to
+    /// the result window with that board's name.
     /// </summary>
     private GameServer_Player_Messages.RankPlayerListInfo mRreply1, mRreply2, mRreply3;
     /// <summary>
