@@ -12,7 +12,7 @@ namespace GameServer
 {
     public partial class Server
     {
-        static ulong Now() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+        static ulong QuestNow() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
 
         /// <summary>SevenDaysGetInfo 0x0C11: rewards taken (Days) and Stats 1 while today's is waiting.</summary>
         [Request(0x0C11)]
@@ -169,7 +169,7 @@ namespace GameServer
             Offset<ActivityTaskInfo>[] infos = ActivityTasks(id).Select(t => ActivityTaskInfo.CreateActivityTaskInfo(fbb, Type: t.Value, ID: t.Key,
                 Value: value, FinishedOffset: ActivityTaskInfo.CreateFinishedVector(fbb, taken.ToArray()))).ToArray();
             VectorOffset tasks = ActivityTaskGetInfoReply.CreateTaskVector(fbb, infos);
-            ulong now = Now();
+            ulong now = QuestNow();
             return Finish(fbb, ActivityTaskGetInfoReply.CreateActivityTaskGetInfoReply(fbb, RetCode: 0, ActivityID: id, TaskOffset: tasks,
                 OpenTime: now - 86400, CloseTime: now + 6 * 86400));
         }
@@ -222,17 +222,22 @@ namespace GameServer
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
             ulong score = p.Attack + p.Intelligence + p.Policy + p.Charm;
             VectorOffset list = ActivityRankGetInfoReply.CreateRankListVector(fbb, new[] { RankRowOf(fbb, p, score) });
-            ulong now = Now();
+            ulong now = QuestNow();
             return Finish(fbb, ActivityRankGetInfoReply.CreateActivityRankGetInfoReply(fbb, RetCode: 0, ActivityID: id,
                 OpenTime: now - 86400, CloseTime: now + 6 * 86400, Rank: 1, RankListOffset: list, Score: score));
         }
 
-        /// <summary>RankGetPlayerList 0x0901 {RankID}: the ranking (the player, first): 11001 power, 11002 stage,
-        /// 11003 intimacy, others power; Worship 1 once worshipped today.</summary>
+        /// <summary>RankGetPlayerList 0x0901 {RankID}: the rankings of UI_RankList (RankBoard).</summary>
         [Request(0x0901)]
         byte[] RankGetPlayerList(ByteBuffer bb, PlayerState p)
         {
-            ushort id = GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID;
+            return RankBoard(GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID, p);
+        }
+
+        /// <summary>The worship rankings 11001 power, 11002 stage, 11003 intimacy (the player, first); Worship 1
+        /// once worshipped today.</summary>
+        static byte[] RankBoard(ushort id, PlayerState p)
+        {
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
             ulong score = id == 11002 ? p.StageID : id == 11003 ? p.Intimacy : p.Attack + p.Intelligence + p.Policy + p.Charm;
             VectorOffset list = RankGetPlayerListReply.CreateRankListVector(fbb, new[] { RankRowOf(fbb, p, score) });

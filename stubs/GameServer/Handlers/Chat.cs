@@ -44,7 +44,7 @@ namespace GameServer
             string text = req.ChatText ?? "";
             if (text.Length == 0 || req.Channel > 1 || (req.Channel == 1 && p.GuildID == 0))
                 yield break;
-            ChatLine line = new ChatLine { PlayerID = p.PlayerID, NickName = p.Nickname, Text = text, Time = Now(), Title = p.Title, VIP = p.VIP };
+            ChatLine line = new ChatLine { PlayerID = p.PlayerID, NickName = p.Nickname, Text = text, Time = QuestNow(), Title = p.Title, VIP = p.VIP };
             List<ChatLine> lines = ChatsOf(p, req.Channel);
             lines.Add(line);
             if (lines.Count > ChatKept) lines.RemoveAt(0);

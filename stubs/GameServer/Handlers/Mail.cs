@@ -51,7 +51,7 @@ namespace GameServer
             lock (Player)
             {
                 if (mail.MailID == 0) mail.MailID = Player.Mails.Count == 0 ? 1 : Player.Mails.Max(m => m.MailID) + 1;
-                if (mail.Time == 0) mail.Time = Now();
+                if (mail.Time == 0) mail.Time = QuestNow();
                 Player.Mails.Add(mail);
             }
             FlatBufferBuilder fbb = new FlatBufferBuilder(16);

@@ -12,26 +12,30 @@ namespace GameServer
     {
         /// <summary>Diamond price of each Shop row (by ID), and the stock a player may buy of each.</summary>
         public static readonly Dictionary<uint, uint> ShopPrice = new Dictionary<uint, uint> { { 1, 20 }, { 2, 50 }, { 3, 100 }, { 4, 200 } };
-        public const int ShopStock = 10;
+        public const int DiamondShopStock = 10;
         public const ushort ParcelStock = 1;
 
-        Offset<ShopItemInfo> ShopItemOf(FlatBufferBuilder fbb, PlayerState p, uint shopId)
+        static Offset<ShopItemInfo> ShopItemOf(FlatBufferBuilder fbb, PlayerState p, uint shopId)
         {
             int bought;
             p.ShopBought.TryGetValue(shopId, out bought);
             uint price;
             ShopPrice.TryGetValue(shopId, out price);
-            return ShopItemInfo.CreateShopItemInfo(fbb, ShopID: shopId, ItemAmount: ShopStock - bought, Price: price, Currency: 4);
+            return ShopItemInfo.CreateShopItemInfo(fbb, ShopID: shopId, ItemAmount: DiamondShopStock - bought, Price: price, Currency: 4);
         }
 
-        /// <summary>GetShop 0x0600 {ShopType}: shop 1 lists the Shop rows; its score 0 is the diamonds held.
+        /// <summary>GetShop 0x0600 {ShopType}: shop 1 (DiamondShop) lists the Shop rows of ShopPrice; its score 0 is the diamonds held.
         /// Other shops (alliance, dungeon, feast) are their areas' own.</summary>
         [Request(0x0600)]
         byte[] GetShop(ByteBuffer bb, PlayerState p)
         {
-            ushort type = GameServer_Player_Messages.GetShop.GetRootAsGetShop(bb).ShopType;
+            return DiamondShop(GameServer_Player_Messages.GetShop.GetRootAsGetShop(bb).ShopType, p);
+        }
+
+        static byte[] DiamondShop(ushort type, PlayerState p)
+        {
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
-            Offset<ShopItemInfo>[] items = type == 1 ? QuestRows("Shop").Select(r => ShopItemOf(fbb, p, (uint)QuestInt(r, "ID"))).ToArray() : new Offset<ShopItemInfo>[0];
+            Offset<ShopItemInfo>[] items = type == 1 ? ShopPrice.Keys.Select(id => ShopItemOf(fbb, p, id)).ToArray() : new Offset<ShopItemInfo>[0];
             VectorOffset item = GetShopReply.CreateShopItemVector(fbb, items);
             VectorOffset score = GetShopReply.CreateScoreVector(fbb, new[] { ScoreInfo.CreateScoreInfo(fbb, 4, p.Diamond, p.Diamond) });
             return Finish(fbb, GetShopReply.CreateGetShopReply(fbb, RetCode: 0, ScoreOffset: score, ShopItemOffset: item, ShopType: type));
@@ -43,7 +47,11 @@ namespace GameServer
         [Request(0x0601)]
         byte[] PurchaseItem(ByteBuffer bb, PlayerState p)
         {
-            GameServer_Player_Messages.PurchaseItem req = GameServer_Player_Messages.PurchaseItem.GetRootAsPurchaseItem(bb);
+            return DiamondPurchase(GameServer_Player_Messages.PurchaseItem.GetRootAsPurchaseItem(bb), p);
+        }
+
+        static byte[] DiamondPurchase(GameServer_Player_Messages.PurchaseItem req, PlayerState p)
+        {
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
             JsonElement? cfg = QuestRow("Shop", (int)req.ShopID);
             uint price = 0;
@@ -51,7 +59,7 @@ namespace GameServer
             p.ShopBought.TryGetValue(req.ShopID, out bought);
             uint ret = 0;
             if (req.ShopType != 1 || cfg == null || !ShopPrice.TryGetValue(req.ShopID, out price)) ret = ERR_NOT_REACHED;
-            else if (bought >= ShopStock) ret = ERR_SOLD_OUT;
+            else if (bought >= DiamondShopStock) ret = ERR_SOLD_OUT;
             else if (p.VIP < QuestInt(cfg.Value, "Vip")) ret = ERR_VIP_LIMIT;
             else if (p.Diamond < price) ret = ERR_NOT_ENOUGH_GOLD;
             if (ret != 0)
@@ -65,11 +73,11 @@ namespace GameServer
             return Finish(fbb, PurchaseItemReply.CreatePurchaseItemReply(fbb, RetCode: 0, ShopType: req.ShopType, ItemOffset: items, ShopItemOffset: shopItem));
         }
 
-        Offset<ShopParcelInfo> ParcelOf(FlatBufferBuilder fbb, PlayerState p, uint id)
+        static Offset<ShopParcelInfo> ParcelOf(FlatBufferBuilder fbb, PlayerState p, uint id)
         {
             ushort bought;
             p.ParcelBought.TryGetValue(id, out bought);
-            return ShopParcelInfo.CreateShopParcelInfo(fbb, ParcelID: id, ValidTime: Now() + 7 * 86400, ParcelAmount: (ushort)(ParcelStock - bought));
+            return ShopParcelInfo.CreateShopParcelInfo(fbb, ParcelID: id, ValidTime: QuestNow() + 7 * 86400, ParcelAmount: (ushort)(ParcelStock - bought));
         }
 
         /// <summary>GetShopParcel 0x0602: every Salelist row, one of each for sale for a week.</summary>
