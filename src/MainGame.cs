@@ -90,11 +90,21 @@ public class MainGame : MonoBehaviour
     {
         if (m_startInEditor)
         {
+            // The designer's scene list is the asset list, which the login flow loads otherwise.
+            StartCoroutine(ResourceManager.Instance.LoadMainBundleManifest(OnEditorAssetListLoaded));
             TranslateTo(StateGameEditor.Instance);
         }
         else
         {
             TranslateTo(StateLogin.Instance);
+        }
+    }
+
+    void OnEditorAssetListLoaded(string errorMsg)
+    {
+        if (!string.IsNullOrEmpty(errorMsg))
+        {
+            Debug.LogError("OnAssetManifestLoaded:" + errorMsg);
         }
     }
 

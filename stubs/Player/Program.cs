@@ -1,10 +1,11 @@
 // Stand-in for the Unity player: it builds the first scene's objects under the names the code looks up,
 // then runs frames (1/30 s of game time each, paced to the wall clock). MainGame does the rest.
 // Typed commands on standard input stand in for the touch screen, a text dump for the renderer:
-//   click <object path or name>   sends OnClick as NGUI's camera does
+//   click <object path or name>   sends OnClick as NGUI's camera does; else presses the OnGUI button with that text
 //   type <path or name> <text>    sets a UIInput's value
 //   wait <seconds>                runs frames for that much game time
-//   screen                        prints each visible window, its visible labels, sprites and clickable objects
+//   screen                        prints each visible window, its visible labels, sprites and clickable objects,
+//                                 then what the last OnGUI pass drew (texts, [buttons])
 //   quit
 // Arguments: --editor starts the scene designer tool (MainGame.m_startInEditor) instead of the login.
 using System;
@@ -63,6 +64,7 @@ public static class Program
         new GameObject("SoundSource").AddComponent<AudioSource>();
         new GameObject("BGSoundSource").AddComponent<AudioSource>();
         var main = mainGame.AddComponent<MainGame>();
+        mainGame.AddComponent<Main>();
         main.m_startInEditor = editor;
         return mainGame;
     }
@@ -91,13 +93,8 @@ public static class Program
                 Console.Write(Screen());
                 break;
             case "click":
-            {
-                var go = FindTarget(arg);
-                if (go == null) Console.WriteLine("no such object: " + arg);
-                else go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-                PlayerLoop.Frame();
+                if (!Click(arg)) Console.WriteLine("no such object: " + arg);
                 break;
-            }
             case "type":
             {
                 int cut = arg.LastIndexOf(' ');
@@ -115,6 +112,18 @@ public static class Program
                 break;
         }
         return true;
+    }
+
+    /// <summary>Sends OnClick to a shown object as NGUI's camera does, else presses the OnGUI button with that text; false if neither is shown.</summary>
+    public static bool Click(string name)
+    {
+        var go = FindTarget(name);
+        bool found = true;
+        if (go != null) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        else if (GUI.Drawn.Contains("[" + name + "]")) GUI.Press(name);
+        else found = false;
+        PlayerLoop.Frame();
+        return found;
     }
 
     /// <summary>The visible windows, top layer first, newest window first.</summary>
@@ -170,6 +179,11 @@ public static class Program
                 if (t.gameObject.TryGetComponent(out click) || t.gameObject.TryGetComponent(out button))
                     sb.AppendLine("  [" + t.name + "]");
             }
+        }
+        if (GUI.Drawn.Count > 0)
+        {
+            sb.AppendLine("== OnGUI");
+            foreach (string shown in GUI.Drawn) sb.AppendLine("  " + shown);
         }
         return sb.ToString();
     }

@@ -1,6 +1,10 @@
 // Stand-in for UnityEngine's immediate-mode GUI (GUI, GUILayout, GUIStyle, GUIContent, GUISkin, GUILayoutOption)
-// and Gizmos. Nothing is drawn and nothing is pressed: buttons return false, toggles, sliders and toolbars
-// return the value they were given.
+// and Gizmos. Nothing is drawn: the host sees what the last OnGUI pass showed (GUI.Drawn: label texts, and
+// "[text]" for buttons, toggles and toolbar items) and presses one by its text (GUI.Press): during the next
+// pass the button with that text returns true, the toggle flips, the toolbar picks that item. Sliders and
+// text fields return the value they were given.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class GUIStyle
@@ -49,6 +53,38 @@ namespace UnityEngine
 
     public class GUI
     {
+        static readonly List<string> s_Drawn = new List<string>(), s_Drawing = new List<string>();
+        static string s_Press;
+
+        /// <summary>What the last OnGUI pass showed, in order: label texts, and "[text]" for what can be pressed.</summary>
+        public static IList<string> Drawn { get { return s_Drawn.AsReadOnly(); } }
+        /// <summary>Presses the control with this text during the next OnGUI pass (host side, as a tap would).</summary>
+        public static void Press(string text) { s_Press = text; }
+
+        internal static void BeginPass() { s_Drawing.Clear(); }
+        internal static void EndPass()
+        {
+            s_Drawn.Clear();
+            s_Drawn.AddRange(s_Drawing);
+            s_Press = null;
+        }
+        internal static void ResetAll() { s_Drawn.Clear(); s_Drawing.Clear(); s_Press = null; s_Skin = null; }
+        internal static void Shown(string text) { if (!string.IsNullOrEmpty(text)) s_Drawing.Add(text); }
+        internal static bool Pressed(string text)
+        {
+            s_Drawing.Add("[" + text + "]");
+            if (s_Press == null || s_Press != text) return false;
+            s_Press = null;
+            return true;
+        }
+        internal static int Pick(int selected, string[] texts)
+        {
+            int picked = selected;
+            for (int i = 0; i < texts.Length; i++)
+                if (Pressed(texts[i])) picked = i;
+            return picked;
+        }
+
         static GUISkin s_Skin;
         public static GUISkin skin { get { return s_Skin ?? (s_Skin = ScriptableObject.CreateInstance<GUISkin>()); } set { s_Skin = value; } }
         public static Color color { get; set; } = Color.white;
@@ -58,14 +94,14 @@ namespace UnityEngine
         public static bool changed { get; set; }
         public static int depth { get; set; }
         public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
-        public static void Label(Rect position, string text) { }
-        public static void Label(Rect position, string text, GUIStyle style) { }
-        public static void Label(Rect position, GUIContent content) { }
-        public static void Box(Rect position, string text) { }
-        public static bool Button(Rect position, string text) { return false; }
-        public static bool Button(Rect position, string text, GUIStyle style) { return false; }
-        public static bool Button(Rect position, GUIContent content) { return false; }
-        public static bool Toggle(Rect position, bool value, string text) { return value; }
+        public static void Label(Rect position, string text) { Shown(text); }
+        public static void Label(Rect position, string text, GUIStyle style) { Shown(text); }
+        public static void Label(Rect position, GUIContent content) { Shown(content.text); }
+        public static void Box(Rect position, string text) { Shown(text); }
+        public static bool Button(Rect position, string text) { return Pressed(text); }
+        public static bool Button(Rect position, string text, GUIStyle style) { return Pressed(text); }
+        public static bool Button(Rect position, GUIContent content) { return Pressed(content.text); }
+        public static bool Toggle(Rect position, bool value, string text) { return Pressed(text) ? !value : value; }
         public static string TextField(Rect position, string text) { return text; }
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
         public static void DrawTexture(Rect position, Texture image) { }
@@ -75,15 +111,15 @@ namespace UnityEngine
 
     public class GUILayout
     {
-        public static void Label(string text, params GUILayoutOption[] options) { }
-        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
+        public static void Label(string text, params GUILayoutOption[] options) { GUI.Shown(text); }
+        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Shown(text); }
         public static void Label(Texture image, params GUILayoutOption[] options) { }
-        public static void Box(string text, params GUILayoutOption[] options) { }
-        public static bool Button(string text, params GUILayoutOption[] options) { return false; }
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return false; }
-        public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return value; }
-        public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options) { return selected; }
-        public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return selected; }
+        public static void Box(string text, params GUILayoutOption[] options) { GUI.Shown(text); }
+        public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Pressed(text); }
+        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Pressed(text); }
+        public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return GUI.Pressed(text) ? !value : value; }
+        public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options) { return GUI.Pick(selected, texts); }
+        public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return GUI.Pick(selected, texts); }
         public static string TextField(string text, params GUILayoutOption[] options) { return text; }
         public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) { return value; }
         public static float VerticalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) { return value; }

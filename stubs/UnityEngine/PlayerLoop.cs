@@ -5,8 +5,9 @@
 //                                 pending Awake/Start, FixedUpdate (as many fixed steps as fit, each followed by
 //                                 WaitForFixedUpdate coroutines), Update, Invoke/InvokeRepeating, coroutines
 //                                 (yield null, WaitForSeconds, WWW, AsyncOperation, nested IEnumerator/Coroutine,
-//                                 CustomYieldInstruction), LateUpdate, WaitForEndOfFrame coroutines, deferred
-//                                 Destroy, then a scene load asked for by SceneManager, then an Application.Quit.
+//                                 CustomYieldInstruction), LateUpdate, OnGUI (one pass; see GUI.Drawn/GUI.Press),
+//                                 WaitForEndOfFrame coroutines, deferred Destroy, then a scene load asked for by
+//                                 SceneManager, then an Application.Quit.
 //   PlayerLoop.Frames(n)          n frames.
 //   PlayerLoop.RunFor(seconds, paced = false)           frames until that much game time has passed.
 //   PlayerLoop.RunUntil(condition, maxSeconds = 10, paced = true)
@@ -89,6 +90,9 @@ namespace UnityEngine
                 RunInvokes();
                 RunCoroutines(WaitNextFrame);
                 CallAll(Msg.LateUpdate);
+                GUI.BeginPass();
+                CallAll(Msg.OnGUI);
+                GUI.EndPass();
                 RunCoroutines(WaitEndOfFrame);
                 ProcessDestroys();
                 ProcessSceneLoads();
@@ -159,6 +163,7 @@ namespace UnityEngine
             Resources.ResetAll();
             PlayerPrefs.ResetCache();
             Input.ResetAll();
+            GUI.ResetAll();
         }
 
         // ------------------------------------------------------------------ registry
@@ -275,7 +280,7 @@ namespace UnityEngine
         }
 
         // ------------------------------------------------------------------ messages
-        internal enum Msg { Awake, OnEnable, Start, Update, FixedUpdate, LateUpdate, OnDisable, OnDestroy, OnApplicationQuit, Count }
+        internal enum Msg { Awake, OnEnable, Start, Update, FixedUpdate, LateUpdate, OnDisable, OnDestroy, OnApplicationQuit, OnGUI, Count }
         static readonly Dictionary<Type, MethodInfo[]> s_Messages = new Dictionary<Type, MethodInfo[]>();
 
         static MethodInfo[] MessagesOf(Type type)

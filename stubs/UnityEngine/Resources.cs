@@ -2,10 +2,15 @@
 // AssetBundle/AssetBundleManifest, AsyncOperation/ResourceRequest/AssetBundleRequest, WWW (file:// URLs
 // read the file, other URLs end with an error) and WWWForm. A data file asked for as a TextAsset (or as a
 // plain Object) is read; a missing data file is null, as in Unity. Missing art of any other type is a blank
-// placeholder of the type asked for; a prefab placeholder is a GameObject with isPlaceholder set.
+// placeholder of the type asked for; a prefab placeholder is a GameObject with isPlaceholder set. A typeless
+// Load asks for the type its caller casts the result to (`(GUISkin)Resources.Load(p)`, `... as TextAsset`):
+// in Unity the asset has its own type and the cast names it; with no cast it asks for a plain Object.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 
 namespace UnityEngine
@@ -41,7 +46,8 @@ namespace UnityEngine
 
         internal static string Root { get { return Path.Combine(Application.ProgramDir, "Resources"); } }
 
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static Object Load(string path) { return Load(path, CallerCast(new StackFrame(1)) ?? typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path, Type systemTypeInstance)
         {
@@ -122,6 +128,33 @@ namespace UnityEngine
             Object o = typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type) : (Object)Object.CreateInstanceOf(type);
             o.m_Name = name;
             return o;
+        }
+
+        /// <summary>
+        /// The type of a castclass/isinst that directly follows the caller's call of Load(string), found in its
+        /// IL from the frame's offset on; null when the result is not cast.
+        /// </summary>
+        static Type CallerCast(StackFrame frame)
+        {
+            MethodBase caller = frame.GetMethod();
+            MethodBody body = caller == null ? null : caller.GetMethodBody();
+            if (body == null) return null;
+            byte[] il = body.GetILAsByteArray();
+            MethodInfo load = typeof(Resources).GetMethod("Load", new[] { typeof(string) });
+            for (int i = Math.Max(0, frame.GetILOffset()); i + 10 <= il.Length; i++)
+            {
+                if (il[i] != 0x28) continue;   // call
+                try
+                {
+                    if (caller.Module.ResolveMethod(BitConverter.ToInt32(il, i + 1)) != load) continue;
+                    if (il[i + 5] != 0x74 && il[i + 5] != 0x75) return null;   // castclass, isinst
+                    return caller.Module.ResolveType(BitConverter.ToInt32(il, i + 6),
+                        caller.DeclaringType != null ? caller.DeclaringType.GetGenericArguments() : null,
+                        caller.IsGenericMethod ? caller.GetGenericArguments() : null);
+                }
+                catch (ArgumentException) { }
+            }
+            return null;
         }
 
         internal static void ResetAll() { s_Cache.Clear(); }
@@ -287,7 +320,10 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>WWW: a file:// URL reads the file at once; any other URL finishes at once with an error (no network).</summary>
+    /// <summary>
+    /// WWW: a file:// URL or a rooted local path (as Application.streamingAssetsPath + "/x"; Unity takes it as a
+    /// file URL) reads the file at once; any other URL finishes at once with an error (no network).
+    /// </summary>
     public class WWW : CustomYieldInstruction, IDisposable
     {
         byte[] m_Bytes = new byte[0];
@@ -301,6 +337,7 @@ namespace UnityEngine
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
+            if (url != null && !url.Contains("://") && Path.IsPathRooted(url)) url = "file://" + url;
             if (url != null && url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
             {
                 string path = Uri.UnescapeDataString(url.Substring(7));

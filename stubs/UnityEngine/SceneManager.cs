@@ -78,7 +78,8 @@ namespace UnityEngine.SceneManagement
 
         static void Request(string name, int index, LoadSceneMode mode, AsyncOperation op)
         {
-            PlayerLoop.RequestSceneLoad(new SceneLoad { name = name, index = index, additive = mode == LoadSceneMode.Additive, operation = op });
+            // A scene asked for by its path ("Assets/.../x.unity") is named by its file, as in Unity.
+            PlayerLoop.RequestSceneLoad(new SceneLoad { name = System.IO.Path.GetFileNameWithoutExtension(name), index = index, additive = mode == LoadSceneMode.Additive, operation = op });
         }
 
         internal static void Loaded(SceneLoad load)
