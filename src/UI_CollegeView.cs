@@ -188,7 +188,7 @@ public class UI_CollegeView : UIWindow
             foreach (var item in PropStatic.propHero.learningDic.Keys)
             {
                 LearningHeroData learningData = PropStatic.propHero.learningDic[item];
-                if ((PropStatic.serverTime - learningData.LearningTime) >= 0 && learningData.HeroID != 0)
+                if (PropStatic.serverTime >= learningData.LearningTime && learningData.HeroID != 0)
                 {
                     QuickLearningLab.text = TableManager.LangTable.GetLang(LangKey.UI_College_29).Replace("\\n", "\n");
                 }
@@ -246,7 +246,7 @@ public class UI_CollegeView : UIWindow
             case NetworkConfig.Msg_G_GetLearningHeroReply:
                 GameServer_Player_Messages.GetLearningHeroReply getLearningHeroReply = (GameServer_Player_Messages.GetLearningHeroReply)eventObj;
                 uint errGetLearnHeroCode = PropStatic.propHero.GetLearningHeroList(ref getLearningHeroReply);
-                if (errGetLearnHeroCode == (uint)GameServer_errors.OK)
+                if (errGetLearnHeroCode == (uint)ErrorCode.Success)
                 {
                     InitUI();
                 }
@@ -254,7 +254,7 @@ public class UI_CollegeView : UIWindow
             case NetworkConfig.Msg_G_StartHeroLearningReply:
                 GameServer_Player_Messages.StartHeroLearningReply startHeroLearningReply = (GameServer_Player_Messages.StartHeroLearningReply)eventObj;
                 uint errStartLearnHeroCode = PropStatic.propHero.StartHeroLeaning(ref startHeroLearningReply);
-                if (errStartLearnHeroCode == (uint)GameServer_errors.OK)
+                if (errStartLearnHeroCode == (uint)ErrorCode.Success)
                 {
                     RefreshUI();
                     RefreshSeatUI();
@@ -269,7 +269,7 @@ public class UI_CollegeView : UIWindow
             case NetworkConfig.Msg_G_StartAllHeroLearningReply:
                 GameServer_Player_Messages.StartAllHeroLearningReply startAllHeroLearningReply = (GameServer_Player_Messages.StartAllHeroLearningReply)eventObj;
                 uint errStartAllCode = PropStatic.propHero.StartAllHeroLearningReply(ref startAllHeroLearningReply);
-                if (errStartAllCode == (uint)GameServer_errors.OK)
+                if (errStartAllCode == (uint)ErrorCode.Success)
                 {
                     RefreshUI();
                     RefreshSeatUI();
@@ -282,7 +282,7 @@ public class UI_CollegeView : UIWindow
             case NetworkConfig.Msg_G_AddHeroLearningSeatReply:
                 GameServer_Player_Messages.AddHeroLearningSeatReply addHeroLearningSeatReply = (GameServer_Player_Messages.AddHeroLearningSeatReply)eventObj;
                 uint errAddHeroLearningSeatCode = PropStatic.propHero.AddHeroLearningSeat(ref addHeroLearningSeatReply);
-                if (errAddHeroLearningSeatCode == (uint)GameServer_errors.OK)
+                if (errAddHeroLearningSeatCode == (uint)ErrorCode.Success)
                 {
                     // Buying a seat rebuilds the whole grid so the new seat appears, then scrolls
                     // toward it.
@@ -343,7 +343,7 @@ public class UI_CollegeView : UIWindow
             foreach (var item in PropStatic.propHero.learningDic.Keys)
             {
                 LearningHeroData learningData = PropStatic.propHero.learningDic[item];
-                if ((PropStatic.serverTime - learningData.LearningTime) >= 0 && learningData.HeroID != 0)
+                if (PropStatic.serverTime >= learningData.LearningTime && learningData.HeroID != 0)
                 {
                     BackHeroLearning = true;
                     endNum++;
@@ -528,7 +528,7 @@ public class UI_CollegeView : UIWindow
                     UI_HeroExiledAlert.LoadSelf(HeroChooseAlertType.college, (int)learningData.LearningID, UI_CollegeView._instance.heroDic)
                         .ShowWindow();
                 }
-                else if ((PropStatic.serverTime - learningData.LearningTime) >= 0)
+                else if (PropStatic.serverTime >= learningData.LearningTime)
                 {
                     AG_TcpManager.Singleton.SendEndHeroLearning((uint)learningData.LearningID, (uint)learningData.HeroID);
                 }
@@ -592,7 +592,7 @@ public class UI_CollegeView : UIWindow
             }
             else
             {
-                if ((PropStatic.serverTime - learningData.LearningTime) >= 0)
+                if (PropStatic.serverTime >= learningData.LearningTime)
                 {
                     HeroConfig heroConfig = TableManager.HeroTable.heroDic[learningData.HeroID];
                     itemIcon.StartCorTexture(heroConfig.Icon2);
