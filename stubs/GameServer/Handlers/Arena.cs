@@ -14,7 +14,7 @@ namespace GameServer
         public const uint ITEM_NOT_ENOUGH = 774;
         const ulong ArenaHit = 12, ArenaFoeHit = 8;
 
-        static ulong Now() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+        static ulong ArenaNow() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
 
         /// <summary>A fresh chase: the first hero of the roster (or the one named) against the rival's heroes.</summary>
         static void NewChase(PlayerState p, uint heroId)
@@ -113,7 +113,7 @@ namespace GameServer
             if (p.ArenaFoes.Count == 0 || p.ArenaHPLeft == 0)
             {
                 ushort kills = (ushort)(p.RivalHeroCount - p.ArenaFoes.Count);
-                p.ArenaBoard.Insert(0, new ArenaBoardEntry { HeroID = p.ArenaHeroID, Nickname = p.Nickname, PlayerID = p.PlayerID, Time = Now(),
+                p.ArenaBoard.Insert(0, new ArenaBoardEntry { HeroID = p.ArenaHeroID, Nickname = p.Nickname, PlayerID = p.PlayerID, Time = ArenaNow(),
                     Type = p.ArenaType, TargetNickname = p.RivalName, Kills = kills, AllKilled = (ushort)(p.ArenaFoes.Count == 0 ? 1 : 0) });
                 p.ArenaLaunched = 0;
             }
@@ -200,7 +200,7 @@ namespace GameServer
         byte[] ArenaGetDefendInfo(ByteBuffer bb, PlayerState p)
         {
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
-            Offset<ArenaDefendInfo> row = ArenaDefendInfo.CreateArenaDefendInfo(fbb, 2, fbb.CreateString(p.RivalName), p.RivalID, Now(), 1, 1, 0, -1);
+            Offset<ArenaDefendInfo> row = ArenaDefendInfo.CreateArenaDefendInfo(fbb, 2, fbb.CreateString(p.RivalName), p.RivalID, ArenaNow(), 1, 1, 0, -1);
             VectorOffset v = ArenaGetDefendInfoReply.CreateDefendInfoVector(fbb, new[] { row });
             return Finish(fbb, ArenaGetDefendInfoReply.CreateArenaGetDefendInfoReply(fbb, 0, v));
         }
@@ -210,7 +210,7 @@ namespace GameServer
         byte[] ArenaGetEnemyInfo(ByteBuffer bb, PlayerState p)
         {
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
-            Offset<ArenaEnemyInfo> row = ArenaEnemyInfo.CreateArenaEnemyInfo(fbb, 100, 3, fbb.CreateString(p.RivalName), p.RivalID, Now());
+            Offset<ArenaEnemyInfo> row = ArenaEnemyInfo.CreateArenaEnemyInfo(fbb, 100, 3, fbb.CreateString(p.RivalName), p.RivalID, ArenaNow());
             VectorOffset v = ArenaGetEnemyInfoReply.CreateEnemyInfoVector(fbb, new[] { row });
             return Finish(fbb, ArenaGetEnemyInfoReply.CreateArenaGetEnemyInfoReply(fbb, 0, v));
         }
@@ -227,12 +227,11 @@ namespace GameServer
                 fbb.CreateString(p.RivalName), p.RivalID, 0, p.RivalHeroCount, 2, p.RivalScore));
         }
 
-        /// <summary>RankGetPlayerList 0x0901 {RankID}: the player and the rival by that board's score
-        /// (11004 arena score, 11005 palace worships); Rank is the player's place.</summary>
-        [Request(0x0901)]
-        byte[] RankGetPlayerList(ByteBuffer bb, PlayerState p)
+        /// <summary>The arena board (11004, by arena score) and the palace board (11005, by worships) of
+        /// RankGetPlayerList 0x0901: the player and the rival; Rank is the player's place. The one 0x0901
+        /// handler hands these two boards here.</summary>
+        public static byte[] YamenRankBoard(ushort rankId, PlayerState p)
         {
-            ushort rankId = GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID;
             ulong mine = rankId == 11004 ? p.ArenaScore : rankId == 11005 ? p.PalaceWorships : p.Level;
             ulong rival = rankId == 11004 ? p.RivalScore : rankId == 11005 ? 1UL : 3UL;
             var rows = new List<Tuple<string, uint, ushort, ulong>>

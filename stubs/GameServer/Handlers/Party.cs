@@ -33,7 +33,7 @@ namespace GameServer
             VectorOffset gv = PartyRoomDetailInfo.CreateGuestsVector(fbb, g);
             ushort type = mine ? p.PartyType : (ushort)1;
             ushort maxSeats = (ushort)(type == 2 ? 20 : 10);
-            return PartyRoomDetailInfo.CreatePartyRoomDetailInfo(fbb, mine ? p.PartyAvailableTime : Now() + 3600, fbb.CreateString(mine ? p.Avatar : ""),
+            return PartyRoomDetailInfo.CreatePartyRoomDetailInfo(fbb, mine ? p.PartyAvailableTime : ArenaNow() + 3600, fbb.CreateString(mine ? p.Avatar : ""),
                 mine ? p.Level : (ushort)3, fbb.CreateString(mine ? p.Nickname : p.RivalName), host, 0, type, (ushort)guests.Count, maxSeats,
                 (ulong)guests.Sum(x => x.Attrib), gv);
         }
@@ -43,7 +43,7 @@ namespace GameServer
         [Request(0x0BE0)]
         byte[] PartyGetList(ByteBuffer bb, PlayerState p)
         {
-            if (p.PartyStatus == 1 && p.PartyAvailableTime <= Now())
+            if (p.PartyStatus == 1 && p.PartyAvailableTime <= ArenaNow())
                 p.PartyStatus = 2;
             FlatBufferBuilder fbb = new FlatBufferBuilder(512);
             Offset<PartyRoomDetailInfo> mine = p.PartyStatus > 0 ? PartyRoomOf(fbb, p, p.PlayerID) : default(Offset<PartyRoomDetailInfo>);
@@ -78,7 +78,7 @@ namespace GameServer
             ushort max = (ushort)(mine && p.PartyType == 2 ? 20 : 10);
             if (seats >= max)
                 return Finish(fbb, PartyFindRoomReply.CreatePartyFindRoomReply(fbb, ROOM_FULL));
-            return Finish(fbb, PartyFindRoomReply.CreatePartyFindRoomReply(fbb, 0, mine ? p.PartyAvailableTime : Now() + 3600,
+            return Finish(fbb, PartyFindRoomReply.CreatePartyFindRoomReply(fbb, 0, mine ? p.PartyAvailableTime : ArenaNow() + 3600,
                 fbb.CreateString(mine ? p.Nickname : p.RivalName), host, seats, max));
         }
 
@@ -98,9 +98,9 @@ namespace GameServer
             ulong left = YmAddItem(p, 4, -(long)cost);
             p.PartyStatus = 1;
             p.PartyType = req.Type;
-            p.PartyAvailableTime = Now() + 3600;
+            p.PartyAvailableTime = ArenaNow() + 3600;
             p.PartyGuests = new List<PartyGuest>();
-            p.PartyRecords.Insert(0, new PartyRecord { PartyType = req.Type, OpenTime = Now() });
+            p.PartyRecords.Insert(0, new PartyRecord { PartyType = req.Type, OpenTime = ArenaNow() });
             VectorOffset items = PartyCreateRoomReply.CreateItemVector(fbb, new[] { ItemInfo.CreateItemInfo(fbb, 4, left) });
             return Finish(fbb, PartyCreateRoomReply.CreatePartyCreateRoomReply(fbb, 0, items, PartyRoomOf(fbb, p, p.PlayerID)));
         }
@@ -136,10 +136,9 @@ namespace GameServer
             return Finish(fbb, PartyGetRecordReply.CreatePartyGetRecordReply(fbb, 0, PartyGetRecordReply.CreateRecordVector(fbb, records)));
         }
 
-        /// <summary>GetShop 0x0600 {ShopType}: the feast exchange shop (type 2): its stock, prices in feast
-        /// score (Currency 1), and the score.</summary>
-        [Request(0x0600)]
-        byte[] GetShop(ByteBuffer bb, PlayerState p)
+        /// <summary>GetShop 0x0600 {ShopType} of the feast exchange shop (type 2): its stock, prices in feast
+        /// score (Currency 1), and the score. The one 0x0600 handler hands shop type 2 here.</summary>
+        public byte[] PartyGetShop(ByteBuffer bb, PlayerState p)
         {
             ushort type = GameServer_Player_Messages.GetShop.GetRootAsGetShop(bb).ShopType;
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
@@ -153,9 +152,9 @@ namespace GameServer
 
         /// <summary>PurchaseItem 0x0601 {ShopType 2, ShopID}: one Shop.txt bundle for its price in feast score;
         /// the reply's items are the bought item's new count, then the score left (as the feast shop reads
-        /// them). 805 when the score is short, 801 when sold out.</summary>
-        [Request(0x0601)]
-        byte[] PurchaseItem(ByteBuffer bb, PlayerState p)
+        /// them). 805 when the score is short, 801 when sold out. The one 0x0601 handler hands shop type 2
+        /// here.</summary>
+        public byte[] PartyPurchaseItem(ByteBuffer bb, PlayerState p)
         {
             var req = GameServer_Player_Messages.PurchaseItem.GetRootAsPurchaseItem(bb);
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
