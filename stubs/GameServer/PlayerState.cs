@@ -45,7 +45,7 @@ namespace GameServer
         public HashSet<string> TakenNames = new HashSet<string>();
 
         // a new player's first hero, consort and bag (ids of src/Resources/TableData: Hero, Girl, Item)
-        public List<HeroState> Heroes = new List<HeroState> { new HeroState { HeroID = 1 } };
+        public List<HeroState> Heroes = StartHeroes();
         public List<GirlState> Girls = new List<GirlState> { new GirlState { GirlID = 1 } };
         /// <summary>Item id -> amount (bag items; resources are the fields above).</summary>
         public Dictionary<uint, ulong> Items = new Dictionary<uint, ulong> { { 13, 2 }, { 26, 2 } };
@@ -57,14 +57,14 @@ namespace GameServer
         public Dictionary<uint, ulong> DailyTasks = new Dictionary<uint, ulong> { { 1, 0 }, { 2, 0 }, { 3, 0 }, { 4, 0 }, { 5, 0 }, { 6, 0 }, { 7, 0 } };
         public ushort DailyPoint;
         public ushort[] DailyBonus = new ushort[5];
-        public Dictionary<ushort, ulong> Achievements = new Dictionary<ushort, ulong> { { 5, 0 }, { 1, 0 }, { 2, 0 }, { 3, 0 }, { 4, 0 }, { 6, 0 }, { 7, 0 }, { 8, 0 }, { 9, 0 } };
+        public Dictionary<ushort, ulong> Achievements = new Dictionary<ushort, ulong> { { 5, 0 }, { 1, 0 }, { 2, 0 }, { 3, 0 }, { 4, 0 }, { 6, 0 }, { 7, 0 }, { 8, 0 }, { 9, 0 }, { 11, 0 }, { 13, 0 } };
         /// <summary>VIP reward status per tier (index 0 = tier 1); 1 = claimable.</summary>
         public ushort[] VIPAwards = new ushort[15];
         /// <summary>Event hints of the main screen (7 staff dots; 1 = dot, 2 = figure hidden).</summary>
         public ushort[] EventHints = new ushort[7];
     }
 
-    public class HeroState
+    public partial class HeroState
     {
         public uint HeroID;
         public ushort Level = 1;
