@@ -401,7 +401,7 @@ public class HUDTextManager
     /// <summary>
     /// Indexed by TagKey; a null slot falls back to slot 0.
     /// </summary>
-    GameObject[] m_damageHUDRes = new GameObject[DamageShow.MaxTagKey];
+    GameObject[] m_damageHUDRes = new GameObject[DamageShow.MaxTagKey + 1];
 
     /// <summary>
     /// Deactivates eff and pushes it onto the stack for its m_tagKey. It does not remove eff from
@@ -891,7 +891,7 @@ public class HUDTextManager
         }
         else
         {
-            for (int i = 0; i < tagKey + 1 && i < 64; ++i)
+            for (int i = m_cachesActorTitlebar.Count; i < tagKey + 1 && i < 64; ++i)
             {
                 m_cachesActorTitlebar.Add(null);
             }

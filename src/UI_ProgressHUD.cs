@@ -57,12 +57,12 @@ public class UI_ProgressHUD : UIWindow
 
     /// <summary>
     /// isClick turns the collider on or off, which decides whether the HUD catches touches. The
-    /// duration is in seconds, and each HUD schedules its own Cleanup.
+    /// duration is in seconds, and each HUD closes itself (Cleanup would close the newest one).
     /// </summary>
     public void RefreshUI(string msg,float date,bool isClick)
     {
         Collider2D.enabled = isClick;
         showLabel.text = msg;
-        Invoke((System.Action)Cleanup, date);
+        Invoke(() => Destroy(), date);
     }
 }
