@@ -231,7 +231,10 @@ namespace GameServer
         [Request(0x0901)]
         byte[] RankGetPlayerList(ByteBuffer bb, PlayerState p)
         {
-            return RankBoard(GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID, p);
+            ushort id = GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID;
+            if (id == RANK_FUBEN) return StageRankGetPlayerList(bb, p);
+            if (id < 11001 || id > 11003) return ArenaRankGetPlayerList(bb, p);
+            return RankBoard(id, p);
         }
 
         /// <summary>The worship rankings 11001 power, 11002 stage, 11003 intimacy (the player, first); Worship 1

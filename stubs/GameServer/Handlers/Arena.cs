@@ -229,8 +229,7 @@ namespace GameServer
 
         /// <summary>RankGetPlayerList 0x0901 {RankID}: the player and the rival by that board's score
         /// (11004 arena score, 11005 palace worships); Rank is the player's place.</summary>
-        [Request(0x0901)]
-        byte[] RankGetPlayerList(ByteBuffer bb, PlayerState p)
+        byte[] ArenaRankGetPlayerList(ByteBuffer bb, PlayerState p)
         {
             ushort rankId = GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID;
             ulong mine = rankId == 11004 ? p.ArenaScore : rankId == 11005 ? p.PalaceWorships : p.Level;

@@ -19,7 +19,6 @@ namespace GameServer
         /// <summary>Energy comes back one point an hour.</summary>
         const ulong EnergyPeriod = 3600;
 
-        static ulong Now() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
 
         /// <summary>GetPlayerAllGirl 0x0303: every consort (PropGirl.UpdateGirlData).</summary>
         [Request(0x0303)]

@@ -59,7 +59,7 @@ namespace GameServer
                 Force = p.Attack + p.Intelligence + p.Policy + p.Charm, LastLogin = Now() };
         }
 
-        static void Log(GuildState g, PlayerState p, ushort op, uint v1 = 0, uint v2 = 0)
+        static void GuildLog(GuildState g, PlayerState p, ushort op, uint v1 = 0, uint v2 = 0)
         {
             g.Logs.Insert(0, new GuildLogState { Time = Now(), PlayerID = p.PlayerID, Nickname = p.Nickname, Operation = op, Value1 = v1, Value2 = v2 });
         }
@@ -73,7 +73,7 @@ namespace GameServer
             p.GuildID = g.GuildID;
             p.GuildName = g.GuildName;
             p.GuildTitle = title;
-            Log(g, p, 1);
+            GuildLog(g, p, 1);
         }
 
         static void Leave(PlayerState p)
@@ -416,7 +416,7 @@ namespace GameServer
             me.LastBuild = Now();
             g.Wealth += (ulong)Field(row, "Asset");
             AddGuildExp(g, (ulong)Field(row, "GuildExp"));
-            Log(g, p, 4, 0, id);
+            GuildLog(g, p, 4, 0, id);
             Offset<ItemInfo> item = ItemInfo.CreateItemInfo(fbb, costItem, have - cost);
             Offset<ScoreInfo> score = ScoreOf(fbb, me);
             return Finish(fbb, BuildGuildReply.CreateBuildGuildReply(fbb, 0, item, score, g.Wealth, g.Level, g.Exp));
@@ -479,7 +479,7 @@ namespace GameServer
             GuildBossState b = new GuildBossState { BossID = req.BossID, HP = hp, HPLeft = hp, AvailableTime = Now() + 86400,
                 Heroes = p.Heroes.Select(h => h.HeroID).ToList() };
             g.Bosses[req.BossID] = b;
-            Log(g, p, 2, req.BossID, req.Type);
+            GuildLog(g, p, 2, req.BossID, req.Type);
             Offset<BossInfo> boss = GuildBossOf(fbb, b);
             return Finish(fbb, OpenGuildBossReply.CreateOpenGuildBossReply(fbb, 0, boss, g.Wealth, p.Diamond));
         }
@@ -517,7 +517,7 @@ namespace GameServer
                 b.Status = 2;
                 p.Money += 2000;
                 items.Add(ItemInfo.CreateItemInfo(fbb, 1, 2000));
-                Log(g, p, 3, req.BossID);
+                GuildLog(g, p, 3, req.BossID);
             }
             Offset<BossInfo> boss = GuildBossOf(fbb, b);
             VectorOffset vector = AttackGuildBossReply.CreateItemVector(fbb, items.ToArray());

@@ -138,8 +138,7 @@ namespace GameServer
 
         /// <summary>GetShop 0x0600 {ShopType}: the feast exchange shop (type 2): its stock, prices in feast
         /// score (Currency 1), and the score.</summary>
-        [Request(0x0600)]
-        byte[] GetShop(ByteBuffer bb, PlayerState p)
+        byte[] PartyGetShop(ByteBuffer bb, PlayerState p)
         {
             ushort type = GameServer_Player_Messages.GetShop.GetRootAsGetShop(bb).ShopType;
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
@@ -154,8 +153,7 @@ namespace GameServer
         /// <summary>PurchaseItem 0x0601 {ShopType 2, ShopID}: one Shop.txt bundle for its price in feast score;
         /// the reply's items are the bought item's new count, then the score left (as the feast shop reads
         /// them). 805 when the score is short, 801 when sold out.</summary>
-        [Request(0x0601)]
-        byte[] PurchaseItem(ByteBuffer bb, PlayerState p)
+        byte[] PartyPurchaseItem(ByteBuffer bb, PlayerState p)
         {
             var req = GameServer_Player_Messages.PurchaseItem.GetRootAsPurchaseItem(bb);
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);

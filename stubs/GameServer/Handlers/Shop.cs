@@ -29,7 +29,10 @@ namespace GameServer
         [Request(0x0600)]
         byte[] GetShop(ByteBuffer bb, PlayerState p)
         {
-            return DiamondShop(GameServer_Player_Messages.GetShop.GetRootAsGetShop(bb).ShopType, p);
+            ushort type = GameServer_Player_Messages.GetShop.GetRootAsGetShop(bb).ShopType;
+            if (type == PartyShopType) return PartyGetShop(bb, p);
+            if (type == 4 || type == 5) return StageGetShop(bb, p);
+            return DiamondShop(type, p);
         }
 
         static byte[] DiamondShop(ushort type, PlayerState p)
@@ -47,6 +50,9 @@ namespace GameServer
         [Request(0x0601)]
         byte[] PurchaseItem(ByteBuffer bb, PlayerState p)
         {
+            ushort type = GameServer_Player_Messages.PurchaseItem.GetRootAsPurchaseItem(bb).ShopType;
+            if (type == PartyShopType) return PartyPurchaseItem(bb, p);
+            if (type == 4 || type == 5) return StagePurchaseItem(bb, p);
             return DiamondPurchase(GameServer_Player_Messages.PurchaseItem.GetRootAsPurchaseItem(bb), p);
         }
 

@@ -25,7 +25,6 @@ namespace GameServer
         public const ushort RANK_FUBEN = 11006;
         public const ushort RANK_GUILD = 12001;
 
-        static ulong Now() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
 
         /// <summary>GetStage 0x0401: the current stage, sub-stage and enemies left, and the heroes for its boss.</summary>
         [Request(0x0401)]
@@ -207,8 +206,7 @@ namespace GameServer
 
         /// <summary>GetShop 0x0600 {ShopType}: the alliance shop (4, priced in contribution) and the dungeon
         /// shop (5, priced in dungeon score), each with its score; other shops are empty.</summary>
-        [Request(0x0600)]
-        byte[] GetShop(ByteBuffer bb, PlayerState p)
+        byte[] StageGetShop(ByteBuffer bb, PlayerState p)
         {
             ushort type = GameServer_Player_Messages.GetShop.GetRootAsGetShop(bb).ShopType;
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
@@ -235,8 +233,7 @@ namespace GameServer
 
         /// <summary>PurchaseItem 0x0601 {ShopType, ShopID}: takes the price from the shop's score and gives
         /// the row's item (Shop.txt Bundle of ItemID); 805 when the score is short, 801 when sold out.</summary>
-        [Request(0x0601)]
-        byte[] PurchaseItem(ByteBuffer bb, PlayerState p)
+        byte[] StagePurchaseItem(ByteBuffer bb, PlayerState p)
         {
             GameServer_Player_Messages.PurchaseItem req = GameServer_Player_Messages.PurchaseItem.GetRootAsPurchaseItem(bb);
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
@@ -281,8 +278,7 @@ namespace GameServer
 
         /// <summary>RankGetPlayerList 0x0901 {RankID}: the dungeon board (11006): the account's dungeon
         /// score among two other players; other boards are empty.</summary>
-        [Request(0x0901)]
-        byte[] RankGetPlayerList(ByteBuffer bb, PlayerState p)
+        byte[] StageRankGetPlayerList(ByteBuffer bb, PlayerState p)
         {
             ushort rankId = GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID;
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
