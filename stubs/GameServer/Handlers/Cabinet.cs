@@ -26,7 +26,7 @@ namespace GameServer
                 (ushort)e.Value.Count, (ushort)(p.CabinetSended.Contains(e.Key) ? 1 : 0))).ToArray();
             VectorOffset ev = CabinetGetInfoReply.CreateCabinetEventVector(fbb, events);
             VectorOffset heros = CabinetGetInfoReply.CreateAvailableHerosVector(fbb, p.Heroes.Select(h => h.HeroID).Where(h => !p.CabinetHeroesSent.Contains(h)).ToArray());
-            return Finish(fbb, CabinetGetInfoReply.CreateCabinetGetInfoReply(fbb, 0, ArenaNow() + 7200, ev, p.CabinetStatus, heros));
+            return Finish(fbb, CabinetGetInfoReply.CreateCabinetGetInfoReply(fbb, 0, Now() + 7200, ev, p.CabinetStatus, heros));
         }
 
         /// <summary>CabinetGetEventInfo 0x0BA1 {EventID}: the event's chairman and who has sent heroes.</summary>
@@ -99,7 +99,7 @@ namespace GameServer
                 mine ? p.Level : (ushort)3, fbb.CreateString(mine ? p.Nickname : p.RivalName), chairman, 0, mine ? p.SocietyScore : 40, 2500, 0);
             VectorOffset part = SocietyTeamDetailInfo.CreateParticipantVector(fbb, players.ToArray());
             VectorOffset log = SocietyTeamDetailInfo.CreateLogVector(fbb, new Offset<SocietyLogInfo>[0]);
-            ulong until = mine ? p.SocietyAvailableTime : ArenaNow() + 7200;
+            ulong until = mine ? p.SocietyAvailableTime : Now() + 7200;
             return SocietyTeamDetailInfo.CreateSocietyTeamDetailInfo(fbb, until, chair, log, part);
         }
 
@@ -109,7 +109,7 @@ namespace GameServer
             List<SocietySeat> seats = SocietySeatsOf(p, chairman);
             uint[] members = Enumerable.Range(0, 3).Select(i => seats.FirstOrDefault(s => s.Pos == i)?.PlayerID ?? 0u).ToArray();
             VectorOffset m = SocietyTeamBriefInfo.CreateMembersVector(fbb, members);
-            return SocietyTeamBriefInfo.CreateSocietyTeamBriefInfo(fbb, mine ? p.SocietyAvailableTime : ArenaNow() + 7200, chairman,
+            return SocietyTeamBriefInfo.CreateSocietyTeamBriefInfo(fbb, mine ? p.SocietyAvailableTime : Now() + 7200, chairman,
                 fbb.CreateString(mine ? p.Nickname : p.RivalName), mine ? p.Level : (ushort)3, m);
         }
 
@@ -130,7 +130,7 @@ namespace GameServer
             if (p.SocietyTeam == p.PlayerID)
                 teams.Add(SocietyBriefOf(fbb, p, p.PlayerID));
             VectorOffset v = SocietyGetListReply.CreateTeamsVector(fbb, teams.ToArray());
-            return Finish(fbb, SocietyGetListReply.CreateSocietyGetListReply(fbb, 0, ArenaNow() + 7200, v));
+            return Finish(fbb, SocietyGetListReply.CreateSocietyGetListReply(fbb, 0, Now() + 7200, v));
         }
 
         /// <summary>SocietyGetTeamInfo 0x0BC2 {PlayerID}: one team in full; 257 for a chairman with no team.</summary>
@@ -157,7 +157,7 @@ namespace GameServer
             ulong left = YmAddItem(p, 221, -1);
             p.SocietyTeam = p.PlayerID;
             p.SocietySeats = new List<SocietySeat>();
-            p.SocietyAvailableTime = ArenaNow() + 7200;
+            p.SocietyAvailableTime = Now() + 7200;
             Offset<ItemInfo> item = ItemInfo.CreateItemInfo(fbb, 221, left);
             return Finish(fbb, SocietyCreateTeamReply.CreateSocietyCreateTeamReply(fbb, 0, item, SocietyDetailOf(fbb, p, p.PlayerID)));
         }
@@ -205,7 +205,7 @@ namespace GameServer
             if (have < 1)
                 return Finish(fbb, SocietyProtectReply.CreateSocietyProtectReply(fbb, ITEM_NOT_ENOUGH));
             ulong left = YmAddItem(p, 222, -1);
-            p.SocietyProtection = p.SocietyTeam == p.PlayerID ? p.SocietyAvailableTime : ArenaNow() + 7200;
+            p.SocietyProtection = p.SocietyTeam == p.PlayerID ? p.SocietyAvailableTime : Now() + 7200;
             Offset<SocietyTeamDetailInfo> team = SocietyDetailOf(fbb, p, p.SocietyTeam);
             return Finish(fbb, SocietyProtectReply.CreateSocietyProtectReply(fbb, 0, team, ItemInfo.CreateItemInfo(fbb, 222, left)));
         }

@@ -14,12 +14,10 @@ namespace GameServer
         /// not enough of the restoring item (affairs 774).</summary>
         public const uint NO_TIMES = 512, NOT_ENOUGH_FOOD = 770, ITEM_NONE = 774;
 
-        static ulong CityNow() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
-
         /// <summary>The uses come back once their time has passed.</summary>
         static OperationState Refilled(OperationState s)
         {
-            if (s.TimesAvailable == 0 && CityNow() >= s.AvailableTime)
+            if (s.TimesAvailable == 0 && Now() >= s.AvailableTime)
                 s.TimesAvailable = s.TimesLimited;
             return s;
         }
@@ -28,7 +26,7 @@ namespace GameServer
         {
             s.TimesAvailable--;
             if (s.TimesAvailable == 0)
-                s.AvailableTime = CityNow() + OperationCooldown;
+                s.AvailableTime = Now() + OperationCooldown;
         }
 
         static Offset<OperationColdingInfo> Colding(FlatBufferBuilder fbb, OperationState s)
