@@ -9,6 +9,14 @@ public class CityTests
 {
     static string Lang(int id, params object[] args) { return TableManager.LangTable.GetLang(id, args); }
 
+    /// <summary>To the main city, once the loading screen has closed (the start-up replies are in).</summary>
+    static GameRun City(GameServer.Server server = null)
+    {
+        GameRun run = new GameRun(server).ToMainCity();
+        Assert.True(PlayerLoop.RunUntil(() => Program.FindTarget("UISceneLoading(Clone)") == null, 10, true), run.Screen());
+        return run;
+    }
+
     static void AssertHud(GameRun run, string text)
     {
         Assert.True(run.WaitFor(2, "UI_ProgressHUD(Clone)") != null, run.Screen());
@@ -23,7 +31,7 @@ public class CityTests
         server.Player.Food = 567;
         server.Player.Soldier = 89;
         server.Player.Diamond = 12;
-        using (GameRun run = new GameRun(server).ToMainCity())
+        using (GameRun run = City(server))
         {
             string screen = run.Screen();
             Assert.Contains("CoinVal: 1234", screen);
@@ -45,7 +53,7 @@ public class CityTests
     [Fact]
     public void OfficePromotionNeedsTheLevelsExperienceAndATitleCanBeWorn()
     {
-        using (GameRun run = new GameRun().ToMainCity())
+        using (GameRun run = City())
         {
             run.Click("UIMain(Clone)/UserIcon");
             run.Click("UI_PlayerInfo(Clone)/UpgradeBtn");
@@ -77,7 +85,7 @@ public class CityTests
     [Fact]
     public void ProductionCollectsByAttributeUntilTheUsesRunOutThenAsksForTheRestoringItem()
     {
-        using (GameRun run = new GameRun().ToMainCity())
+        using (GameRun run = City())
         {
             run.Click("UIMain(Clone)/HuaAn");
             Assert.True(run.WaitFor("UI_ProduceView(Clone)") != null, run.Screen());
@@ -112,7 +120,7 @@ public class CityTests
     [Fact]
     public void AffairsGiveTheirItemOrExperienceAndTheTokenIsAskedForOnceTheyAreDone()
     {
-        using (GameRun run = new GameRun().ToMainCity())
+        using (GameRun run = City())
         {
             run.Click("UIMain(Clone)/ZhengJi");
             Assert.True(run.WaitFor("UI_ArrairView(Clone)") != null, run.Screen());
@@ -136,7 +144,7 @@ public class CityTests
     [Fact]
     public void SettingsToggleTheSoundsAndTheHelpTurnsItsPages()
     {
-        using (GameRun run = new GameRun().ToMainCity())
+        using (GameRun run = City())
         {
             run.Click("UIMain(Clone)/setupBg");
             Assert.True(run.WaitFor("UISetting(Clone)") != null, run.Screen());
@@ -164,7 +172,7 @@ public class CityTests
     [Fact]
     public void EachProgressHudClosesItself()
     {
-        using (GameRun run = new GameRun().ToMainCity())
+        using (GameRun run = City())
         {
             UI_ProgressHUD.ShowHud("first", 1f);
             run.Wait(0.5f);
