@@ -287,7 +287,9 @@ public class AsyncTcpClient
 
                         ProcessData(co);
                     }
-                    if (_isClient)
+                    // A read of 0 bytes is the end of the stream (the server closed it): reading again
+                    // would complete at once and recurse.
+                    if (_isClient && count > 0)
                     {
                         sslStream.BeginRead(co.readBuff, co.buffCount, co.readBuff.Length - co.buffCount, ReadCallback, co);
                     }
