@@ -74,7 +74,7 @@ public class CityTests
 
             run.Click("UI_PlayerInfo(Clone)/UserPic");
             Assert.True(run.WaitFor("UI_PlayerChangeTitle(Clone)") != null, run.Screen());
-            run.Click("UI_PlayerChangeTitle(Clone)/CheckBg");
+            run.Click("ItemTmp(Clone)/CheckBg");
             run.Click("UI_PlayerChangeTitle(Clone)/ChangeTitle");
             PlayerLoop.RunUntil(() => PropStatic.userInfo.Title == 20001, 5, true);
             Assert.Equal(20001u, PropStatic.userInfo.Title);
