@@ -41,7 +41,7 @@ public class CityTests
 
             // Level 1: the alliance opens at level 6, the banquet at 5.
             run.Click("UIMain(Clone)/Guild");
-            AssertHud(run, Lang(859));
+            AssertHud(run, Lang(859, Lang(TableManager.PlayerExpTable.dic[6].PlayerLvDes)));
             run.Click("UIMain(Clone)/YanHui");
             Assert.Null(UI_PartyList.GetInstance());
 
