@@ -26,6 +26,7 @@ public class NullNutsSDKHelper : NutsSDKHelper
 
 	public void SwitchAccount (NutsSDKCallbackBase proxy)
 	{
+		proxy.OnSuccess("4030034");
 	}
 	public void ShowUserCenter(NutsSDKCallbackBase proxy)
 	{

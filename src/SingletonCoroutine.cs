@@ -16,7 +16,9 @@ public class SingletonCoroutine
     public void RunCoroutine(IEnumerator cor)
     {
         m_runningCoroutine.Add(cor);
-        if (m_selfCoroutine == null)
+        // A routine that ran out inside StartCoroutine cleared m_selfCoroutine before the handle
+        // was stored; with nothing else queued, none is running.
+        if (m_selfCoroutine == null || m_runningCoroutine.Count == 1)
         {
             m_selfCoroutine = MainGame.Singleton.StartCoroutine(InternalRoutine());
         }

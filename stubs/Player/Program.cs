@@ -60,8 +60,9 @@ public static class Program
             if (type == HUDTextManager.HudType.Count) continue;
             Child(Child(uiRoot, "HUDText_" + type), "Node").AddComponent<UIPanel>();
         }
-        new GameObject("SoundSource").AddComponent<AudioSource>();
-        new GameObject("BGSoundSource").AddComponent<AudioSource>();
+        // Under MainGame, which outlives the scene loads (GameMap.Clear loads "empty" on leaving the game).
+        Child(mainGame, "SoundSource").AddComponent<AudioSource>();
+        Child(mainGame, "BGSoundSource").AddComponent<AudioSource>();
         var main = mainGame.AddComponent<MainGame>();
         main.m_startInEditor = editor;
         return mainGame;
