@@ -281,6 +281,11 @@ public class AsyncTcpClient
                     int count = -1;
                     sslStream = co.sslStream;
                     count = sslStream.EndRead(ar);
+                    if (count <= 0)
+                    {
+                        // Nothing read: the server closed the connection.
+                        throw new Exception("链接断开或者链接异常");
+                    }
                     if (count > 0)
                     {
                         co.buffCount += count;

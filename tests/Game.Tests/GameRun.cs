@@ -90,6 +90,15 @@ public sealed class GameRun : IDisposable
 
     public void Dispose()
     {
+        // Leaves the state as the game does (its windows, receivers and connection go), so that the
+        // next run finds the program's statics as a fresh start does.
+        if (MainGame.Singleton != null && MainGame.Singleton.CurrentState != null)
+            MainGame.Singleton.CurrentState.OnExit();
+        AG_TcpManager.Singleton.DisClient();
+        UICWaiting.Cleanup();
+        UIMessageNotice.Cleanup();
+        // Made once per program by MainGame.Awake: the next scene's MainGame makes it anew on its layers.
+        typeof(UIManager).GetProperty("Singleton").GetSetMethod(true).Invoke(null, new object[] { null });
         PlayerLoop.Reset();
         Server.Stop();
         try { Directory.Delete(m_data, true); } catch (IOException) { }

@@ -1,0 +1,184 @@
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The start and the login, as a player goes through them at the screen, against the server stand-in.
+/// </summary>
+public class LoginTests
+{
+    static string Lang(int id) { return TableManager.LangTable.GetLang(id); }
+
+    static void AcceptNotice(GameRun run)
+    {
+        Assert.True(run.WaitFor("UIMessageNotice(Clone)") != null, "no privacy notice\n" + run.Screen());
+        run.Click("ButtonLeft");
+    }
+
+    [Fact]
+    public void NewAccountGoesFromTheUpdateBarThroughServerChoiceAndCreationToUIMain()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.Start();
+            Assert.Equal("UIUpdataGame(Clone)", run.WaitFor("UIUpdataGame(Clone)"));
+            AcceptNotice(run);
+            Assert.Equal(1, PlayerPrefs.GetInt("NutsPolicy", 0));
+
+            // No player yet: the recommended server, its name and its status colour.
+            Assert.True(run.WaitFor("UILogin(Clone)") != null, run.Screen());
+            Assert.Null(run.WaitFor(0.5f, "UIUpdataGame(Clone)"));
+            Assert.Contains("LastServer: [iOS 1] " + run.Server.Player.ServerName, run.Screen());
+            Assert.Equal(Color.green, UILogin.Instance.LastServer.color);
+
+            // Change server: the area's servers (0x0010, 0x0011); picking one sets the choice.
+            run.Click("ChangeServer");
+            Assert.True(run.WaitFor("ServerItemTmp(Clone)") != null, run.Screen());
+            Assert.Contains("[iOS 1] " + run.Server.Player.ServerName + " " + Lang(LangKey.UILogin_recommond), run.Screen());
+            run.Click("ServerItemTmp(Clone)");
+            Assert.Null(UILoginSelect.Instance);
+            Assert.Equal(run.Server.Player.ServerID, StateLogin.Instance.curLoginPlayer.sid);
+
+            // Enter: a new account is asked for a name and an avatar.
+            run.Click("EnterGame");
+            Assert.Equal("UILoginCreate(Clone)", run.WaitFor("UILoginCreate(Clone)", "UIMain(Clone)"));
+            UIInput nameInput = Program.FindTarget("NameInput").GetComponent<UIInput>();
+            Assert.False(string.IsNullOrEmpty(nameInput.value));
+            run.Click("Item3");
+            run.Type("NameInput", "Hanna");
+            run.Click("CreateBtn");
+
+            Assert.True(run.WaitFor("UISceneLoading(Clone)") != null, run.Screen());
+            Assert.Same(StateGame.Instance, MainGame.Singleton.CurrentState);
+            Assert.True(run.WaitFor("UIMain(Clone)") != null, run.Screen());
+            PlayerLoop.RunUntil(() => Program.FindTarget("UISceneLoading(Clone)") == null, 10, true);
+            string screen = run.Screen();
+            Assert.DoesNotContain("UISceneLoading", screen);
+            Assert.Contains("PName: Hanna", screen);
+            Assert.Contains(Lang(TableManager.PlayerExpTable.dic[1].PlayerLvDes), screen);
+
+            Assert.True(run.Server.Player.Created);
+            Assert.Equal("Hanna", run.Server.Player.Nickname);
+            Assert.Equal("HeadIcon/13.png", run.Server.Player.Avatar);
+            Assert.Equal((int)run.Server.Player.ServerID, PlayerPrefs.GetInt("LastServerId", -1));
+        }
+    }
+
+    [Fact]
+    public void ExistingAccountGoesStraightToUIMainAndBackToLoginBySwitchAccountAndLostConnection()
+    {
+        GameServer.Server server = new GameServer.Server();
+        server.Player.Created = true;
+        server.Player.Nickname = "Old Hand";
+        server.Player.Level = 3;
+        using (GameRun run = new GameRun(server))
+        {
+            run.Start();
+            AcceptNotice(run);
+            Assert.True(run.WaitFor("UILogin(Clone)") != null, run.Screen());
+            Assert.Contains("LastServer: [iOS 1] " + server.Player.ServerName, run.Screen());
+            run.Click("EnterGame");
+            Assert.Equal("UIMain(Clone)", run.WaitFor("UIMain(Clone)", "UILoginCreate(Clone)"));
+            Assert.Contains("PName: Old Hand", run.Screen());
+            Assert.Contains(Lang(TableManager.PlayerExpTable.dic[3].PlayerLvDes), run.Screen());
+
+            // Switch account (UISetting): back to the login, the notice not again, the last server.
+            run.Click("setupBg");
+            run.Click("centerBtn");
+            Assert.Same(StateLogin.Instance, MainGame.Singleton.CurrentState);
+            Assert.Equal("UILogin(Clone)", run.WaitFor("UILogin(Clone)", "UIMessageNotice(Clone)"));
+            run.Click("EnterGame");
+            Assert.Equal("UIMain(Clone)", run.WaitFor("UIMain(Clone)", "UILoginCreate(Clone)"));
+
+            // The connection is lost: the message, and its button leads back to the login.
+            int port = server.Port;
+            server.Stop();
+            Assert.True(run.WaitFor("UIMessage(Clone)") != null, run.Screen());
+            Assert.Contains(Lang(892), run.Screen());
+            server.Start(port);
+            run.Click("ButtonCenter");
+            Assert.Same(StateLogin.Instance, MainGame.Singleton.CurrentState);
+            Assert.True(run.WaitFor("UILogin(Clone)") != null, run.Screen());
+            run.Click("EnterGame");
+            Assert.Equal("UIMain(Clone)", run.WaitFor("UIMain(Clone)", "UILoginCreate(Clone)"));
+        }
+    }
+
+    [Fact]
+    public void ATakenNameIsRefusedWithItsMessage()
+    {
+        GameServer.Server server = new GameServer.Server();
+        server.Player.TakenNames.Add("Taken");
+        using (GameRun run = new GameRun(server))
+        {
+            run.Start();
+            AcceptNotice(run);
+            Assert.True(run.WaitFor("UILogin(Clone)") != null, run.Screen());
+            run.Click("EnterGame");
+            Assert.True(run.WaitFor("UILoginCreate(Clone)") != null, run.Screen());
+            run.Type("NameInput", "Taken");
+            run.Click("CreateBtn");
+            Assert.True(run.WaitFor("UI_ProgressHUD(Clone)") != null, run.Screen());
+            Assert.Contains(Lang(LangKey.UILogin_UserExist), run.Screen());
+            Assert.False(server.Player.Created);
+            Assert.NotNull(UILoginCreate.Instance);
+
+            // The button works again: another name is taken in.
+            run.Type("NameInput", "Free");
+            run.Click("CreateBtn");
+            Assert.True(run.WaitFor("UIMain(Clone)") != null, run.Screen());
+            Assert.Equal("Free", server.Player.Nickname);
+        }
+    }
+
+    [Fact]
+    public void AServerVersionUnlikeTheGameVersionShowsTheUpdateDialogAndQuits()
+    {
+        GameServer.Server server = new GameServer.Server();
+        server.GameVersion = "0.0.1";
+        using (GameRun run = new GameRun(server))
+        {
+            run.Start();
+            AcceptNotice(run);
+            Assert.True(run.WaitFor("UIMessage(Clone)") != null, run.Screen());
+            Assert.Contains(Lang(970), run.Screen());
+            Assert.Contains(Lang(969), run.Screen());
+            Assert.Null(UILogin.Instance);
+            Assert.False(PlayerLoop.QuitRequested);
+            run.Click("ButtonCenter");
+            Assert.True(PlayerLoop.QuitRequested);
+        }
+    }
+
+    [Fact]
+    public void ARefusedConnectionShowsTheLostConnectionMessage()
+    {
+        using (GameRun run = new GameRun())
+        {
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            GameRun.PointClientAt(port);
+            run.Start();
+            AcceptNotice(run);
+            Assert.True(run.WaitFor("UIMessage(Clone)") != null, run.Screen());
+            Assert.Contains(Lang(892), run.Screen());
+            Assert.Null(UILogin.Instance);
+        }
+    }
+
+    [Fact]
+    public void DecliningThePrivacyNoticeQuits()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.Start();
+            Assert.True(run.WaitFor("UIMessageNotice(Clone)") != null, run.Screen());
+            run.Click("ButtonRight");
+            Assert.True(PlayerLoop.QuitRequested);
+            Assert.Equal(0, PlayerPrefs.GetInt("NutsPolicy", 0));
+        }
+    }
+}
