@@ -18,6 +18,7 @@ public sealed class GameRun : IDisposable
     /// <param name="server">a server to use (a test may set its state first); null starts a new one</param>
     public GameRun(GameServer.Server server = null)
     {
+        LeaveProgram();
         PlayerLoop.Reset();
         m_data = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(m_data);
@@ -25,6 +26,19 @@ public sealed class GameRun : IDisposable
         Server = server ?? new GameServer.Server();
         Server.Log = s => { };
         PointClientAt(Server.Start(0));
+    }
+
+    /// <summary>Leaves the state as the game does (its windows, receivers and connection go), so that the
+    /// next run (or another test's scene) finds the program's statics as a fresh start does.</summary>
+    static void LeaveProgram()
+    {
+        if (MainGame.Singleton != null && MainGame.Singleton.CurrentState != null)
+            MainGame.Singleton.CurrentState.OnExit();
+        AG_TcpManager.Singleton.DisClient();
+        UICWaiting.Cleanup();
+        UIMessageNotice.Cleanup();
+        // Made once per program by MainGame.Awake: the next scene's MainGame makes it anew on its layers.
+        typeof(UIManager).GetProperty("Singleton").GetSetMethod(true).Invoke(null, new object[] { null });
     }
 
     /// <summary>Writes AppConfig beside the program so that the client connects to this port.</summary>
@@ -90,15 +104,7 @@ public sealed class GameRun : IDisposable
 
     public void Dispose()
     {
-        // Leaves the state as the game does (its windows, receivers and connection go), so that the
-        // next run finds the program's statics as a fresh start does.
-        if (MainGame.Singleton != null && MainGame.Singleton.CurrentState != null)
-            MainGame.Singleton.CurrentState.OnExit();
-        AG_TcpManager.Singleton.DisClient();
-        UICWaiting.Cleanup();
-        UIMessageNotice.Cleanup();
-        // Made once per program by MainGame.Awake: the next scene's MainGame makes it anew on its layers.
-        typeof(UIManager).GetProperty("Singleton").GetSetMethod(true).Invoke(null, new object[] { null });
+        LeaveProgram();
         PlayerLoop.Reset();
         Server.Stop();
         try { Directory.Delete(m_data, true); } catch (IOException) { }
