@@ -90,21 +90,14 @@ public class MainGame : MonoBehaviour
     {
         if (m_startInEditor)
         {
-            // The designer's scene list is the asset list, which the login flow loads otherwise.
-            StartCoroutine(ResourceManager.Instance.LoadMainBundleManifest(OnEditorAssetListLoaded));
+            // The designer's scene list is the asset list, which the login flow (not run here) loads otherwise.
+            ResourceManager.ReadAssetList(System.IO.File.ReadAllBytes(ResourceManager.Instance.StreamingAssetsPath + "assetlist.txt"),
+                ResourceManager.Instance.AllGameAssetMap);
             TranslateTo(StateGameEditor.Instance);
         }
         else
         {
             TranslateTo(StateLogin.Instance);
-        }
-    }
-
-    void OnEditorAssetListLoaded(string errorMsg)
-    {
-        if (!string.IsNullOrEmpty(errorMsg))
-        {
-            Debug.LogError("OnAssetManifestLoaded:" + errorMsg);
         }
     }
 

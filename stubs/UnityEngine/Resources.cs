@@ -140,7 +140,7 @@ namespace UnityEngine
             MethodBody body = caller == null ? null : caller.GetMethodBody();
             if (body == null) return null;
             byte[] il = body.GetILAsByteArray();
-            MethodInfo load = typeof(Resources).GetMethod("Load", new[] { typeof(string) });
+            MethodInfo load = new Func<string, Object>(Load).Method;
             for (int i = Math.Max(0, frame.GetILOffset()); i + 10 <= il.Length; i++)
             {
                 if (il[i] != 0x28) continue;   // call
