@@ -23,15 +23,16 @@ namespace GameServer
         public ushort VIP;
         public ulong VIPExp;
         public ushort Title;
-        public List<uint> Titles = new List<uint>();
+        public List<uint> Titles = new List<uint> { 20001 };
         public ulong Diamond = 100;
         public ulong Money = 10000;
         public ulong Food = 10000;
         public ulong Soldier = 10000;
-        public ulong Attack;
-        public ulong Intelligence;
-        public ulong Policy;
-        public ulong Charm;
+        // the sums of the heroes' attributes (the first hero has 10 of each)
+        public ulong Attack = 10;
+        public ulong Intelligence = 10;
+        public ulong Policy = 10;
+        public ulong Charm = 10;
         public uint Intimacy;
         public uint GuildID;
         public string GuildName = "";
@@ -44,7 +45,7 @@ namespace GameServer
         public HashSet<string> TakenNames = new HashSet<string>();
 
         // a new player's first hero, consort and bag (ids of src/Resources/TableData: Hero, Girl, Item)
-        public List<HeroState> Heroes = new List<HeroState> { new HeroState { HeroID = 1 } };
+        public List<HeroState> Heroes = StartHeroes();
         public List<GirlState> Girls = new List<GirlState> { new GirlState { GirlID = 1 } };
         /// <summary>Item id -> amount (bag items; resources are the fields above).</summary>
         public Dictionary<uint, ulong> Items = new Dictionary<uint, ulong> { { 13, 2 }, { 26, 2 } };
@@ -63,7 +64,7 @@ namespace GameServer
         public ushort[] EventHints = new ushort[7];
     }
 
-    public class HeroState
+    public partial class HeroState
     {
         public uint HeroID;
         public ushort Level = 1;
