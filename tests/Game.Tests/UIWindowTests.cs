@@ -8,7 +8,7 @@ public class UIWindowTests
     /// </summary>
     static void MakeScene()
     {
-        if (UIManager.Singleton != null)
+        if (MainGame.Singleton != null)
         {
             return;
         }
