@@ -89,10 +89,10 @@ public partial class UI_RankList
     private UInt32 Rank3 = 0;
 
     /// <summary>
-    /// Shared by all three boards. It holds the row picked at random from whichever list reply
-    /// arrived last, and that row goes to the result window.
+    /// One per board: the row picked at random from that board's last list reply, which goes to
+    /// the result window with that board's name.
     /// </summary>
-    private GameServer_Player_Messages.RankPlayerListInfo mRreply;
+    private GameServer_Player_Messages.RankPlayerListInfo mRreply1, mRreply2, mRreply3;
     /// <summary>
     /// Reset to zero on every respects reply; it keeps the reply's value only when RetCode is 0.
     /// </summary>
@@ -228,6 +228,7 @@ public partial class UI_RankList
         {
             return;
         }
+        {
         var Rank = FindChildComponent<UILabel>("Rank", ServerShiLiTitle);
         var Name = FindChildComponent<UILabel>("Name", ServerShiLiTitle);
         var GuanPin = FindChildComponent<UILabel>("GuanPin", ServerShiLiTitle);
@@ -236,6 +237,7 @@ public partial class UI_RankList
         Name.text = TableManager.LangTable.ColorLang(LangKey.UIFuBen_WanJiaNick, LangTable.TextYellow);
         GuanPin.text = TableManager.LangTable.ColorLang(LangKey.UIRank_GuanPin, LangTable.TextYellow);
         ShiLi.text = TableManager.LangTable.ColorLang(LangKey.UIRank_ShiLi, LangTable.TextYellow);
+        }
         // Runs only when the grid is empty, so this clears nothing in practice.
         NGUITools.DestroyChildren(ServerShiLiGrid.gameObject.transform);
 
@@ -314,12 +316,14 @@ public partial class UI_RankList
         {
             return;
         }
+        {
         var Rank = FindChildComponent<UILabel>("Rank", ServerLevelTitle);
         var Name = FindChildComponent<UILabel>("Name", ServerLevelTitle);
         var GuanQia = FindChildComponent<UILabel>("GuanQia", ServerLevelTitle);
         Rank.text = TableManager.LangTable.ColorLang(LangKey.UIRank_Rank, LangTable.TextYellow);
         Name.text = TableManager.LangTable.ColorLang(LangKey.UIFuBen_WanJiaNick, LangTable.TextYellow);
         GuanQia.text = TableManager.LangTable.ColorLang(LangKey.UIRank_Level, LangTable.TextYellow);
+        }
         NGUITools.DestroyChildren(ServerLevelGrid.gameObject.transform);
 
 
@@ -397,12 +401,14 @@ public partial class UI_RankList
         {
             return;
         }
+        {
         var Rank = FindChildComponent<UILabel>("Rank", ServerQinMiTitle);
         var Name = FindChildComponent<UILabel>("Name", ServerQinMiTitle);
         var QinMi = FindChildComponent<UILabel>("QinMi", ServerQinMiTitle);
         Rank.text = TableManager.LangTable.ColorLang(LangKey.UIRank_Rank, LangTable.TextYellow);
         Name.text = TableManager.LangTable.ColorLang(LangKey.UIFuBen_WanJiaNick, LangTable.TextYellow);
         QinMi.text = TableManager.LangTable.ColorLang(LangKey.UIRank_QinMiDu, LangTable.TextYellow);
+        }
         NGUITools.DestroyChildren(ServerQinMiGrid.gameObject.transform);
 
 
@@ -601,8 +607,8 @@ public partial class UI_RankList
                         {
                             // Random.Range with int bounds excludes the upper bound, so the index
                             // is always valid when the list has at least one row.
-                            mRreply = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
-                            name1 = mRreply.Nickname;
+                            mRreply1 = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
+                            name1 = mRreply1.Nickname;
                         }
                     }
                     else if (reply.RankID == 11002) {	
@@ -612,8 +618,8 @@ public partial class UI_RankList
                         RefreshServerLevel(ref reply);
                         if (reply.RankListLength > 0)
                         {
-                            mRreply = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
-                            name2 = mRreply.Nickname;
+                            mRreply2 = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
+                            name2 = mRreply2.Nickname;
                         }
                     }
                     else if (reply.RankID == 11003) {
@@ -623,8 +629,8 @@ public partial class UI_RankList
                         RefreshServerQinMi(ref reply);
                         if(reply.RankListLength > 0)
                         {
-                            mRreply = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
-                            name3 = mRreply.Nickname;
+                            mRreply3 = reply.RankList(UnityEngine.Random.Range(0, reply.RankListLength)).Value;
+                            name3 = mRreply3.Nickname;
                         }
                     }
                     else {
@@ -658,19 +664,17 @@ public partial class UI_RankList
                         // treated the same by RefreshUI.
                         this.Worship1 = 1;                        
                         UI_RankResult.LoadSelf().ShowWindow();
-                        // mRreply is the row from the last list reply of any board, not
-                        // necessarily the board in this reply, while the name is per board.
-                        UI_RankResult.LoadSelf().RefreshUI(0,Money,name1,ref mRreply);
+                        UI_RankResult.LoadSelf().RefreshUI(0,Money,name1,ref mRreply1);
                     }
                     else if (reply.RankID == 11002) {
                         this.Worship2 = 2;
                         UI_RankResult.LoadSelf().ShowWindow();
-                        UI_RankResult.LoadSelf().RefreshUI(0, Money,name2,ref mRreply);
+                        UI_RankResult.LoadSelf().RefreshUI(0, Money,name2,ref mRreply2);
                     }
                     else if (reply.RankID == 11003) {
                         this.Worship3 = 3;
                         UI_RankResult.LoadSelf().ShowWindow();
-                        UI_RankResult.LoadSelf().RefreshUI(0, Money,name3,ref mRreply);
+                        UI_RankResult.LoadSelf().RefreshUI(0, Money,name3,ref mRreply3);
                     }
                     else {
                         UnityEngine.Debug.LogError("RankWorshipReply RankID: " + reply.RankID);
