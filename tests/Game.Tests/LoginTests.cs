@@ -119,7 +119,9 @@ public class LoginTests
             Assert.True(run.WaitFor("UILoginCreate(Clone)") != null, run.Screen());
             run.Type("NameInput", "Taken");
             run.Click("CreateBtn");
-            Assert.True(run.WaitFor("UI_ProgressHUD(Clone)") != null, run.Screen());
+            // (PropCollection's "Player is not exists!" HUD of the first player info reply may still be up.)
+            PlayerLoop.RunUntil(() => run.Screen().Contains(Lang(LangKey.UILogin_UserExist)), 5, true);
+            Assert.Contains("UI_ProgressHUD", run.Screen());
             Assert.Contains(Lang(LangKey.UILogin_UserExist), run.Screen());
             Assert.False(server.Player.Created);
             Assert.NotNull(UILoginCreate.Instance);
