@@ -435,6 +435,17 @@ public class PropStage:IPropertyObject
 					Debug.Log("ExpelGuildMemberRepl.RetCode: " + reply.RetCode);
 				break;
 			}
+		// The guild windows and data were already cleared when quit or disband was sent; the quit
+		// reply carries nothing.
+		case NetworkConfig.QuitGuildReply:
+			break;
+		case NetworkConfig.DisbandGuildReply:
+			{
+				var reply = (GameServer_Player_Messages.DisbandGuildReply)eventObj;
+				if(reply.RetCode != 0)
+					Debug.Log("DisbandGuildReply.RetCode: " + reply.RetCode);
+				break;
+			}
 		case (int)PropertyNotifyManager.NetEventType.ListGuildBossReply:
 			{
 				var reply = (GameServer_Player_Messages.ListGuildBossReply)eventObj;
