@@ -56,12 +56,12 @@ namespace GameServer
         static GuildMemberState MemberOf(PlayerState p)
         {
             return new GuildMemberState { PlayerID = p.PlayerID, Nickname = p.Nickname, Avatar = p.Avatar, Level = p.Level,
-                Force = p.Attack + p.Intelligence + p.Policy + p.Charm, LastLogin = Now() };
+                Force = p.Attack + p.Intelligence + p.Policy + p.Charm, LastLogin = UnixNow() };
         }
 
-        static void Log(GuildState g, PlayerState p, ushort op, uint v1 = 0, uint v2 = 0)
+        static void GuildLog(GuildState g, PlayerState p, ushort op, uint v1 = 0, uint v2 = 0)
         {
-            g.Logs.Insert(0, new GuildLogState { Time = Now(), PlayerID = p.PlayerID, Nickname = p.Nickname, Operation = op, Value1 = v1, Value2 = v2 });
+            g.Logs.Insert(0, new GuildLogState { Time = UnixNow(), PlayerID = p.PlayerID, Nickname = p.Nickname, Operation = op, Value1 = v1, Value2 = v2 });
         }
 
         static void Enter(PlayerState p, GuildState g, ushort title)
@@ -73,7 +73,7 @@ namespace GameServer
             p.GuildID = g.GuildID;
             p.GuildName = g.GuildName;
             p.GuildTitle = title;
-            Log(g, p, 1);
+            GuildLog(g, p, 1);
         }
 
         static void Leave(PlayerState p)
@@ -84,7 +84,7 @@ namespace GameServer
             p.GuildName = "";
             p.GuildTitle = 0;
             p.BuildToday = 0;
-            p.GuildColding = Now() + GUILD_COLDING;
+            p.GuildColding = UnixNow() + GUILD_COLDING;
         }
 
         static int MemberCap(GuildState g) { return Field(TableRow("GuildExp", g.Level), "Number"); }
@@ -128,7 +128,7 @@ namespace GameServer
             FlatBufferBuilder fbb = new FlatBufferBuilder(64);
             string name = req.GuildName ?? "";
             uint ret = 0;
-            if (p.GuildID != 0 || p.GuildColding > Now() || p.Diamond < GUILD_CREATE_COST || name.Length == 0)
+            if (p.GuildID != 0 || p.GuildColding > UnixNow() || p.Diamond < GUILD_CREATE_COST || name.Length == 0)
                 ret = GUILD_REFUSED;
             else if (p.Guilds.Any(g => g.GuildName == name))
                 ret = GUILD_NAME_TAKEN;
@@ -155,7 +155,7 @@ namespace GameServer
                 ? p.Guilds.FirstOrDefault(x => x.AllowFreeJoin == 1 && x.Members.Count < MemberCap(x))
                 : p.Guilds.FirstOrDefault(x => x.GuildID == id);
             uint ret = 0;
-            if (g == null || p.GuildID != 0 || p.GuildColding > Now())
+            if (g == null || p.GuildID != 0 || p.GuildColding > UnixNow())
                 ret = GUILD_REFUSED;
             else if (g.Members.Count >= MemberCap(g))
                 ret = GUILD_FULL;
@@ -352,7 +352,7 @@ namespace GameServer
             GuildState g = MyGuild(p);
             if (g == null)
                 return Finish(fbb, GetPlayerGuildInfoReply.CreateGetPlayerGuildInfoReply(fbb, GUILD_REFUSED,
-                    Colding: p.GuildColding > Now() ? p.GuildColding : 0));
+                    Colding: p.GuildColding > UnixNow() ? p.GuildColding : 0));
             GuildMemberState me = MyMember(p);
             Offset<GuildInfo> info = GuildInfoOf(fbb, g);
             Offset<ScoreInfo> score = ScoreOf(fbb, me);
@@ -413,10 +413,10 @@ namespace GameServer
             GuildMemberState me = MyMember(p);
             me.Score += (ulong)Field(row, "Contribution");
             me.HisScore += (ulong)Field(row, "Contribution");
-            me.LastBuild = Now();
+            me.LastBuild = UnixNow();
             g.Wealth += (ulong)Field(row, "Asset");
             AddGuildExp(g, (ulong)Field(row, "GuildExp"));
-            Log(g, p, 4, 0, id);
+            GuildLog(g, p, 4, 0, id);
             Offset<ItemInfo> item = ItemInfo.CreateItemInfo(fbb, costItem, have - cost);
             Offset<ScoreInfo> score = ScoreOf(fbb, me);
             return Finish(fbb, BuildGuildReply.CreateBuildGuildReply(fbb, 0, item, score, g.Wealth, g.Level, g.Exp));
@@ -476,10 +476,10 @@ namespace GameServer
                 p.Diamond -= (ulong)Field(cfg, "NeedMoney");
             }
             ulong hp = (ulong)Field(cfg, "Hp");
-            GuildBossState b = new GuildBossState { BossID = req.BossID, HP = hp, HPLeft = hp, AvailableTime = Now() + 86400,
+            GuildBossState b = new GuildBossState { BossID = req.BossID, HP = hp, HPLeft = hp, AvailableTime = UnixNow() + 86400,
                 Heroes = p.Heroes.Select(h => h.HeroID).ToList() };
             g.Bosses[req.BossID] = b;
-            Log(g, p, 2, req.BossID, req.Type);
+            GuildLog(g, p, 2, req.BossID, req.Type);
             Offset<BossInfo> boss = GuildBossOf(fbb, b);
             return Finish(fbb, OpenGuildBossReply.CreateOpenGuildBossReply(fbb, 0, boss, g.Wealth, p.Diamond));
         }
@@ -517,7 +517,7 @@ namespace GameServer
                 b.Status = 2;
                 p.Money += 2000;
                 items.Add(ItemInfo.CreateItemInfo(fbb, 1, 2000));
-                Log(g, p, 3, req.BossID);
+                GuildLog(g, p, 3, req.BossID);
             }
             Offset<BossInfo> boss = GuildBossOf(fbb, b);
             VectorOffset vector = AttackGuildBossReply.CreateItemVector(fbb, items.ToArray());

@@ -25,7 +25,7 @@ namespace GameServer
         public const ushort RANK_FUBEN = 11006;
         public const ushort RANK_GUILD = 12001;
 
-        static ulong Now() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+        static ulong UnixNow() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
 
         /// <summary>GetStage 0x0401: the current stage, sub-stage and enemies left, and the heroes for its boss.</summary>
         [Request(0x0401)]
@@ -87,7 +87,7 @@ namespace GameServer
             }
             ulong enemyLeft = p.EnemyLeft;
             foreach (KeyValuePair<uint, ulong> it in items)
-                AddItem(p, it.Key, it.Value);
+                StageAddItem(p, it.Key, it.Value);
             if (enemyLeft == 0)
             {
                 if (stage >= StageRules.LastStage)
@@ -116,7 +116,7 @@ namespace GameServer
         }
 
         /// <summary>Adds an amount to a resource (ids 1..7) or a bag item.</summary>
-        static void AddItem(PlayerState p, uint id, ulong amount)
+        static void StageAddItem(PlayerState p, uint id, ulong amount)
         {
             switch (id)
             {
@@ -167,7 +167,7 @@ namespace GameServer
         {
             VectorOffset heroes = BossInfo.CreateAvailableHerosVector(fbb, p.WorldBossHeroes.ToArray());
             VectorOffset none = BossInfo.CreateUnrecoverableVector(fbb, new uint[0]);
-            return BossInfo.CreateBossInfo(fbb, AvailableTime: Now() + 3600, BossID: p.WorldBossID, HPLeft: p.WorldBossHPLeft,
+            return BossInfo.CreateBossInfo(fbb, AvailableTime: UnixNow() + 3600, BossID: p.WorldBossID, HPLeft: p.WorldBossHPLeft,
                 HP: p.WorldBossHP, AvailableHerosOffset: heroes, UnrecoverableOffset: none);
         }
 
@@ -203,16 +203,14 @@ namespace GameServer
         }
 
         /// <summary>Shop rows of the dungeon (5) and alliance (4) shops: Shop.txt id -> price.</summary>
-        static readonly Dictionary<uint, uint> ShopPrices = new Dictionary<uint, uint> { { 41, 100 }, { 42, 50 }, { 51, 200 }, { 52, 100 } };
+        static readonly Dictionary<uint, uint> StageShopPrices = new Dictionary<uint, uint> { { 41, 100 }, { 42, 50 }, { 51, 200 }, { 52, 100 } };
 
-        /// <summary>GetShop 0x0600 {ShopType}: the alliance shop (4, priced in contribution) and the dungeon
-        /// shop (5, priced in dungeon score), each with its score; other shops are empty.</summary>
-        [Request(0x0600)]
-        byte[] GetShop(ByteBuffer bb, PlayerState p)
+        /// <summary>GetShop 0x0600 {ShopType 4 or 5} (handed on by Shop.cs): the alliance shop (4, priced in
+        /// contribution) and the dungeon shop (5, priced in dungeon score), each with its score.</summary>
+        byte[] StageGetShop(ushort type, PlayerState p)
         {
-            ushort type = GameServer_Player_Messages.GetShop.GetRootAsGetShop(bb).ShopType;
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
-            Dictionary<uint, int> stock = ShopStock(p, type);
+            Dictionary<uint, int> stock = StageShopStock(p, type);
             Offset<ScoreInfo>[] scores = new Offset<ScoreInfo>[0];
             if (type == 4)
             {
@@ -222,31 +220,30 @@ namespace GameServer
             else if (type == 5)
                 scores = new[] { ScoreInfo.CreateScoreInfo(fbb, FUBEN_SCORE_ID, p.FuBenScore, p.FuBenHisScore) };
             Offset<ShopItemInfo>[] rows = stock == null ? new Offset<ShopItemInfo>[0]
-                : stock.Select(s => ShopItemInfo.CreateShopItemInfo(fbb, s.Key, s.Value, ShopPrices[s.Key], (ushort)type)).ToArray();
+                : stock.Select(s => ShopItemInfo.CreateShopItemInfo(fbb, s.Key, s.Value, StageShopPrices[s.Key], (ushort)type)).ToArray();
             VectorOffset scoreVector = GetShopReply.CreateScoreVector(fbb, scores);
             VectorOffset rowVector = GetShopReply.CreateShopItemVector(fbb, rows);
             return Finish(fbb, GetShopReply.CreateGetShopReply(fbb, 0, scoreVector, rowVector, type));
         }
 
-        static Dictionary<uint, int> ShopStock(PlayerState p, ushort type)
+        static Dictionary<uint, int> StageShopStock(PlayerState p, ushort type)
         {
             return type == 4 ? p.GuildStock : type == 5 ? p.FuBenStock : null;
         }
 
-        /// <summary>PurchaseItem 0x0601 {ShopType, ShopID}: takes the price from the shop's score and gives
-        /// the row's item (Shop.txt Bundle of ItemID); 805 when the score is short, 801 when sold out.</summary>
-        [Request(0x0601)]
-        byte[] PurchaseItem(ByteBuffer bb, PlayerState p)
+        /// <summary>PurchaseItem 0x0601 {ShopType 4 or 5, ShopID} (handed on by Shop.cs): takes the price from
+        /// the shop's score and gives the row's item (Shop.txt Bundle of ItemID); 805 when the score is
+        /// short, 801 when sold out.</summary>
+        byte[] StagePurchaseItem(GameServer_Player_Messages.PurchaseItem req, PlayerState p)
         {
-            GameServer_Player_Messages.PurchaseItem req = GameServer_Player_Messages.PurchaseItem.GetRootAsPurchaseItem(bb);
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
-            Dictionary<uint, int> stock = ShopStock(p, req.ShopType);
+            Dictionary<uint, int> stock = StageShopStock(p, req.ShopType);
             int left;
             if (stock == null || !stock.TryGetValue(req.ShopID, out left))
                 return Finish(fbb, PurchaseItemReply.CreatePurchaseItemReply(fbb, 1, req.ShopType));
             if (left == 0)
                 return Finish(fbb, PurchaseItemReply.CreatePurchaseItemReply(fbb, SHOP_SOLD_OUT, req.ShopType));
-            uint price = ShopPrices[req.ShopID];
+            uint price = StageShopPrices[req.ShopID];
             GuildMemberState me = MyMember(p);
             ulong score = req.ShopType == 4 ? (me == null ? 0 : me.Score) : p.FuBenScore;
             if (score < price)
@@ -254,8 +251,8 @@ namespace GameServer
             if (req.ShopType == 4) me.Score -= price; else p.FuBenScore -= price;
             if (left > 0) stock[req.ShopID] = left - 1;
             uint itemId; ulong bundle;
-            ShopRow(req.ShopID, out itemId, out bundle);
-            AddItem(p, itemId, bundle);
+            StageShopRow(req.ShopID, out itemId, out bundle);
+            StageAddItem(p, itemId, bundle);
             ulong total;
             p.Items.TryGetValue(itemId, out total);
             // PropItem sets the bag to the amounts it is sent.
@@ -265,7 +262,7 @@ namespace GameServer
         }
 
         /// <summary>ItemID and Bundle of a Shop.txt row.</summary>
-        static void ShopRow(uint shopId, out uint itemId, out ulong bundle)
+        static void StageShopRow(uint shopId, out uint itemId, out ulong bundle)
         {
             itemId = 0; bundle = 1;
             string path = FindResource("TableData/Shop.txt");
@@ -279,12 +276,10 @@ namespace GameServer
                     }
         }
 
-        /// <summary>RankGetPlayerList 0x0901 {RankID}: the dungeon board (11006): the account's dungeon
-        /// score among two other players; other boards are empty.</summary>
-        [Request(0x0901)]
-        byte[] RankGetPlayerList(ByteBuffer bb, PlayerState p)
+        /// <summary>RankGetPlayerList 0x0901 {RankID 11006} (handed on by Arena.cs): the dungeon board, the
+        /// account's dungeon score among two other players.</summary>
+        byte[] FuBenBoard(ushort rankId, PlayerState p)
         {
-            ushort rankId = GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID;
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
             List<Tuple<uint, string, ulong>> board = new List<Tuple<uint, string, ulong>>();
             if (rankId == RANK_FUBEN)
