@@ -4,37 +4,48 @@ using Xunit;
 public class StagesTests
 {
     [Fact]
-    public void StageFightWinsTheSubStageAndAStageWithoutSoldiersIsRefused()
+    public void StageFightWinsTheSubStage()
     {
         using (GameRun run = new GameRun())
         {
-            run.ToMainCity();
-            run.Wait(3);
-            run.Click("GuanKa");
-            Assert.NotNull(run.WaitFor("UI_LevelMain(Clone)"));
-            run.Click("Level1");
-            Assert.NotNull(run.WaitFor("UI_LevelDialog(Clone)"));
-            run.Click("UI_LevelDialog(Clone)/Mask");
-            Assert.NotNull(run.WaitFor("UI_LevelFight(Clone)/StartBtn"));
+            OpenStageFight(run);
             run.Click("StartBtn");
             Assert.NotNull(run.WaitFor(20, "UI_LevelResult(Clone)"));
+            run.Wait(1);
             // 10000 soldiers beat the 1000 of sub-stage 1 for 500 losses; sub-stage 2 has 1012.
             Assert.Equal(2, run.Server.Player.SubStage);
             string screen = run.Screen();
             Assert.Contains("Soldiers: 9500", screen);
             Assert.Contains("Soldiers: 1012", screen);
-
-            run.Server.Player.Soldier = 0;
-            run.Click("GuanKa");
-            run.Wait(1);
-            run.Click("UI_LevelResult(Clone)/Mask");
-            run.Click("UI_LevelFight(Clone)/Close");
-            run.Click("Level1");
-            Assert.NotNull(run.WaitFor("UI_LevelFight(Clone)/StartBtn"));
-            run.Click("StartBtn");
-            Assert.Contains("loseTip1", run.Screen());
-            Assert.Equal(2, run.Server.Player.SubStage);
         }
+    }
+
+    [Fact]
+    public void StageWithoutSoldiersIsRefused()
+    {
+        GameServer.Server server = new GameServer.Server();
+        server.Player.Soldier = 0;
+        using (GameRun run = new GameRun(server))
+        {
+            OpenStageFight(run);
+            run.Click("StartBtn");
+            run.Wait(1);
+            Assert.Contains("loseTip1", run.Screen());
+            Assert.Equal(1, run.Server.Player.SubStage);
+        }
+    }
+
+    static void OpenStageFight(GameRun run)
+    {
+        run.ToMainCity();
+        run.Wait(3);
+        run.Click("GuanKa");
+        Assert.NotNull(run.WaitFor("UI_LevelMain(Clone)"));
+        run.Click("Level1");
+        Assert.NotNull(run.WaitFor("UI_LevelDialog(Clone)"));
+        run.Click("UI_LevelDialog(Clone)/Mask");
+        Assert.NotNull(run.WaitFor("UI_LevelFight(Clone)"));
+        run.Wait(3);
     }
 
     [Fact]
@@ -54,6 +65,7 @@ public class StagesTests
             // hero 1 strikes for 100 x (10+10+10+10)
             Assert.Equal(16000UL, run.Server.Player.WorldBossHPLeft);
             Assert.Equal(400UL, run.Server.Player.FuBenScore);
+            run.Wait(1);
             Assert.Contains("Boss HP: 16000", run.Screen());
         }
     }
