@@ -90,6 +90,9 @@ public class MainGame : MonoBehaviour
     {
         if (m_startInEditor)
         {
+            // The designer's scene list is the asset list, which the login flow (not run here) loads otherwise.
+            ResourceManager.ReadAssetList(System.IO.File.ReadAllBytes(ResourceManager.Instance.StreamingAssetsPath + "assetlist.txt"),
+                ResourceManager.Instance.AllGameAssetMap);
             TranslateTo(StateGameEditor.Instance);
         }
         else
