@@ -22,16 +22,17 @@ namespace GameServer
             return Finish(fbb, GetPlayerAllHeroReply.CreateGetPlayerAllHeroReply(fbb, HerosOffset: vector));
         }
 
-        /// <summary>One hero as PropHero.UpdateOneHero reads it (attribute lists are summed by the client).</summary>
+        /// <summary>One hero as PropHero.UpdateOneHero reads it (attribute lists are summed by the client; their four
+        /// parts, as UI_HeroAttributeAlert shows them: talents, potions, consorts, auras).</summary>
         public static Offset<HeroInfo> HeroInfoOf(FlatBufferBuilder fbb, HeroState h)
         {
             Offset<HeroQualityInfo>[] qualities = h.Qualities
                 .Select(q => HeroQualityInfo.CreateHeroQualityInfo(fbb, QuaID: q.Key, QuaLevel: q.Value, QuaValue: q.Value)).ToArray();
             VectorOffset quality = HeroInfo.CreateQualityVector(fbb, qualities);
-            VectorOffset attack = HeroInfo.CreateAttackVector(fbb, new[] { h.Attack });
-            VectorOffset intelligence = HeroInfo.CreateIntelligenceVector(fbb, new[] { h.Intelligence });
-            VectorOffset policy = HeroInfo.CreatePolicyVector(fbb, new[] { h.Policy });
-            VectorOffset charm = HeroInfo.CreateCharmVector(fbb, new[] { h.Charm });
+            VectorOffset attack = HeroInfo.CreateAttackVector(fbb, new[] { h.Attack, 0UL, 0UL, 0UL });
+            VectorOffset intelligence = HeroInfo.CreateIntelligenceVector(fbb, new[] { h.Intelligence, 0UL, 0UL, 0UL });
+            VectorOffset policy = HeroInfo.CreatePolicyVector(fbb, new[] { h.Policy, 0UL, 0UL, 0UL });
+            VectorOffset charm = HeroInfo.CreateCharmVector(fbb, new[] { h.Charm, 0UL, 0UL, 0UL });
             VectorOffset halo = HeroInfo.CreateHaloVector(fbb, h.Halo.ToArray());
             VectorOffset skill = HeroInfo.CreateSkillVector(fbb, h.Skills.ToArray());
             VectorOffset skins = HeroInfo.CreateSkinListVector(fbb, h.SkinList.ToArray());
