@@ -287,7 +287,8 @@ public class AsyncTcpClient
 
                         ProcessData(co);
                     }
-                    if (_isClient)
+                    // A read of 0 bytes is the end of the stream: reading on would only return 0 again.
+                    if (_isClient && count > 0)
                     {
                         sslStream.BeginRead(co.readBuff, co.buffCount, co.readBuff.Length - co.buffCount, ReadCallback, co);
                     }

@@ -1,0 +1,130 @@
+using System.Linq;
+using Xunit;
+
+/// <summary>
+/// Heroes: roster and training, the exile estate, the college seats and the activity hero exchange
+/// (with the new-hero popup), each run from the main city against the server stand-in.
+/// </summary>
+public class HeroesTests
+{
+    [Fact]
+    public void TrainingLevelsTheHeroUpForSilverAndRefusesASkillWithoutSkillExp()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.ToMainCity();
+            run.Click("knightBg");
+            Assert.True(run.WaitFor("HeroItem(Clone)") != null, run.Screen());
+            run.Click("HeroItem(Clone)");
+            Assert.True(run.WaitFor("upLvBtn") != null, run.Screen());
+            run.Click("upLvBtn");
+            run.Wait(1);
+            GameServer.HeroState hero = run.Server.Player.Hero(1);
+            Assert.Equal(2, hero.Level);
+            Assert.Equal(10000UL - 50, run.Server.Player.Money);
+            Assert.Contains("levelLab: Level  2", run.Screen());
+
+            // the skill tab's first upgrade: the new hero has no skill exp (server 772)
+            run.Click("2");
+            run.Click("upBtn");
+            run.Wait(0.5f);
+            Assert.Contains("Not enough skill exp.", run.Screen());
+            Assert.Equal(new uint[] { 1, 3 }, hero.Skills);
+        }
+    }
+
+    [Fact]
+    public void ExileOpensAtThirtyHeroesAndARecallBeforeTimeNeedsDiamonds()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.ToMainCity();
+            run.Click("LiuFang");
+            run.Wait(0.3f);
+            Assert.Contains("The exile estate opens at 30 retainers.", run.Screen());
+
+            // 29 more heroes on the server; the roster's count label asks for them again
+            for (uint id = 2; id <= 30; id++) run.Server.Player.Heroes.Add(new GameServer.HeroState { HeroID = id });
+            run.Click("knightBg");
+            run.Click("HnumLab");
+            run.Wait(1);
+            run.Click("backBtn");
+            run.Click("LiuFang");
+            Assert.True(run.WaitFor("UI_HeroExiledView(Clone)") != null, run.Screen());
+            run.Wait(0.5f);
+            run.Click("heroItem(Clone)");
+            Assert.True(run.WaitFor("exiledBtn") != null, run.Screen());
+            run.Click("exiledBtn");
+            run.Click("ConfirmBtn");
+            run.Wait(1);
+            GameServer.Seat seat = run.Server.Player.ExileSeats[1];
+            Assert.NotEqual(0U, seat.HeroID);
+            Assert.NotEqual(0UL, run.Server.Player.Hero(seat.HeroID).Exiled);
+            Assert.Contains("Exile seats used: 1, 2", run.Screen());
+
+            // recalling with three days left costs 300 diamonds; the player has 100
+            run.Wait(1.6f);
+            run.Click("heroItem(Clone)");
+            run.Click("ButtonLeft");
+            run.Wait(0.5f);
+            Assert.Contains("Not enough diamonds. Recharge?", run.Screen());
+            Assert.Equal(100UL, run.Server.Player.Diamond);
+        }
+    }
+
+    [Fact]
+    public void CollegeSeatsAHeroAndAFinishedSeatGivesBookAndSkillExp()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server server = run.Server;
+            server.Player.LearningSeconds = 1;
+            run.ToMainCity();
+            run.Wait(3);
+            run.Click("XueYuan");
+            Assert.True(run.WaitFor("UI_CollegeView(Clone)") != null, run.Screen());
+            run.Wait(0.5f);
+            run.Click("heroItem(Clone)");
+            Assert.True(run.WaitFor("exiledBtn") != null, run.Screen());
+            run.Click("exiledBtn");
+            run.Wait(0.5f);
+            Assert.Equal(1U, server.Player.LearningSeats[1].HeroID);
+            Assert.Contains("Time left: 1, 2", run.Screen());
+
+            run.Wait(2.5f);
+            run.Click("heroItem(Clone)");
+            run.Wait(1);
+            Assert.Equal(0U, server.Player.LearningSeats[1].HeroID);
+            Assert.Equal(10U, server.Player.Hero(1).QuaExp);
+            Assert.Equal(100UL, server.Player.Hero(1).SkillExp);
+
+            // a seat for 50 diamonds, with none left
+            server.Player.Diamond = 0;
+            run.Click("addSeatBtn");
+            run.Click("ButtonLeft");
+            run.Wait(0.5f);
+            Assert.Contains("Not enough diamonds. Recharge?", run.Screen());
+            Assert.Equal(2, server.Player.LearningSeats.Count);
+        }
+    }
+
+    [Fact]
+    public void HeroExchangeGivesTheHeroForItsItemAndShowsTheNewHero()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server server = run.Server;
+            server.Player.Items[27] = 1;
+            run.ToMainCity();
+            run.Wait(3);
+            UI_HeroExchange.LoadSelf(new ActivityConfig { ID = 6, ActivityType = ActivityConfig.E_NilEggExcha, ExcelId = 1 }).HideWindow();
+            Assert.True(run.WaitFor("ExchangeObj(Clone)") != null, run.Screen());
+            run.Click("itemBg");
+            run.Click("ButtonLeft");
+            Assert.True(run.WaitFor("UI_HeroGetAlert(Clone)") != null, run.Screen());
+            Assert.NotNull(server.Player.Hero(2));
+            Assert.Equal(0UL, server.Player.Items[27]);
+            Assert.True(PropStatic.propHero.heroDic.ContainsKey(2));
+        }
+    }
+}
