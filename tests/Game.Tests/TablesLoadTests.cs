@@ -37,7 +37,7 @@ public class TablesLoadTests
     public void LoadBaseLoadsEveryTableWithEmptyFailureText()
     {
         EnsureLoaded();
-        Assert.Equal(3, TableManager.HeroTable.heroDic.Count);
+        Assert.Equal(30, TableManager.HeroTable.heroDic.Count);
         Assert.Equal(10, TableManager.PlayerExpTable.dic.Count);
         Assert.Equal("Connection lost. Please log in again.", TableManager.LangTable.GetLang(892));
     }
