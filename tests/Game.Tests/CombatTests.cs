@@ -14,22 +14,7 @@ public class CombatTests
     {
         if (MainGame.Singleton == null)
         {
-            GameObject mainGame = new GameObject("MainGame");
-            GameObject uiRoot = new GameObject("UI Root");
-            uiRoot.AddComponent<UIRoot>();
-            uiRoot.transform.SetParent(mainGame.transform, false);
-            GameObject camera = new GameObject("2D Camera");
-            camera.AddComponent<Camera>();
-            camera.AddComponent<AudioSource>();
-            camera.transform.SetParent(uiRoot.transform, false);
-            foreach (string layer in new string[] { "LayerCG", "LayerLevel2", "LayerMain", "LayerNPCComm", "LayerNPCDialogue",
-                "LayerFuncOpen", "LayerHighest", "LayerNoviceBoot", "LayerReconection" })
-            {
-                new GameObject(layer).transform.SetParent(uiRoot.transform, false);
-            }
-            new GameObject("SoundSource").AddComponent<AudioSource>();
-            new GameObject("BGSoundSource").AddComponent<AudioSource>();
-            mainGame.AddComponent<MainGame>().m_startInEditor = true;
+            Program.CreateScene(true);
             PlayerLoop.Frame();
         }
         if (MainGame.Singleton.CurrentState != StateGameEditor.Instance)

@@ -19,26 +19,8 @@ public class PlatformTests
     /// <summary>The first scene's objects that UIManager and HotfixContext look up.</summary>
     static void MakeScene()
     {
-        if (UIManager.Singleton != null && MainGame.Singleton != null)
-        {
-            return;
-        }
-        GameObject mainGame = new GameObject("MainGame");
-        GameObject uiRoot = new GameObject("UI Root");
-        uiRoot.AddComponent<UIRoot>();
-        uiRoot.transform.SetParent(mainGame.transform, false);
-        GameObject camera = new GameObject("2D Camera");
-        camera.AddComponent<Camera>();
-        camera.AddComponent<AudioSource>();
-        camera.transform.SetParent(uiRoot.transform, false);
-        foreach (string layer in new string[] { "LayerCG", "LayerLevel2", "LayerMain", "LayerNPCComm", "LayerNPCDialogue",
-            "LayerFuncOpen", "LayerHighest", "LayerNoviceBoot", "LayerReconection" })
-        {
-            new GameObject(layer).transform.SetParent(uiRoot.transform, false);
-        }
-        new GameObject("SoundSource").AddComponent<AudioSource>();
-        new GameObject("BGSoundSource").AddComponent<AudioSource>();
-        mainGame.AddComponent<MainGame>();
+        if (MainGame.Singleton == null)
+            Program.CreateScene();
     }
 
     [Fact]
