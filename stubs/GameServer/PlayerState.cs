@@ -56,7 +56,7 @@ namespace GameServer
         public Dictionary<uint, ulong> DailyTasks = new Dictionary<uint, ulong> { { 1, 0 }, { 2, 0 }, { 3, 0 } };
         public ushort DailyPoint;
         public ushort[] DailyBonus = new ushort[5];
-        public Dictionary<ushort, ulong> Achievements = new Dictionary<ushort, ulong> { { 5, 0 }, { 1, 0 } };
+        public Dictionary<ushort, ulong> Achievements = new Dictionary<ushort, ulong> { { 5, 0 }, { 1, 0 }, { 3, 0 }, { 10, 0 }, { 15, 0 }, { 17, 0 } };
         /// <summary>VIP reward status per tier (index 0 = tier 1); 1 = claimable.</summary>
         public ushort[] VIPAwards = new ushort[15];
         /// <summary>Event hints of the main screen (7 staff dots; 1 = dot, 2 = figure hidden).</summary>
