@@ -19,7 +19,7 @@ namespace GameServer
         /// <summary>Energy comes back one point an hour.</summary>
         const ulong EnergyPeriod = 3600;
 
-        static ulong Now() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+        static ulong GirlNow() { return (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
 
         /// <summary>GetPlayerAllGirl 0x0303: every consort (PropGirl.UpdateGirlData).</summary>
         [Request(0x0303)]
@@ -50,7 +50,7 @@ namespace GameServer
         /// <summary>Gives back the energy points whose hour has passed.</summary>
         static void Regain(ref ushort available, ushort limited, ref ulong availableTime)
         {
-            while (available < limited && availableTime != 0 && availableTime <= Now())
+            while (available < limited && availableTime != 0 && availableTime <= GirlNow())
             {
                 available++;
                 availableTime = available < limited ? availableTime + EnergyPeriod : 0;
@@ -60,7 +60,7 @@ namespace GameServer
         static void Spend(ref ushort available, ushort limited, ref ulong availableTime, ushort n)
         {
             available -= n;
-            if (availableTime == 0) availableTime = Now() + EnergyPeriod;
+            if (availableTime == 0) availableTime = GirlNow() + EnergyPeriod;
         }
 
         static GirlState GirlOf(PlayerState p, uint girlId)
@@ -276,10 +276,10 @@ namespace GameServer
             GirlState g = GirlOf(p, req.GirlID);
             ulong[] seat;
             FlatBufferBuilder fbb = new FlatBufferBuilder(64);
-            if (g == null || !p.GirlExileSeats.TryGetValue(req.ExileID, out seat) || seat[0] != 0 || g.Exiled > Now())
+            if (g == null || !p.GirlExileSeats.TryGetValue(req.ExileID, out seat) || seat[0] != 0 || g.Exiled > GirlNow())
                 return Finish(fbb, ExileGirlReply.CreateExileGirlReply(fbb, 777));
             seat[0] = g.GirlID;
-            seat[1] = Now() + ExileDays * Day;
+            seat[1] = GirlNow() + ExileDays * Day;
             g.Exiled = seat[1];
             Offset<ExiledGirlInfo> info = ExiledGirlInfo.CreateExiledGirlInfo(fbb, req.ExileID, g.GirlID, seat[1]);
             return Finish(fbb, ExileGirlReply.CreateExileGirlReply(fbb, 0, info));
@@ -294,7 +294,7 @@ namespace GameServer
             FlatBufferBuilder fbb = new FlatBufferBuilder(64);
             if (!p.GirlExileSeats.TryGetValue(req.ExileID, out seat) || seat[0] == 0 || GirlOf(p, (uint)seat[0]) == null)
                 return Finish(fbb, RecallGirlReply.CreateRecallGirlReply(fbb, 260));
-            ulong left = seat[1] > Now() ? seat[1] - Now() : 0;
+            ulong left = seat[1] > GirlNow() ? seat[1] - GirlNow() : 0;
             ulong cost = (left + Day - 1) / Day * 10;
             if (p.Diamond < cost)
                 return Finish(fbb, RecallGirlReply.CreateRecallGirlReply(fbb, NotEnoughDiamond));
@@ -580,7 +580,7 @@ namespace GameServer
             {
                 Offset<ChildInfo> child = ChildInfoOf(fbb, o);
                 StringOffset father = fbb.CreateString(o.FatherName);
-                return ProposalChildInfo.CreateProposalChildInfo(fbb, child, o.FatherID, father, Now() + Day);
+                return ProposalChildInfo.CreateProposalChildInfo(fbb, child, o.FatherID, father, GirlNow() + Day);
             }).ToArray();
             VectorOffset vector = GetProposalReply.CreateOtherChildrenVector(fbb, list);
             return Finish(fbb, GetProposalReply.CreateGetProposalReply(fbb, 0, vector));
@@ -605,7 +605,7 @@ namespace GameServer
             if (c == null || c.Status != 0) return Finish(fbb, ProposalRequestReply.CreateProposalRequestReply(fbb, 257));
             if (!PayMarriage(p, req.ItemType)) return Finish(fbb, ProposalRequestReply.CreateProposalRequestReply(fbb, NotEnoughDiamond));
             c.Status = 1;
-            c.ProposalTime = Now() + Day;
+            c.ProposalTime = GirlNow() + Day;
             Offset<AdultChildInfo> adult = AdultChildInfoOf(fbb, c);
             Offset<ItemInfo> item = DiamondInfo(fbb, p);
             return Finish(fbb, ProposalRequestReply.CreateProposalRequestReply(fbb, 0, adult, item));
@@ -652,7 +652,7 @@ namespace GameServer
             p.Offers.Remove(o);
             c.Status = 3;
             c.Spouse = o;
-            c.WeddedTime = Now();
+            c.WeddedTime = GirlNow();
             p.Attack += o.Attack; p.Intelligence += o.Intelligence; p.Policy += o.Policy; p.Charm += o.Charm;
             if (!p.Relations.Any(r => r.PlayerID == o.FatherID))
             {
@@ -662,7 +662,7 @@ namespace GameServer
                 });
                 p.RelationMails.Add(new RelationMailState
                 {
-                    MailID = p.NextMailID++, RelationID = o.FatherID, SenderID = o.FatherID, Content = "Greetings, in-law!", MailTime = Now()
+                    MailID = p.NextMailID++, RelationID = o.FatherID, SenderID = o.FatherID, Content = "Greetings, in-law!", MailTime = GirlNow()
                 });
             }
             Offset<ItemInfo> left = DiamondInfo(fbb, p);
@@ -689,7 +689,7 @@ namespace GameServer
         {
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
             foreach (RelationState r in p.Relations)
-                if (r.VisitChildID != 0 && r.ValidTime <= Now()) { r.VisitChildID = 0; r.VisitStatus = 0; r.ValidTime = 0; }
+                if (r.VisitChildID != 0 && r.ValidTime <= GirlNow()) { r.VisitChildID = 0; r.VisitStatus = 0; r.ValidTime = 0; }
             Offset<RelationInfo>[] list = p.Relations.Select(r =>
             {
                 StringOffset name = fbb.CreateString(r.Nickname);
@@ -730,9 +730,9 @@ namespace GameServer
             p.Items[234]--;
             r.VisitChildID = c.ChildID;
             r.VisitStatus = 1;
-            r.ValidTime = Now() + Day;
+            r.ValidTime = GirlNow() + Day;
             c.Visit = 1;
-            c.LastVisit = Now();
+            c.LastVisit = GirlNow();
             Offset<ItemInfo> item = ItemInfo.CreateItemInfo(fbb, 234, p.Items[234]);
             return Finish(fbb, RelationChildVisitReply.CreateRelationChildVisitReply(fbb, 0, c.ChildID, r.PlayerID, r.ValidTime, item));
         }
@@ -806,7 +806,7 @@ namespace GameServer
                 return Finish(fbb, RelationSendMailReply.CreateRelationSendMailReply(fbb, 261));
             p.RelationMails.Add(new RelationMailState
             {
-                MailID = p.NextMailID++, RelationID = req.PlayerID, SenderID = p.PlayerID, Content = req.Content, MailTime = Now()
+                MailID = p.NextMailID++, RelationID = req.PlayerID, SenderID = p.PlayerID, Content = req.Content, MailTime = GirlNow()
             });
             return Finish(fbb, RelationSendMailReply.CreateRelationSendMailReply(fbb, 0));
         }
