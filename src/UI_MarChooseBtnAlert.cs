@@ -62,7 +62,7 @@ public class UI_MarChooseBtnAlert : UIWindow
 	}
 	public string Language(int key)
 	{
-		return TableManager.LangTable.GetLang(key, null);
+		return TableManager.LangTable.GetLang(key);
 	}
 	public override void AttachEvent()
 	{

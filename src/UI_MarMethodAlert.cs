@@ -60,7 +60,7 @@ public class UI_MarMethodAlert : UIWindow
 	{
 		this.titleLabel = this.FindChildComponent<UILabel>("titleLabel", null);
 		UILabel chooseDescLab = this.FindChildComponent<UILabel>("chooseDescLab", null);
-		chooseDescLab.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_ChooseMarItem, null);
+		chooseDescLab.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_ChooseMarItem);
 		this.diamondObj = this.FindChild("diamondObj", (GameObject)null);
 		this.itemObj = this.FindChild("itemObj", (GameObject)null);
 		this.diamonNameLab = this.FindChildComponent<UILabel>("diamonNameLab", null);
@@ -69,11 +69,11 @@ public class UI_MarMethodAlert : UIWindow
 		this.itemNameLab = this.FindChildComponent<UILabel>("itemNameLab", null);
 		this.itemNumLab = this.FindChildComponent<UILabel>("itemNumLab", null);
 		this.itemChooseLab = this.FindChildComponent<UILabel>("itemChooseLab", null);
-		this.dChooseLab.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_Choose, null);
-		this.itemChooseLab.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_Choose, null);
+		this.dChooseLab.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_Choose);
+		this.itemChooseLab.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_Choose);
 		this.daoju_item = UI_Item.LoadSelf();
 		this.diamond_item = UI_Item.LoadSelf();
-		this.titleLabel.text = TableManager.LangTable.GetLang(962, null);
+		this.titleLabel.text = TableManager.LangTable.GetLang(962);
 	}
 	public void ShowAlert(ClickMarriageBtnDelegate dDelegate, ClickMarriageBtnDelegate iDelegate)
 	{
@@ -119,7 +119,7 @@ public class UI_MarMethodAlert : UIWindow
 		// check.
 		if (PropStatic.userInfo.Diamond < (ulong)((long)this.degreeConf.DiamondsCost))
 		{
-			UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UIMarriage_ZuanShiBuZu, null), 1.5f, true);
+			UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UIMarriage_ZuanShiBuZu), 1.5f, true);
 			return;
 		}
 		// The window stays open on shortage so the player can pick the item instead.
@@ -132,7 +132,7 @@ public class UI_MarMethodAlert : UIWindow
 		// Compares against Number, the required quantity, not against one.
 		if (PropStatic.propItem.MyItemCountForId(itemConfig.ID) < this.degreeConf.Number)
 		{
-			UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UI_ItemNone, null), 1.5f, true);
+			UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UI_ItemNone), 1.5f, true);
 		}
 		else
 		{

@@ -81,20 +81,20 @@ public class UI_MarProposeAlert : UIWindow
 		this.assignObj.startsActive = true;
 		this.assignObj.onChange.Add(new EventDelegate(new EventDelegate.Callback(this.OnValueChange)));
 		UILabel assignLabel = this.FindChildComponent<UILabel>("assignLabel", null);
-		assignLabel.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_ZhiDingTiQin, null);
+		assignLabel.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_ZhiDingTiQin);
 		this.NumInput = this.FindChildComponent<UIInput>("NumInput", null);
 		this.numLab = this.FindChildComponent<UILabel>("numLab", null);
 		UILabel numTitleLab = this.FindChildComponent<UILabel>("numTitleLab", null);
-		numTitleLab.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_BianHao, null);
+		numTitleLab.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_BianHao);
 		this.allObj = this.FindChildComponent<UIToggle>("allObj", null);
 		this.allObj.name = "all";
 		this.allObj.group = 7;
 		this.allObj.startsActive = false;
 		this.allObj.onChange.Add(new EventDelegate(new EventDelegate.Callback(this.OnValueChange)));
 		UILabel allLabel = this.FindChildComponent<UILabel>("allLabel", null);
-		allLabel.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_QuanFuTiQin, null);
+		allLabel.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_QuanFuTiQin);
 		UILabel chooseDescLab = this.FindChildComponent<UILabel>("chooseDescLab", null);
-		chooseDescLab.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_ChooseMarItem, null);
+		chooseDescLab.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_ChooseMarItem);
 		this.diamondObj = this.FindChild("diamondObj", (GameObject)null);
 		this.diamond_item = UI_Item.LoadSelf();
 		this.daoju_item = UI_Item.LoadSelf();
@@ -102,12 +102,12 @@ public class UI_MarProposeAlert : UIWindow
 		this.diamonNumLab = this.FindChildComponent<UILabel>("diamonNumLab", null);
 		UILabel dChooseLabel = this.FindChildComponent<UILabel>("dChooseLab", null);
 		UILabel iChooseLabel = this.FindChildComponent<UILabel>("iChooseLab", null);
-		dChooseLabel.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_Choose, null);
-		iChooseLabel.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_Choose, null);
+		dChooseLabel.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_Choose);
+		iChooseLabel.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_Choose);
 		this.itemObj = this.FindChild("itemObj", (GameObject)null);
 		this.itemNameLab = this.FindChildComponent<UILabel>("itemNameLab", null);
 		this.itemNumLab = this.FindChildComponent<UILabel>("itemNumLab", null);
-		this.titleLabel.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_TiQin, null);
+		this.titleLabel.text = TableManager.LangTable.GetLang(LangKey.UIMarriage_TiQin);
 	}
 	public void RefreshUI()
 	{
@@ -186,7 +186,7 @@ public class UI_MarProposeAlert : UIWindow
 	}
 	public string Language(int key)
 	{
-		return TableManager.LangTable.GetLang(key, null);
+		return TableManager.LangTable.GetLang(key);
 	}
 	public override void AttachEvent()
 	{
@@ -203,7 +203,7 @@ public class UI_MarProposeAlert : UIWindow
 		ChildDegreeConfig childDegree = this.myChild.GetChildDegree();
 		if (PropStatic.userInfo.Diamond < (ulong)((long)childDegree.DiamondsCost))
 		{
-			UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UIMarriage_ZuanShiBuZu, null), 1.5f, true);
+			UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UIMarriage_ZuanShiBuZu), 1.5f, true);
 			return;
 		}
 		if (this.allPropose)
@@ -227,12 +227,12 @@ public class UI_MarProposeAlert : UIWindow
 				}
 				else
 				{
-					HUDTextManager.Instance.AddSystemPrompt_Str(TableManager.LangTable.GetLang(876, null));
+					HUDTextManager.Instance.AddSystemPrompt_Str(TableManager.LangTable.GetLang(876));
 				}
 			}
 			else
 			{
-				UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UIMarriage_PleasePlayerNum, null), 1.5f, true);
+				UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UIMarriage_PleasePlayerNum), 1.5f, true);
 			}
 		}
 	}
@@ -245,7 +245,7 @@ public class UI_MarProposeAlert : UIWindow
 		ItemConfig itemConfig = TableManager.ItemTable.ItemDic[childDegree.ItemId];
 		if (PropStatic.propItem.MyItemCountForId(itemConfig.ID) < childDegree.Number)
 		{
-			UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UI_ItemNone, null), 1.5f, true);
+			UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UI_ItemNone), 1.5f, true);
 			return;
 		}
 		if (this.allPropose)
@@ -265,12 +265,12 @@ public class UI_MarProposeAlert : UIWindow
 				}
 				else
 				{
-					HUDTextManager.Instance.AddSystemPrompt_Str(TableManager.LangTable.GetLang(876, null));
+					HUDTextManager.Instance.AddSystemPrompt_Str(TableManager.LangTable.GetLang(876));
 				}
 			}
 			else
 			{
-				UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UIMarriage_PleasePlayerNum, null), 1.5f, true);
+				UI_ProgressHUD.ShowHud(TableManager.LangTable.GetLang(LangKey.UIMarriage_PleasePlayerNum), 1.5f, true);
 			}
 		}
 	}

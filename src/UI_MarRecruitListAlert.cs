@@ -140,8 +140,8 @@ public class UI_MarRecruitListAlert : UIWindow
 		this.nofamilyLab.enabled = false;
 		UILabel infomationLab = this.FindChildComponent<UILabel>("InfomationLab", null);
 		UILabel refreshLab = this.FindChildComponent<UILabel>("refreshLab", null);
-		infomationLab.text = TableManager.LangTable.GetLang(LangKey.UIMar_ZhaoDuiXiang, null) + ":";
-		refreshLab.text = TableManager.LangTable.GetLang(LangKey.UIMar_Refresh, null);
+		infomationLab.text = TableManager.LangTable.GetLang(LangKey.UIMar_ZhaoDuiXiang) + ":";
+		refreshLab.text = TableManager.LangTable.GetLang(LangKey.UIMar_Refresh);
 		this.mySon = this.FindChild("mySon", (GameObject)null);
 		this.mcChildIcon = this.FindChildComponent<ShowNetImage>("mcChildIcon", null);
 		this.mcNameLab = this.FindChildComponent<UILabel>("mcNameLab", null);
@@ -158,8 +158,8 @@ public class UI_MarRecruitListAlert : UIWindow
 	{
 		// Shares the list object held by propGirl, not a copy.
 		this.propsalList = PropStatic.propGirl.propsalChildList;
-		this.titleLabel.text = TableManager.LangTable.GetLang(LangKey.UIMar_ZhaoDuiXiang, null);
-		this.nofamilyLab.text = TableManager.LangTable.GetLang(882, null);
+		this.titleLabel.text = TableManager.LangTable.GetLang(LangKey.UIMar_ZhaoDuiXiang);
+		this.nofamilyLab.text = TableManager.LangTable.GetLang(882);
 		this.diamondLab.text = PropStatic.userInfo.Diamond.ToString();
 		ChildDegreeConfig childDegree = this.myChild.GetChildDegree();
 		if (this.myChild.Sex == 0)
@@ -191,7 +191,7 @@ public class UI_MarRecruitListAlert : UIWindow
 	}
 	public string Language(int key)
 	{
-		return TableManager.LangTable.GetLang(key, null);
+		return TableManager.LangTable.GetLang(key);
 	}
 	public override void AttachEvent()
 	{
@@ -206,7 +206,7 @@ public class UI_MarRecruitListAlert : UIWindow
 	/// </summary>
 	public void OnRefreshBtn(object sender, EventArgs e)
 	{
-		UIMessage.ShowTwo(0, TableManager.LangTable.GetLang(LangKey.UIMar_buyRefresh, null), TableManager.LangTable.GetLang(LangKey.UI_Confirm, null), TableManager.LangTable.GetLang(LangKey.UI_Cancel, null), delegate(string sss)
+		UIMessage.ShowTwo(0, TableManager.LangTable.GetLang(LangKey.UIMar_buyRefresh), TableManager.LangTable.GetLang(LangKey.UI_Confirm), TableManager.LangTable.GetLang(LangKey.UI_Cancel), delegate(string sss)
 		{
 			this.RequestData();
 			return true;
