@@ -683,6 +683,17 @@ namespace GameServer
 
         // ---------------------------------------------------------------- in-laws
 
+        /// <summary>An in-law as GetPlayerInfo 0x0300 answers for their id (the steward's top panel).</summary>
+        public static Offset<PlayerInfo> InLawInfoOf(FlatBufferBuilder fbb, RelationState r)
+        {
+            StringOffset nickname = fbb.CreateString(r.Nickname);
+            StringOffset empty = fbb.CreateString("");
+            VectorOffset titles = PlayerInfo.CreateTitleListVector(fbb, new uint[0]);
+            return PlayerInfo.CreatePlayerInfo(fbb, PlayerID: r.PlayerID, NicknameOffset: nickname, AvatarOffset: empty, Level: 5,
+                TitleListOffset: titles, Attack: r.Attack, Intelligence: r.Intelligence, Policy: r.Policy, Charm: r.Charm,
+                GuildNameOffset: empty, StageID: 1);
+        }
+
         /// <summary>RelationGetList 0x0370: the in-laws (WeddedTime >= 10 = come to call).</summary>
         [Request(0x0370)]
         byte[] RelationGetList(ByteBuffer bb, PlayerState p)

@@ -38,6 +38,9 @@ namespace GameServer
         {
             uint pid = GameServer_Player_Messages.GetPlayerInfo.GetRootAsGetPlayerInfo(bb).PlayerID;
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
+            RelationState inLaw = p.Relations.Find(r => r.PlayerID == pid);
+            if (p.Created && inLaw != null)
+                return Finish(fbb, GetPlayerInfoReply.CreateGetPlayerInfoReply(fbb, 0, InLawInfoOf(fbb, inLaw)));
             if (!p.Created || (pid != 0 && pid != p.PlayerID))
                 return Finish(fbb, GetPlayerInfoReply.CreateGetPlayerInfoReply(fbb, USER_NOT_EXIST));
             Offset<PlayerInfo> player = PlayerInfoOf(fbb, p);
