@@ -43,7 +43,7 @@ public class GirlsTests
             // the greeting costs intimacy x 10 = 100 diamonds: with 50 the client refuses and offers a recharge
             run.Server.Player.Diamond = 50;
             PropStatic.userInfo.Diamond = 50;
-            run.Click("UI_GirlListView(Clone)/1000");
+            run.Click("1000");
             Assert.NotNull(run.WaitFor("UI_GirlView(Clone)"));
             run.Wait(1);
             run.Click("greetingsBtn");
@@ -71,13 +71,14 @@ public class GirlsTests
         server.Player.Level = 2;
         using (GameRun run = new GameRun(server).ToMainCity())
         {
+            // visits open at level 3
             run.Click("XunFang");
             run.Wait(1);
             Assert.Contains("Unlocked at office", Label(run, "UI_ProgressHUD"));
             Assert.Null(run.WaitFor(0.5f, "UI_VisitView(Clone)"));
-        }
-        using (GameRun run = new GameRun(LevelThree()).ToMainCity())
-        {
+
+            server.Player.Level = 3;
+            PropStatic.userInfo.Level = 3;
             run.Click("XunFang");
             Assert.NotNull(run.WaitFor("UI_VisitView(Clone)"));
             run.Wait(1);
@@ -115,7 +116,6 @@ public class GirlsTests
             run.Wait(1);
             Assert.Contains("Not enough diamonds", Label(run, "UIMessage"));
             run.Click("ButtonRight");
-            run.Click("cancleBtn");
             run.Click("upLvBtn");
             run.Wait(1);
             Assert.Contains("Level 6/10", Label(run, "UI_ChildList"));
@@ -132,17 +132,17 @@ public class GirlsTests
     [Fact]
     public void GrownChildMarriesAnOfferedMatch()
     {
-        using (GameRun run = new GameRun(LevelThree()).ToMainCity())
+        Server server = LevelThree();
+        using (GameRun run = new GameRun(server).ToMainCity())
         {
             // no grown-up child: the hall closes with its notice
             run.Click("MeiPo");
             run.Wait(1);
             Assert.Contains("No grown-up children", Label(run, "UI_ProgressHUD"));
-        }
-        Server server = LevelThree();
-        server.Player.Children.Add(new ChildState { ChildID = 1, GirlID = 1, Name = "Ming", Level = 10, Adult = true });
-        using (GameRun run = new GameRun(server).ToMainCity())
-        {
+            Assert.Null(run.WaitFor(0.5f, "UI_MarriageView(Clone)"));
+
+            server.Player.Children.Add(new ChildState { ChildID = 1, GirlID = 1, Name = "Ming", Level = 10, Adult = true });
+            PropStatic.userInfo.Diamond = server.Player.Diamond;
             run.Click("MeiPo");
             Assert.NotNull(run.WaitFor("UI_MarriageView(Clone)"));
             run.Wait(1);
