@@ -281,13 +281,20 @@ public class AsyncTcpClient
                     int count = -1;
                     sslStream = co.sslStream;
                     count = sslStream.EndRead(ar);
+                    if (count <= 0)
+                    {
+                        // Nothing read: the server closed the connection.
+                        throw new Exception("链接断开或者链接异常");
+                    }
                     if (count > 0)
                     {
                         co.buffCount += count;
 
                         ProcessData(co);
                     }
-                    if (_isClient)
+                    // A read of 0 bytes is the end of the stream (the server closed it): reading again
+                    // would complete at once and recurse.
+                    if (_isClient && count > 0)
                     {
                         sslStream.BeginRead(co.readBuff, co.buffCount, co.readBuff.Length - co.buffCount, ReadCallback, co);
                     }
