@@ -185,4 +185,53 @@ public class GirlsTests
             Assert.Equal(2, Label(run, "UI_GuanJiaShuXinList").Split('\n').Count(l => l.Contains("TimeStr")));
         }
     }
+
+    [Fact]
+    public void ExileOpensAtFifteenLadiesAndARecallNeedsDiamonds()
+    {
+        Server server = LevelThree();
+        using (GameRun run = new GameRun(server).ToMainCity())
+        {
+            run.Click("GirlLiuFang");
+            run.Wait(0.5f);
+            Assert.Contains("opens at 15 ladies", Label(run, "UI_ProgressHUD"));
+
+            // 14 more consorts on the server; the consort list asks for them again
+            for (uint id = 2; id <= 15; id++) server.Player.Girls.Add(new GirlState { GirlID = id });
+            run.Click("HongYan");
+            Assert.NotNull(run.WaitFor("UI_GirlListView(Clone)"));
+            run.Wait(1);
+            run.Click("backBtn");
+            run.Click("GirlLiuFang");
+            Assert.NotNull(run.WaitFor("UI_GirlExiledView(Clone)"));
+            run.Wait(1);
+            Assert.Contains("Exile seats used: 0, 2", Label(run, "UI_GirlExiledView"));
+            run.Click("girlItem(Clone)");
+            Assert.NotNull(run.WaitFor("UI_GirlExiledAlert(Clone)"));
+            run.Click("exiledBtn");
+            Assert.NotNull(run.WaitFor("UI_GirlExiledConfirm(Clone)"));
+            run.Click("ConfirmBtn");
+            Assert.NotNull(run.WaitFor("UI_GirlExiledSuccess(Clone)"));
+            run.Click("exiledBg");
+            run.Wait(1);
+            ulong[] seat = server.Player.GirlExileSeats[1];
+            Assert.NotEqual(0UL, seat[0]);
+            Assert.Contains("Exile seats used: 1, 2", Label(run, "UI_GirlExiledView"));
+
+            // three days left cost 30 diamonds to recall: with 20 the server refuses
+            server.Player.Diamond = 20;
+            run.Click("girlItem(Clone)");
+            run.Click("ButtonLeft");
+            run.Wait(1);
+            Assert.Contains("Not enough diamonds", run.Screen());
+            Assert.NotEqual(0UL, seat[0]);
+            run.Click("ButtonRight");
+            server.Player.Diamond = 100;
+            run.Click("girlItem(Clone)");
+            run.Click("ButtonLeft");
+            Assert.NotNull(run.WaitFor("UI_GirlRecall(Clone)"));
+            Assert.Equal(0UL, seat[0]);
+            Assert.Equal(70UL, server.Player.Diamond);
+        }
+    }
 }

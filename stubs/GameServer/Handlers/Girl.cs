@@ -193,7 +193,8 @@ namespace GameServer
             return Finish(fbb, RewardGirlReply.CreateRewardGirlReply(fbb, 0, g.Intimacy, girl, PlayerOffset: player));
         }
 
-        /// <summary>RewardItemGirl 0x033D {GirlID, Item}: gifts; each gift item gives +1 intimacy and +1 charm.</summary>
+        /// <summary>RewardItemGirl 0x033D {GirlID, Item}: gifts as the item rows' ClassValue1 says: 111/112 give
+        /// 1/5 intimacy, 113/114 1/5 charm.</summary>
         [Request(0x033D)]
         byte[] RewardItemGirl(ByteBuffer bb, PlayerState p)
         {
@@ -204,9 +205,9 @@ namespace GameServer
             if (g == null || want.ItemAmount == 0 || ItemCount(p, want.ItemID) < want.ItemAmount)
                 return Finish(fbb, RewardItemGirlReply.CreateRewardItemGirlReply(fbb, NotEnoughItem));
             p.Items[want.ItemID] -= want.ItemAmount;
-            g.Intimacy += (uint)want.ItemAmount;
-            g.Charm += (uint)want.ItemAmount;
-            p.Intimacy += (uint)want.ItemAmount;
+            uint gain = (uint)want.ItemAmount * (want.ItemID % 2 == 0 ? 5u : 1u);
+            if (want.ItemID <= 112) { g.Intimacy += gain; p.Intimacy += gain; }
+            else g.Charm += gain;
             Offset<ItemInfo> item = ItemInfo.CreateItemInfo(fbb, want.ItemID, p.Items[want.ItemID]);
             Offset<GirlInfo> girl = GirlInfoOf(fbb, g, p);
             Offset<PlayerInfo> player = PlayerInfoOf(fbb, p);
