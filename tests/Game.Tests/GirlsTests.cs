@@ -234,4 +234,60 @@ public class GirlsTests
             Assert.Equal(70UL, server.Player.Diamond);
         }
     }
+
+    [Fact]
+    public void ConsortIsGivenGiftsSkillsAndATitle()
+    {
+        Server server = LevelThree();
+        GirlState girl = server.Player.Girls[0];
+        girl.Title = 1; girl.Intimacy = 50; girl.Charm = 45; girl.SkillExp = 150;
+        server.Player.Items[112] = 2;
+        using (GameRun run = new GameRun(server).ToMainCity())
+        {
+            run.Click("HongYan");
+            Assert.NotNull(run.WaitFor("UI_GirlListView(Clone)"));
+            run.Wait(1);
+            run.Click("1000");
+            Assert.NotNull(run.WaitFor("UI_GirlView(Clone)"));
+            run.Wait(1);
+
+            // gifts: none of item 111 is refused by the client; item 112 gives 5 intimacy
+            run.Click("rewardBtn");
+            Assert.NotNull(run.WaitFor("UI_GirlRewardAlert(Clone)"));
+            run.Click("Item1/useBtn");
+            Assert.Contains("Not enough Rouge", Label(run, "UI_ProgressHUD"));
+            run.Click("Item2/useBtn");
+            run.Wait(1);
+            Assert.Equal(55U, girl.Intimacy);
+            Assert.Equal(1UL, server.Player.Items[112]);
+            Assert.Contains("55", Label(run, "UI_GirlRewardAlert"));
+            run.Click("UI_GirlRewardAlert(Clone)/closeBtn");
+
+            // skills: level 1 -> 2 costs 100 skill exp; the next level's 200 is more than the 50 left
+            run.Click("skillBtn");
+            Assert.NotNull(run.WaitFor("UI_GirlSkillAlert(Clone)"));
+            run.Click("Item1/upgradeBtn");
+            run.Wait(1);
+            Assert.Equal(2, girl.Skills[1]);
+            Assert.Equal(50UL, girl.SkillExp);
+            Assert.Contains("(LV.2)", Label(run, "UI_GirlSkillAlert"));
+            run.Click("Item1/upgradeBtn");
+            Assert.Contains("Not enough experience", Label(run, "UI_ProgressHUD"));
+            run.Click("UI_GirlSkillAlert(Clone)/closeBtn");
+            run.Click("UI_GirlView(Clone)/backBtn");
+
+            // titles: rank 3 asks 60 intimacy; rank 2 (40/40) is conferred
+            run.Click("Toggle3");
+            run.Wait(0.5f);
+            run.Click("hyTemp(Clone)");
+            Assert.NotNull(run.WaitFor("UI_GirlDetail(Clone)"));
+            run.Click("useBtn");
+            Assert.NotNull(run.WaitFor("UI_GirlCeFeng(Clone)"));
+            run.Click("ItemTmp3");
+            Assert.Contains("Not enough intimacy", Label(run, "UI_ProgressHUD"));
+            run.Click("ItemTmp2");
+            Assert.NotNull(run.WaitFor("UI_GirlCeFengResult(Clone)"));
+            Assert.Equal(2, girl.Title);
+        }
+    }
 }

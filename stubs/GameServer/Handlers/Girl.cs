@@ -33,8 +33,9 @@ namespace GameServer
 
         public static Offset<GirlInfo> GirlInfoOf(FlatBufferBuilder fbb, GirlState g, PlayerState p = null)
         {
-            Offset<GirlSkillInfo>[] skills = g.Skills
-                .Select(s => GirlSkillInfo.CreateGirlSkillInfo(fbb, SkillID: s.Key, SkillLevel: s.Value)).ToArray();
+            // a consort's six skills (Girl rows Skill1-6); the ones not learnt are level 0 (locked)
+            Offset<GirlSkillInfo>[] skills = Enumerable.Range(1, 6).Select(id => (uint)id)
+                .Select(id => GirlSkillInfo.CreateGirlSkillInfo(fbb, SkillID: id, SkillLevel: g.Skills.TryGetValue(id, out ushort lv) ? lv : (ushort)0)).ToArray();
             VectorOffset skill = GirlInfo.CreateSkillVector(fbb, skills);
             VectorOffset skins = GirlInfo.CreateSkinListVector(fbb, new uint[0]);
             ushort children = p == null ? (ushort)0 : (ushort)p.Children.Count(c => c.GirlID == g.GirlID);
