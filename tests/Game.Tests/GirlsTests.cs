@@ -91,6 +91,31 @@ public class GirlsTests
     }
 
     [Fact]
+    public void VisitLuckIsRaisedWithSilverUntilItRunsShort()
+    {
+        Server server = LevelThree();
+        server.Player.Money = 1500;
+        using (GameRun run = new GameRun(server).ToMainCity())
+        {
+            run.Click("XunFang");
+            Assert.NotNull(run.WaitFor("UI_VisitView(Clone)"));
+            run.Wait(1);
+            run.Click("addButton");
+            Assert.NotNull(run.WaitFor("UI_AddLuckAlert(Clone)"));
+            run.Wait(1);
+            run.Click("reliefCell(Clone)/Button");
+            run.Wait(1);
+            Assert.Equal(60, server.Player.Luck);
+            Assert.Equal(500UL, server.Player.Money);
+            Assert.Contains("60", Label(run, "UI_AddLuckAlert").Split('\n').First(l => l.Contains("LuckValue")));
+            run.Click("reliefCell(Clone)/Button");
+            run.Wait(1);
+            Assert.Contains("Not enough items", Label(run, "UI_ProgressHUD"));
+            Assert.Equal(60, server.Player.Luck);
+        }
+    }
+
+    [Fact]
     public void ChildIsNamedTrainedAndSitsTheExam()
     {
         Server server = LevelThree();
