@@ -188,6 +188,64 @@ public class GirlsTests
     }
 
     [Fact]
+    public void GrownChildIsProposedAndAnOfferIsAccepted()
+    {
+        Server server = LevelThree();
+        ChildState ming = new ChildState { ChildID = 1, GirlID = 1, Name = "Ming", Level = 10, Adult = true };
+        server.Player.Children.Add(ming);
+        using (GameRun run = new GameRun(server).ToMainCity())
+        {
+            run.Wait(1);
+            run.Click("MeiPo");
+            Assert.NotNull(run.WaitFor("UI_MarriageView(Clone)"));
+            run.Wait(1);
+            run.Click("upLvBtn");
+            run.Click("tiQinBtn");
+            Assert.NotNull(run.WaitFor("UI_MarProposeAlert(Clone)"));
+            // to one family: its number first; an unknown number is refused by the server
+            run.Click("diamonbtn");
+            Assert.Contains("Enter a player number.", Label(run, "UI_ProgressHUD"));
+            run.Type("NumInput", "123");
+            run.Click("diamonbtn");
+            run.Wait(1);
+            Assert.Contains("That family was not found.", Label(run, "UI_ProgressHUD"));
+            Assert.Equal(0, ming.Status);
+            run.Click("upLvBtn");
+            run.Click("tiQinBtn");
+            Assert.NotNull(run.WaitFor("UI_MarProposeAlert(Clone)"));
+            run.Type("NumInput", "20001");
+            run.Click("diamonbtn");
+            run.Wait(1);
+            Assert.Equal(1, ming.Status);
+            Assert.Equal(90UL, server.Player.Diamond);
+            Assert.Contains("Proposal sent.", Label(run, "UI_ProgressHUD"));
+
+            // withdrawn: the price comes back
+            run.Click("upLvBtn");
+            run.Click("ButtonLeft");
+            run.Wait(1);
+            Assert.Equal(0, ming.Status);
+            Assert.Equal(100UL, server.Player.Diamond);
+
+            // the request list: another family's daughter is accepted for Ming
+            run.Click("redBtn");
+            Assert.NotNull(run.WaitFor("UI_MarRequestListAlert(Clone)"));
+            run.Wait(1);
+            Assert.Contains("Lan", Label(run, "UI_MarRequestListAlert"));
+            run.Click("agreeBtn");
+            Assert.NotNull(run.WaitFor("UI_MarSelectAlert(Clone)"));
+            run.Wait(0.5f);
+            run.Click("childCell(Clone)/button");
+            Assert.NotNull(run.WaitFor("UI_MarMethodAlert(Clone)"));
+            run.Click("UI_MarMethodAlert(Clone)/diamonbtn");
+            Assert.NotNull(run.WaitFor("UI_MarriageSuccess(Clone)"));
+            Assert.Equal(3, ming.Status);
+            Assert.Equal("Lan", ming.Spouse.Name);
+            Assert.Equal(90UL, server.Player.Diamond);
+        }
+    }
+
+    [Fact]
     public void StewardShowsTheInLawAndSendsALetter()
     {
         Server server = LevelThree();

@@ -597,14 +597,16 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>ProposalRequest 0x0355 {ChildID, OtherPlayerID (0 = all), ItemType}: the child is proposed.</summary>
+        /// <summary>ProposalRequest 0x0355 {ChildID, OtherPlayerID (0 = all), ItemType}: the child is proposed; 257 = no such
+        /// family (the other families are numbered from 20000).</summary>
         [Request(0x0355)]
         byte[] ProposalRequest(ByteBuffer bb, PlayerState p)
         {
             GameServer_Player_Messages.ProposalRequest req = GameServer_Player_Messages.ProposalRequest.GetRootAsProposalRequest(bb);
             ChildState c = p.Children.FirstOrDefault(x => x.ChildID == req.ChildID && x.Adult);
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
-            if (c == null || c.Status != 0) return Finish(fbb, ProposalRequestReply.CreateProposalRequestReply(fbb, 257));
+            if (c == null || c.Status != 0 || (req.OtherPlayerID != 0 && req.OtherPlayerID < 20000))
+                return Finish(fbb, ProposalRequestReply.CreateProposalRequestReply(fbb, 257));
             if (!PayMarriage(p, req.ItemType)) return Finish(fbb, ProposalRequestReply.CreateProposalRequestReply(fbb, NotEnoughDiamond));
             c.Status = 1;
             c.ProposalTime = GirlNow() + Day;
