@@ -1,4 +1,6 @@
 using System.Linq;
+using FlatBuffers;
+using GameServer_Player_Messages;
 using GameServer;
 using Xunit;
 
@@ -371,6 +373,56 @@ public class GirlsTests
             run.Click("ItemTmp2");
             Assert.NotNull(run.WaitFor("UI_GirlCeFengResult(Clone)"));
             Assert.Equal(2, girl.Title);
+        }
+    }
+
+    [Fact]
+    public void StewardSendsADaughterToStudyAndReceivesAVisitor()
+    {
+        Server server = LevelThree();
+        RelationState li = new RelationState { PlayerID = 20001, Nickname = "Li", VisitingChildID = 5001, VisitingChildName = "Yu" };
+        server.Player.Relations.Add(li);
+        ChildState ming = new ChildState { ChildID = 1, GirlID = 1, Name = "Ming", Level = 5 };
+        server.Player.Children.Add(ming);
+        using (GameRun run = new GameRun(server).ToMainCity())
+        {
+            run.Wait(1);
+            run.Click("GuanJia");
+            Assert.NotNull(run.WaitFor("UI_GuanJiaMain(Clone)"));
+            run.Wait(1);
+
+            // study: a daughter goes for one item 234; without it the client names the item
+            run.Click("StudyBtn");
+            Assert.NotNull(run.WaitFor("UI_GuanJiaStudy(Clone)"));
+            run.Wait(0.5f);
+            Assert.Contains("Ming", Label(run, "UI_GuanJiaStudy"));
+            run.Click("StuBtn");
+            Assert.Contains("Not enough Title token.", Label(run, "UI_ProgressHUD"));
+            server.Player.Items[234] = 1;
+            FlatBufferBuilder fbb = new FlatBufferBuilder(32);
+            fbb.Finish(ItemInfo.CreateItemInfo(fbb, 234, 1).Value);
+            ItemInfo item = ItemInfo.GetRootAsItemInfo(fbb.DataBuffer);
+            PropStatic.propItem.SetItemCount(ref item);
+            run.Click("StuBtn");
+            run.Click("ButtonLeft");
+            Assert.NotNull(run.WaitFor("UI_GuanJiaStudyGo(Clone)"));
+            Assert.Equal(1UL, li.VisitChildID);
+            Assert.Equal(0UL, server.Player.Items[234]);
+            run.Wait(1.5f);
+
+            // visit requests: Li's son is received by a consort, who gains charm
+            run.Click("RequestBtn");
+            Assert.NotNull(run.WaitFor("UI_GuanJiaLaiFang(Clone)"));
+            run.Wait(0.5f);
+            Assert.Contains("Yu", Label(run, "UI_GuanJiaLaiFang"));
+            run.Click("RecBtn");
+            Assert.NotNull(run.WaitFor("UI_GuanJiaGirlList(Clone)"));
+            run.Wait(0.5f);
+            run.Click("GirlBg");
+            run.Click("ButtonLeft");
+            Assert.NotNull(run.WaitFor("UI_GuanJiaAttrsUp(Clone)"));
+            Assert.Equal(20U, server.Player.Girls[0].Charm);
+            Assert.Equal(0UL, li.VisitingChildID);
         }
     }
 }
