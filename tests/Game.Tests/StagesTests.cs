@@ -115,4 +115,128 @@ public class StagesTests
             Assert.Contains("You cannot create an alliance yet.", run.Screen());
         }
     }
+
+    /// <summary>From UIMain at level 6 with 2000 diamonds: creates the alliance "Mine" and waits in its hall.</summary>
+    static void CreateAlliance(GameRun run)
+    {
+        run.Server.Player.Level = 6;
+        PropStatic.userInfo.Level = 6;
+        run.Server.Player.Diamond = 2000;
+        PropStatic.userInfo.Diamond = 2000;
+        run.Click("Guild");
+        Assert.NotNull(run.WaitFor("UI_AllianceFirst(Clone)"));
+        run.Click("Create");
+        Assert.NotNull(run.WaitFor("UI_AllianceCreate(Clone)"));
+        run.Type("NameInput", "Mine");
+        run.Type("DescInput", "Hello");
+        run.Click("CreateBtn");
+        Assert.NotNull(run.WaitFor("UI_AllianceMain(Clone)"));
+        run.Wait(1);
+    }
+
+    [Fact]
+    public void AllianceHallDonationExchangePostAndDisband()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.ToMainCity();
+            run.Wait(3);
+            CreateAlliance(run);
+            GameServer.GuildState guild = run.Server.Player.Guilds.Find(g => g.GuildID == run.Server.Player.GuildID);
+            Assert.Equal(1500UL, run.Server.Player.Diamond);
+
+            // the first donation row costs nothing and gives 100 funds and 10 contribution
+            run.Click("EveryDay");
+            Assert.NotNull(run.WaitFor("UI_AllianceEveryDay(Clone)"));
+            run.Click("BuildBtn");
+            run.Wait(1);
+            Assert.Equal(100UL, guild.Wealth);
+            Assert.Contains("Donated", run.Screen());
+            Assert.Contains("Funds100", run.Screen());
+            run.Click("closeBtn");
+
+            // 10 contribution does not buy the 100-contribution row
+            run.Click("ExChange");
+            Assert.NotNull(run.WaitFor("UI_AllianceExChange(Clone)"));
+            run.Click("ChangeBtn");
+            run.Wait(0.5f);
+            Assert.Contains("Not enough to pay for that.", run.Screen());
+            run.Click("closeBtn");
+
+            // a member with 600 contribution may become an elite, not a deputy
+            guild.Members.Add(new GameServer.GuildMemberState { PlayerID = 30001, Nickname = "Mate", Level = 3, Score = 600 });
+            run.Click("SeePlayer");
+            Assert.NotNull(run.WaitFor("UI_AllianceSeePlayer(Clone)"));
+            run.Wait(0.5f);
+            run.Click("ChangeBtn");
+            Assert.NotNull(run.WaitFor("UI_AllianceChangeTitle(Clone)"));
+            run.Click("AlianceInfo");
+            Assert.Contains("A deputy needs 1000 contribution.", run.Screen());
+            run.Click("AlianceApply");
+            run.Wait(0.5f);
+            Assert.Equal(3, guild.Members.Find(m => m.PlayerID == 30001).Title);
+            Assert.Contains("Mate(Elite)", run.Screen());
+            run.Click("closeBtn");
+
+            run.Click("Manage");
+            Assert.NotNull(run.WaitFor("UI_AllianceM(Clone)"));
+            run.Click("AlianceDestroy");
+            run.Click("ButtonLeft");
+            run.Wait(1);
+            Assert.Equal(0u, run.Server.Player.GuildID);
+            Assert.DoesNotContain(guild, run.Server.Player.Guilds);
+            Assert.Null(Program.FindTarget("UI_AllianceMain(Clone)"));
+        }
+    }
+
+    [Fact]
+    public void AllianceBossOpenAttackReviveAndRank()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.ToMainCity();
+            run.Wait(3);
+            CreateAlliance(run);
+            GameServer.GuildState guild = run.Server.Player.Guilds.Find(g => g.GuildID == run.Server.Player.GuildID);
+            run.Click("FuBen");
+            Assert.NotNull(run.WaitFor("UI_AllianceFuBen(Clone)"));
+            run.Wait(0.5f);
+            run.Click("OpenBtn");
+            Assert.NotNull(run.WaitFor("UI_AllianceFuBenSel(Clone)"));
+            // a new alliance has no funds: it opens the boss with 1000 of the leader's diamonds
+            run.Click("AlianceSelBtn");
+            Assert.Contains("The alliance's funds are too low.", run.Screen());
+            run.Click("DSelBtn");
+            run.Wait(0.5f);
+            Assert.Equal(500UL, run.Server.Player.Diamond);
+
+            // hero 1 strikes for 100 x 40, then is revived with one item 13
+            run.Click("OpenBtn");
+            Assert.NotNull(run.WaitFor("UI_AllianceBoss(Clone)"));
+            run.Click("BattleBtn");
+            Assert.NotNull(run.WaitFor(10, "UI_LevelResult(Clone)"));
+            run.Wait(0.5f);
+            Assert.Equal(96000UL, guild.Bosses[1].HPLeft);
+            Assert.Contains("Boss HP: 96", run.Screen());
+            run.Click("SelfNone");
+            Assert.NotNull(run.WaitFor("UI_LevelHeroSelect(Clone)"));
+            run.Click("battleBtn");
+            run.Click("ButtonLeft");
+            run.Wait(0.5f);
+            Assert.Equal(1UL, run.Server.Player.Items[13]);
+            Assert.Contains(1u, guild.Bosses[1].Heroes);
+            run.Click("battleBtn");
+
+            // the next strike fells it; the dungeon shows its board
+            guild.Bosses[1].HPLeft = 3000;
+            run.Click("BattleBtn");
+            run.Wait(4);
+            Assert.Equal(2, guild.Bosses[1].Status);
+            run.Click("OpenBtn");
+            Assert.NotNull(run.WaitFor("UI_AllianceBossRank(Clone)"));
+            run.Wait(0.5f);
+            Assert.Contains("Current rank: 1", run.Screen());
+            Assert.Contains("My score: 20", run.Screen());
+        }
+    }
 }
