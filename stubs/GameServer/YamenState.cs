@@ -28,7 +28,7 @@ namespace GameServer
         public List<KeyValuePair<uint, ulong>> ArenaBonusList = new List<KeyValuePair<uint, ulong>>();
         public List<ArenaBoardEntry> ArenaBoard = new List<ArenaBoardEntry>
         {
-            new ArenaBoardEntry { HeroID = 2, Nickname = "Rival", PlayerID = 20001, Type = 1, TargetNickname = "Guest", Kills = 3, AllKilled = 1 },
+            new ArenaBoardEntry { HeroID = 2, Nickname = "Rival", PlayerID = 20001, Type = 1, TargetNickname = "Guest", Kills = 3, AllKilled = 1, Time = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 3600 },
         };
 
         // prison: prisoners taken in stages (Prison.txt ids 1..PrisonerNum), the one being questioned and
