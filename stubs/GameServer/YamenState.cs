@@ -42,7 +42,7 @@ namespace GameServer
         public ushort CabinetStatus = 1;
         public Dictionary<ushort, List<string>> CabinetParticipants = new Dictionary<ushort, List<string>>
         {
-            { 1, new List<string> { "Rival" } }, { 2, new List<string>() },
+            { 1, new List<string>() }, { 2, new List<string> { "Rival" } },
         };
         public HashSet<ushort> CabinetSended = new HashSet<ushort>();
         public HashSet<uint> CabinetHeroesSent = new HashSet<uint>();

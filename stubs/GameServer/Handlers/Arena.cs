@@ -135,9 +135,7 @@ namespace GameServer
             p.ArenaBonus = 0;
             p.ArenaBonusList = Enumerable.Range(1, 6).Select(i => new KeyValuePair<uint, ulong>((uint)i, (ulong)(i * 10))).ToList();
             KeyValuePair<uint, ulong> prize = p.ArenaBonusList[choice - 1];
-            ulong have;
-            p.Items.TryGetValue(prize.Key, out have);
-            p.Items[prize.Key] = have + prize.Value;
+            YmAddItem(p, prize.Key, (long)prize.Value);
             Offset<ItemInfo>[] bonus = p.ArenaBonusList.Select(b => ItemInfo.CreateItemInfo(fbb, b.Key, b.Value)).ToArray();
             VectorOffset vector = ArenaChioceBonusReply.CreateBonusVector(fbb, bonus);
             Offset<ItemInfo> item = ItemInfo.CreateItemInfo(fbb, prize.Key, prize.Value);
