@@ -228,4 +228,39 @@ public class YamenTests
             Assert.Contains(TableManager.LangTable.GetLang(884, office), run.Screen());
         }
     }
+
+    [Fact]
+    public void FeastShopTradesScoreAndAHeroSitsAtTheRivalsFeast()
+    {
+        GameServer.Server server = ServerWith(p => { p.Level = 5; p.Diamond = 100; });
+        using (GameRun run = new GameRun(server))
+        {
+            Enter(run);
+            Open(run, "YanHui", "UI_PartyList(Clone)");
+            Open(run, "waiter1Sp", "UI_PartyRedeem(Clone)");
+            Assert.True(Until(() => run.Screen().Contains("[exchangeBtn]")), run.Screen());
+            run.Click("ItemObj(Clone)/exchangeBtn");
+            run.Wait(0.5f);
+            Assert.Equal(30UL, server.Player.PartyScore);
+            Assert.Equal(4, server.Player.PartyShopStock[1]);
+            Assert.Contains(TableManager.LangTable.GetLang(816, 30), run.Screen());
+            run.Click("UI_PartyRedeem(Clone)/backBtn");
+
+            run.Click("partyItemObj(Clone)");
+            Assert.NotNull(run.WaitFor("UI_GoPartyView(Clone)"));
+            Assert.NotNull(run.WaitFor("UI_PartyView(Clone)"));
+            run.Click("sss+1");
+            Assert.NotNull(run.WaitFor("UI_PartyHeroSelect(Clone)"));
+            run.Click("heroItemObj(Clone)/ChooseBtn");
+            run.Click("ButtonLeft");
+            Assert.NotNull(run.WaitFor("UI_PartyFeastAlert(Clone)"));
+            run.Wait(0.5f);
+            Assert.Equal(90UL, server.Player.Diamond);
+            Assert.Equal(40UL, server.Player.PartyScore);
+            Assert.Equal((ushort)2, server.Player.PartyGuestsAtRival.Single().Pos);
+            run.Click("UI_PartyFeastAlert(Clone)/bg");
+            run.Wait(0.5f);
+            Assert.Contains(server.Player.Nickname, run.Screen());
+        }
+    }
 }

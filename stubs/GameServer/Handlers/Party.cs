@@ -152,7 +152,8 @@ namespace GameServer
 
         /// <summary>PurchaseItem 0x0601 {ShopType 2, ShopID}: one Shop.txt bundle for its price in feast score;
         /// the reply's items are the bought item's new count, then the score left (as the feast shop reads
-        /// them). 805 when the score is short, 801 when sold out.</summary>
+        /// them; the score goes as resource 5, Honor, which the client keeps nowhere else). 805 when the score
+        /// is short, 801 when sold out.</summary>
         byte[] PartyPurchaseItem(ByteBuffer bb, PlayerState p)
         {
             var req = GameServer_Player_Messages.PurchaseItem.GetRootAsPurchaseItem(bb);
@@ -174,7 +175,7 @@ namespace GameServer
             VectorOffset items = PurchaseItemReply.CreateItemVector(fbb, new[]
             {
                 ItemInfo.CreateItemInfo(fbb, shop[req.ShopID].Item1, amount),
-                ItemInfo.CreateItemInfo(fbb, 0, p.PartyScore),
+                ItemInfo.CreateItemInfo(fbb, 5, p.PartyScore),
             });
             Offset<ShopItemInfo> si = ShopItemInfo.CreateShopItemInfo(fbb, req.ShopID, p.PartyShopStock[req.ShopID], price, PartyScoreID);
             return Finish(fbb, PurchaseItemReply.CreatePurchaseItemReply(fbb, 0, req.ShopType, items, si));
