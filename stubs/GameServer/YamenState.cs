@@ -55,6 +55,8 @@ namespace GameServer
         public ulong SocietyProtection;
         public List<SocietySeat> SocietySeats = new List<SocietySeat>();
         public ulong SocietyAvailableTime;
+        /// <summary>Who sits in the rival's team besides the player.</summary>
+        public List<SocietySeat> SocietyRivalGuests = new List<SocietySeat> { new SocietySeat { Pos = 1, PlayerID = 20002, Nickname = "Guest", Level = 1, Score = 40 } };
 
         // palace: worshipped today, and the worships the player has had
         public ushort PalaceWorshipped;

@@ -263,4 +263,48 @@ public class YamenTests
             Assert.Contains(server.Player.Nickname, run.Screen());
         }
     }
+
+    [Fact]
+    public void AcademyBuysTheStudyBonusJoinsTheRivalsTeamByOustingItsGuestAndProtectsTheSeat()
+    {
+        GameServer.Server server = ServerWith(p => { p.Level = 7; p.Items[222] = 1; });
+        using (GameRun run = new GameRun(server))
+        {
+            Enter(run);
+            Open(run, "HanLin", "UI_HanLinList(Clone)");
+            Open(run, "university", "UI_HLBookList(Clone)");
+            Assert.NotNull(run.WaitFor("BookCell(Clone)/btn"));
+            run.Click("BookCell(Clone)/btn");
+            run.Wait(0.5f);
+            Assert.Equal(1, server.Player.SocietyQuaLevel);
+            Assert.Equal(50UL, server.Player.SocietyScore);
+            Assert.Contains(TableManager.LangTable.GetLang(637, 50), run.Screen());
+            run.Click("UI_HLBookList(Clone)/backBtn");
+
+            Open(run, "addBtn", "UI_HLJoinTeamAlert(Clone)");
+            run.Click("searchBtn");
+            Assert.Contains(TableManager.LangTable.GetLang(658), run.Screen());
+            run.Type("numberInput", server.Player.RivalID.ToString());
+            run.Click("searchBtn");
+            Assert.True(Until(() => run.Screen().Contains(TableManager.LangTable.GetLang(653, server.Player.RivalName))), run.Screen());
+            run.Click("UI_HLJoinTeamAlert(Clone)/creatBtn");
+            Assert.NotNull(run.WaitFor("UI_HanLinView(Clone)"));
+            Assert.True(Until(() => run.Screen().Contains("Guest")), run.Screen());
+
+            run.Click("xplayer(Clone)/PK");
+            Assert.NotNull(run.WaitFor("UI_HLPkView(Clone)"));
+            Assert.Equal(server.Player.RivalID, server.Player.SocietyTeam);
+            Assert.Empty(server.Player.SocietyRivalGuests);
+            Assert.True(run.WaitFor(30, "UI_HLPkResult(Clone)") != null, run.Screen());
+            Assert.Contains(TableManager.LangTable.GetLang(9030), run.Screen());
+            run.Click("UI_HLPkResult(Clone)/Mask");
+            run.Wait(0.5f);
+
+            run.Click("xplayer(Clone)/Prot");
+            run.Click("ButtonLeft");
+            run.Wait(0.5f);
+            Assert.Equal(0UL, server.Player.Items[222]);
+            Assert.True(server.Player.SocietyProtection > 0);
+        }
+    }
 }

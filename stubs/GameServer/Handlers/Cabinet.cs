@@ -72,12 +72,13 @@ namespace GameServer
 
         // ---- academy (society) ----
 
-        /// <summary>The team a chairman leads: the rival's (seat 0 taken by the rival) or the player's own.</summary>
+        /// <summary>The seats (Pos 1..3, as the client counts them) of the team a chairman leads: the rival's
+        /// (with its guest, while not ousted) or the player's own.</summary>
         static List<SocietySeat> SocietySeatsOf(PlayerState p, uint chairman)
         {
             if (chairman == p.PlayerID)
                 return p.SocietySeats;
-            var seats = new List<SocietySeat> { new SocietySeat { Pos = 0, PlayerID = p.RivalID, Nickname = p.RivalName, Level = 3, Score = 40 } };
+            var seats = new List<SocietySeat>(p.SocietyRivalGuests);
             if (p.SocietyTeam == p.RivalID)
                 seats.AddRange(p.SocietySeats);
             return seats;
@@ -87,7 +88,7 @@ namespace GameServer
         {
             List<SocietySeat> seats = SocietySeatsOf(p, chairman);
             var players = new List<Offset<SocietyTeamPlayerInfo>>();
-            for (ushort pos = 0; pos < 3; pos++)
+            for (ushort pos = 1; pos <= 3; pos++)
             {
                 SocietySeat s = seats.FirstOrDefault(x => x.Pos == pos);
                 players.Add(s == null ? SocietyTeamPlayerInfo.CreateSocietyTeamPlayerInfo(fbb)
@@ -107,7 +108,7 @@ namespace GameServer
         {
             bool mine = chairman == p.PlayerID;
             List<SocietySeat> seats = SocietySeatsOf(p, chairman);
-            uint[] members = Enumerable.Range(0, 3).Select(i => seats.FirstOrDefault(s => s.Pos == i)?.PlayerID ?? 0u).ToArray();
+            uint[] members = Enumerable.Range(1, 3).Select(i => seats.FirstOrDefault(s => s.Pos == i)?.PlayerID ?? 0u).ToArray();
             VectorOffset m = SocietyTeamBriefInfo.CreateMembersVector(fbb, members);
             return SocietyTeamBriefInfo.CreateSocietyTeamBriefInfo(fbb, mine ? p.SocietyAvailableTime : Now() + 7200, chairman,
                 fbb.CreateString(mine ? p.Nickname : p.RivalName), mine ? p.Level : (ushort)3, m);
@@ -174,7 +175,8 @@ namespace GameServer
         }
 
         /// <summary>SocietyJoinTeam 0x0BC5 {PlayerID, Pos}: the player takes a free seat of that team (Status 0,
-        /// join_suc).</summary>
+        /// join_suc), or challenges the one sitting there: a higher study score ousts them (1, fit_suc), else
+        /// the player stays out (2, fit_fail).</summary>
         [Request(0x0BC5)]
         byte[] SocietyJoinTeam(ByteBuffer bb, PlayerState p)
         {
@@ -182,14 +184,22 @@ namespace GameServer
             FlatBufferBuilder fbb = new FlatBufferBuilder(512);
             if (req.PlayerID != p.RivalID && req.PlayerID != p.PlayerID)
                 return Finish(fbb, SocietyJoinTeamReply.CreateSocietyJoinTeamReply(fbb, USER_NOT_EXIST));
-            if (SocietySeatsOf(p, req.PlayerID).All(s => s.Pos != req.Pos))
+            ushort status = 0;
+            SocietySeat guest = req.PlayerID == p.RivalID ? p.SocietyRivalGuests.FirstOrDefault(s => s.Pos == req.Pos) : null;
+            if (guest != null)
+            {
+                status = (ushort)(p.SocietyScore > guest.Score ? 1 : 2);
+                if (status == 1)
+                    p.SocietyRivalGuests.Remove(guest);
+            }
+            if (status != 2 && SocietySeatsOf(p, req.PlayerID).All(s => s.Pos != req.Pos))
             {
                 p.SocietySeats.RemoveAll(s => s.PlayerID == p.PlayerID);
                 p.SocietySeats.Add(new SocietySeat { Pos = req.Pos, PlayerID = p.PlayerID, Nickname = p.Nickname, Level = p.Level, Score = p.SocietyScore });
                 if (req.PlayerID != p.PlayerID)
                     p.SocietyTeam = req.PlayerID;
             }
-            return Finish(fbb, SocietyJoinTeamReply.CreateSocietyJoinTeamReply(fbb, 0, 0, SocietyDetailOf(fbb, p, req.PlayerID)));
+            return Finish(fbb, SocietyJoinTeamReply.CreateSocietyJoinTeamReply(fbb, 0, status, SocietyDetailOf(fbb, p, req.PlayerID)));
         }
 
         /// <summary>SocietyProtect 0x0BC6: protects the player's seat to the team's end for one item 222; 800
