@@ -173,7 +173,7 @@ public class YamenTests
     }
 
     [Fact]
-    public void PalaceWorshipGivesDiamondsOnceADay()
+    public void PalaceWorshipGivesDiamondsOnceADayAndTheRankListShowsTheHolders()
     {
         using (GameRun run = new GameRun())
         {
@@ -187,6 +187,12 @@ public class YamenTests
             Assert.Equal(diamonds + 10, run.Server.Player.Diamond);
             Assert.Equal(diamonds + 10, PropStatic.userInfo.Diamond);
             Assert.Equal(1, run.Server.Player.PalaceWorshipped);
+
+            run.Click("RankBtn");
+            Assert.NotNull(run.WaitFor("UI_PalaceRank(Clone)"));
+            Func<string> rank = () => run.Screen().Split("== ").First(w => w.StartsWith("UI_PalaceRank"));
+            Assert.True(Until(() => rank().Contains(run.Server.Player.RivalName)), run.Screen());
+            Assert.Contains(run.Server.Player.Nickname, rank());
         }
     }
 
@@ -305,6 +311,45 @@ public class YamenTests
             run.Wait(0.5f);
             Assert.Equal(0UL, server.Player.Items[222]);
             Assert.True(server.Player.SocietyProtection > 0);
+        }
+    }
+
+    [Fact]
+    public void ArenaRankListMessagesAndAHuntByNumber()
+    {
+        GameServer.Server server = ServerWith(p => { p.Heroes = Enumerable.Range(1, 15).Select(i => new GameServer.HeroState { HeroID = (uint)i }).ToList(); p.Items[141] = 1; });
+        using (GameRun run = new GameRun(server))
+        {
+            Enter(run);
+            Assert.True(Until(() => PropStatic.propHero.heroDic.Count == 15));
+            Open(run, "YaMen", "UI_YaMenView(Clone)");
+            Open(run, "RankBtn", "UI_YMRankListAlert(Clone)");
+            Assert.True(Until(() => run.Screen().Contains(TableManager.LangTable.GetLang(LangKey.UIYM_PaiMing) + ": [ffae40]2")), run.Screen());
+            Assert.Contains(server.Player.RivalName, run.Screen());
+            run.Click("UI_YMRankListAlert(Clone)/closeBtn");
+
+            Open(run, "Message", "UI_YMVisitAlert(Clone)");
+            Assert.NotNull(run.WaitFor("FangItem(Clone)"));
+            run.Click("UI_YMVisitAlert(Clone)/btnGrid/2");
+            run.Click("SearchButton");
+            Assert.Contains(TableManager.LangTable.GetLang(LangKey.UIYM_ShuRuBianHao), run.Screen());
+            run.Type("HuntInput", "99");
+            run.Click("SearchButton");
+            run.Wait(0.5f);
+            Assert.Contains(TableManager.LangTable.GetLang(872), run.Screen());
+            run.Type("HuntInput", server.Player.RivalID.ToString());
+            run.Click("SearchButton");
+            Assert.NotNull(run.WaitFor("HuntButton"));
+            Assert.Contains("ZNameLab: " + server.Player.RivalName, run.Screen());
+            run.Click("HuntButton");
+            Assert.NotNull(run.WaitFor("HeroTmp(Clone)"));
+            run.Click("HeroTmp(Clone)/huntBtn");
+            run.Click("ButtonLeft");
+            Assert.NotNull(run.WaitFor("UI_YMChaseView(Clone)"));
+            run.Wait(0.5f);
+            Assert.Equal(0UL, server.Player.Items[141]);
+            Assert.Equal(3, server.Player.ArenaType);
+            Assert.Null(run.WaitFor(0.1f, "UI_YMVisitAlert(Clone)"));
         }
     }
 }

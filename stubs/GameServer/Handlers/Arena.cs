@@ -173,7 +173,7 @@ namespace GameServer
 
         /// <summary>ArenaSpecialLaunch 0x0808 {Type 1 revenge / 2 challenge / 3 hunt, HeroID, PlayerID}: a chase
         /// against that player with that hero, for one item 53 (141 for a hunt); the reply gives the item's
-        /// new count. 257 for a player the server doesn't know.</summary>
+        /// new count. 257 for a player the server doesn't know, 795 without the item.</summary>
         [Request(0x0808)]
         byte[] ArenaSpecialLaunch(ByteBuffer bb, PlayerState p)
         {
@@ -185,7 +185,7 @@ namespace GameServer
             if (req.PlayerID != p.RivalID)
                 return Finish(fbb, ArenaSpecialLaunchReply.CreateArenaSpecialLaunchReply(fbb, RetCode: USER_NOT_EXIST));
             if (have < 1)
-                return Finish(fbb, ArenaSpecialLaunchReply.CreateArenaSpecialLaunchReply(fbb, RetCode: ITEM_NOT_ENOUGH));
+                return Finish(fbb, ArenaSpecialLaunchReply.CreateArenaSpecialLaunchReply(fbb, RetCode: 795));
             p.Items[itemId] = have - 1;
             NewChase(p, req.HeroID);
             p.ArenaType = req.Type;
