@@ -2,8 +2,8 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Heroes: roster and training, the exile estate, the college seats and the activity hero exchange
-/// (with the new-hero popup), each run from the main city against the server stand-in.
+/// Heroes: roster and training, the exile estate, the college seats, the activity hero exchange
+/// (with the new-hero popup) and the bag's hero picker, each run from the main city against the server stand-in.
 /// </summary>
 public class HeroesTests
 {
@@ -125,6 +125,33 @@ public class HeroesTests
             Assert.NotNull(server.Player.Hero(2));
             Assert.Equal(0UL, server.Player.Items[27]);
             Assert.True(PropStatic.propHero.heroDic.ContainsKey(2));
+        }
+    }
+
+    [Fact]
+    public void TheBagsHeroPickerUsesTheItemOnTheChosenHero()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server server = run.Server;
+            run.ToMainCity();
+            run.Wait(3);
+            run.Click("bagBg");
+            run.Wait(1);
+            run.Click("DaoJu");
+            run.Click("DragGoodBackground");        // item 13 (IsUse 1): its use opens the hero picker
+            run.Click("UseBtn");
+            Assert.True(run.WaitFor("UI_HeroSelect(Clone)") != null, run.Screen());
+            Assert.Contains("nameLab: [f7ecd4FF]Scholar[-]", run.Screen());
+            run.Click("huntBtn");
+            Assert.True(run.WaitFor("UI_BagItemUse(Clone)") != null, run.Screen());
+            run.Click("AddBtn");
+            run.Click("FuncBtn");
+            run.Wait(1);
+            Assert.Equal(20U, server.Player.Hero(1).QuaExp);
+            Assert.Equal(0UL, server.Player.Items[13]);
+            Assert.Equal(20UL, PropStatic.propHero.heroDic[1].QuaExp);
+            Assert.Contains("huntNameLab: [f7ecd4FF]Merit token×0[-]", run.Screen());
         }
     }
 }
