@@ -270,6 +270,8 @@ public class UI_HeroQuaUpAlert : UIWindow
         /// </summary>
         public void RefreshiItemUI() 
         {
+            // An upgrade rebuilds the hero's QualityData objects: take the dialog's current one.
+            quaData = UI_HeroQuaUpAlert._instance.qualityData;
             if (TableManager.QualificationsTabel.quaDic.ContainsKey(quaData.QuaID))
             {
                 QualificationsConfig qua = TableManager.QualificationsTabel.quaDic[quaData.QuaID];

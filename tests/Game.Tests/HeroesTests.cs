@@ -154,4 +154,83 @@ public class HeroesTests
             Assert.Contains("huntNameLab: [f7ecd4FF]Merit token×0[-]", run.Screen());
         }
     }
+
+    [Fact]
+    public void AtTheLevelCapTheHeroRanksUpItsAuraLevelsUpAndItTakesItsOwnLook()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server server = run.Server;
+            GameServer.HeroState hero = server.Player.Hero(1);
+            hero.Level = 20;                        // rank 1's cap
+            hero.SkinID = 7;
+            hero.SkinList.Add(7);
+            run.ToMainCity();
+            run.Wait(3);
+            run.Click("knightBg");
+            run.Click("HeroItem(Clone)");
+            Assert.True(run.WaitFor("upLvBtn") != null, run.Screen());
+
+            // the level button promotes; first without rank 1's items (221, 52, 53), then with them
+            run.Click("upLvBtn");
+            Assert.True(run.WaitFor("UI_HeroRankUpAlert(Clone)") != null, run.Screen());
+            run.Click("rankBtn");
+            run.Wait(0.5f);
+            Assert.Contains("Not enough items.", run.Screen());
+            foreach (uint item in new uint[] { 221, 52, 53 }) server.Player.Items[item] = 1;
+            run.Click("rankBtn");
+            Assert.True(run.WaitFor("UI_HeroRankSuccess(Clone)") != null, run.Screen());
+            Assert.Contains("detailLabel: 20 → 30", run.Screen());
+            Assert.Equal(2U, hero.RankID);
+            Assert.Equal(100U, hero.QuaExp);
+            Assert.Equal(2, PropStatic.propHero.heroDic[1].RankID);
+
+            // the aura tab: level 1 -> 2 in the aura popup, then the top level's notice
+            run.Wait(2);
+            run.Click("3");
+            run.Click("upBtn");
+            Assert.True(run.WaitFor("UI_HeroHaloUpAlert(Clone)") != null, run.Screen());
+            Assert.Contains("newLvLab: Lv:2", run.Screen());
+            Assert.Equal(new uint[] { 2 }, hero.Halo);
+            run.Click("Mask");
+            run.Click("upBtn");
+            run.Wait(0.5f);
+            Assert.Contains("The aura is at its highest level.", run.Screen());
+
+            // the skin tab: its second cell is the hero's own look (0)
+            run.Click("4");
+            UnityEngine.Transform grid = Program.FindTarget("skinGrid").transform;
+            grid.GetChild(1).gameObject.SendMessage("OnClick");
+            run.Click("useButton");
+            run.Wait(0.5f);
+            Assert.Equal(0U, hero.SkinID);
+            Assert.Equal(0, PropStatic.propHero.heroDic[1].SkinID);
+        }
+    }
+
+    [Fact]
+    public void AQualityReachingTheTopRanksCapHidesItsUpgradeButtons()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.HeroState hero = run.Server.Player.Hero(1);
+            hero.RankID = 6;                        // the top rank the alert knows: quality cap 30
+            hero.Qualities[1] = 29;
+            hero.QuaExp = 100;                      // one book upgrade
+            run.ToMainCity();
+            run.Wait(3);
+            run.Click("knightBg");
+            run.Click("HeroItem(Clone)");
+            Assert.True(run.WaitFor("qualiItem(Clone)") != null, run.Screen());
+            run.Click("qualiItem(Clone)");
+            Assert.True(run.WaitFor("UI_HeroQuaUpAlert(Clone)") != null, run.Screen());
+            UnityEngine.Transform rows = Program.FindTarget("mGrid").transform;
+            Assert.True(rows.GetChild(1).Find("upgradeBtn").gameObject.activeInHierarchy);
+            rows.GetChild(1).Find("upgradeBtn").gameObject.SendMessage("OnClick");      // the book row
+            run.Wait(1);
+            Assert.Equal(30, hero.Qualities[1]);
+            Assert.Contains("nameLabel: Strength talent Lv.30", run.Screen());
+            Assert.Null(Program.FindTarget("upgradeBtn"));
+        }
+    }
 }

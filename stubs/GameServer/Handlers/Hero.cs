@@ -161,7 +161,8 @@ namespace GameServer
         }
 
         /// <summary>UpgradeHeroHalo 0x0314 {HeroID, HaloID}: replaces the aura with its NextLv. Its LvUpCondition
-        /// must hold: 1 = hero level 10 or more, 2 = Value4 of item Value3 (taken).</summary>
+        /// must hold: 1 = hero level 10 or more, 2 = Value4 of item Value3 (taken). The reply names the aura
+        /// upgraded (UI_HeroHaloUpAlert shows it and its NextLv).</summary>
         [Request(0x0314)]
         byte[] UpgradeHeroHalo(ByteBuffer bb, PlayerState p)
         {
@@ -183,7 +184,7 @@ namespace GameServer
             h.Halo[at] = (uint)halo.NextLv;
             Offset<HeroInfo> hero = HeroInfoOf(fbb, h);
             Offset<PlayerInfo> player = PlayerInfoOf(fbb, p);
-            return Finish(fbb, UpgradeHeroHaloReply.CreateUpgradeHeroHaloReply(fbb, 0, (uint)halo.NextLv, item, hero, player));
+            return Finish(fbb, UpgradeHeroHaloReply.CreateUpgradeHeroHaloReply(fbb, 0, req.HaloID, item, hero, player));
         }
 
         /// <summary>ChangeHeroSkin 0x031D {HeroID, SkinID}: 0 (the hero's own look) or a skin owned.</summary>
