@@ -127,14 +127,19 @@ public static class Program
         return found;
     }
 
-    /// <summary>The visible windows, top layer first, newest window first.</summary>
+    /// <summary>The visible windows, top layer first, newest window first, then the HUD texts (prompts).</summary>
     static IEnumerable<Transform> Windows()
     {
         var uiRoot = GameObject.Find("/MainGame/UI Root");
         if (uiRoot == null) yield break;
-        foreach (string layer in Layers.Reverse())
+        var nodes = Layers.Reverse().Select(layer => uiRoot.transform.Find(layer)).ToList();
+        foreach (HUDTextManager.HudType type in Enum.GetValues(typeof(HUDTextManager.HudType)))
         {
-            Transform t = uiRoot.transform.Find(layer);
+            Transform hud = uiRoot.transform.Find("HUDText_" + type);
+            if (hud != null) nodes.AddRange(Enumerable.Range(0, hud.childCount).Select(hud.GetChild));
+        }
+        foreach (Transform t in nodes)
+        {
             if (t == null || !t.gameObject.activeInHierarchy) continue;
             for (int i = t.childCount - 1; i >= 0; i--)
                 if (t.GetChild(i).gameObject.activeInHierarchy) yield return t.GetChild(i);
