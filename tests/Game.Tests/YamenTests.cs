@@ -250,6 +250,12 @@ public class YamenTests
             Assert.Equal(30UL, server.Player.PartyScore);
             Assert.Equal(4, server.Player.PartyShopStock[1]);
             Assert.Contains(TableManager.LangTable.GetLang(816, 30), run.Screen());
+            server.Player.PartyScore = 5;
+            run.Click("ItemObj(Clone)/exchangeBtn");
+            run.Wait(0.5f);
+            Assert.Contains(TableManager.LangTable.GetLang(719), run.Screen());
+            Assert.Equal(4, server.Player.PartyShopStock[1]);
+            server.Player.PartyScore = 30;
             run.Click("UI_PartyRedeem(Clone)/backBtn");
 
             run.Click("partyItemObj(Clone)");
