@@ -177,12 +177,13 @@ public static class Program
             foreach (Transform t in Descendants(window))
             {
                 if (!t.gameObject.activeInHierarchy) continue;
-                UILabel label; UISprite sprite; UIMouseClick click; UIButton button; UIEventListener listener;
+                UILabel label; UISprite sprite; UIMouseClick click; UIButton button; UIEventListener listener; UIToggle toggle;
                 if (t.gameObject.TryGetComponent(out label) && label.enabled && !string.IsNullOrEmpty(label.text))
                     sb.AppendLine("  " + t.name + ": " + label.text.Replace("\n", " | "));
                 if (t.gameObject.TryGetComponent(out sprite) && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
                     sb.AppendLine("  " + t.name + " [sprite " + sprite.spriteName + "]");
-                if (t.gameObject.TryGetComponent(out click) || t.gameObject.TryGetComponent(out button) || t.gameObject.TryGetComponent(out listener))
+                if (t.gameObject.TryGetComponent(out click) || t.gameObject.TryGetComponent(out button) || t.gameObject.TryGetComponent(out listener)
+                    || t.gameObject.TryGetComponent(out toggle))
                     sb.AppendLine("  [" + t.name + "]");
             }
         }
