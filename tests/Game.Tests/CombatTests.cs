@@ -8,18 +8,15 @@ using Xunit;
 public class CombatTests
 {
     /// <summary>
-    /// The first scene's objects, with MainGame asked to start in the scene designer tool.
+    /// The first scene's objects, with MainGame started in the scene designer tool; made anew when another
+    /// test left a scene in any other state (its MainGame.Start would turn to the login).
     /// </summary>
     static void MakeScene()
     {
-        if (MainGame.Singleton == null)
+        if (MainGame.Singleton == null || MainGame.Singleton.CurrentState != StateGameEditor.Instance)
         {
-            Program.CreateScene(true);
+            GameRun.NewScene(true);
             PlayerLoop.Frame();
-        }
-        if (MainGame.Singleton.CurrentState != StateGameEditor.Instance)
-        {
-            MainGame.Singleton.TranslateTo(StateGameEditor.Instance);
         }
     }
 

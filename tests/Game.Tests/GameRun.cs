@@ -41,6 +41,15 @@ public sealed class GameRun : IDisposable
         typeof(UIManager).GetProperty("Singleton").GetSetMethod(true).Invoke(null, new object[] { null });
     }
 
+    /// <summary>A new first scene for a test that runs no server; the scene that another test left goes as the
+    /// game leaves it.</summary>
+    public static void NewScene(bool editor = false)
+    {
+        LeaveProgram();
+        PlayerLoop.Reset();
+        Program.CreateScene(editor);
+    }
+
     /// <summary>Writes AppConfig beside the program so that the client connects to this port.</summary>
     public static void PointClientAt(int port)
     {

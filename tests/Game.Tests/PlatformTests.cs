@@ -20,7 +20,7 @@ public class PlatformTests
     static void MakeScene()
     {
         if (MainGame.Singleton == null)
-            Program.CreateScene();
+            GameRun.NewScene();
     }
 
     [Fact]

@@ -9,7 +9,7 @@ public class UIWindowTests
     static void MakeScene()
     {
         if (MainGame.Singleton == null)
-            Program.CreateScene();
+            GameRun.NewScene();
     }
 
     [Fact]
