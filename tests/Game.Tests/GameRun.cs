@@ -19,7 +19,6 @@ public sealed class GameRun : IDisposable
     public GameRun(GameServer.Server server = null)
     {
         LeaveProgram();
-        PlayerLoop.Reset();
         m_data = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(m_data);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", m_data);
@@ -28,8 +27,8 @@ public sealed class GameRun : IDisposable
         PointClientAt(Server.Start(0));
     }
 
-    /// <summary>Leaves the state as the game does (its windows, receivers and connection go), so that the
-    /// next run (or another test's scene) finds the program's statics as a fresh start does.</summary>
+    /// <summary>Leaves the state as the game does (its windows, receivers and connection go) and clears the
+    /// scene, so that the next run (or another test's scene) finds the program as a fresh start does.</summary>
     static void LeaveProgram()
     {
         if (MainGame.Singleton != null && MainGame.Singleton.CurrentState != null)
@@ -39,6 +38,7 @@ public sealed class GameRun : IDisposable
         UIMessageNotice.Cleanup();
         // Made once per program by MainGame.Awake: the next scene's MainGame makes it anew on its layers.
         typeof(UIManager).GetProperty("Singleton").GetSetMethod(true).Invoke(null, new object[] { null });
+        PlayerLoop.Reset();
     }
 
     /// <summary>A new first scene for a test that runs no server; the scene that another test left goes as the
@@ -46,7 +46,6 @@ public sealed class GameRun : IDisposable
     public static void NewScene(bool editor = false)
     {
         LeaveProgram();
-        PlayerLoop.Reset();
         Program.CreateScene(editor);
     }
 
@@ -114,7 +113,6 @@ public sealed class GameRun : IDisposable
     public void Dispose()
     {
         LeaveProgram();
-        PlayerLoop.Reset();
         Server.Stop();
         try { Directory.Delete(m_data, true); } catch (IOException) { }
     }
