@@ -1,11 +1,37 @@
 // Stand-in for the game server's player store: the one account of the server stand-in (see Server.cs),
 // kept in memory. Handlers read and change it under lock; later handlers add the fields they need.
+using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace GameServer
 {
     public partial class PlayerState
     {
+        /// <summary>A new account. Start options, read from the environment as HEROES is (HeroState.cs):
+        /// LEVEL (office level), SILVER, DIAMONDS, STAGE (campaign stage reached, 6 = the boss), CONSORTS
+        /// (consorts 1..n of the Girl table) and ITEMS (bag items as id:amount,id:amount); unset, the defaults below.</summary>
+        public PlayerState()
+        {
+            Level = (ushort)StartOption("LEVEL", Level);
+            Money = StartOption("SILVER", Money);
+            Diamond = StartOption("DIAMONDS", Diamond);
+            StageID = (uint)StartOption("STAGE", StageID);
+            EnemyLeft = StageRules.EnemiesOf(StageID, SubStage);
+            Girls = Enumerable.Range(1, (int)StartOption("CONSORTS", 1)).Select(i => new GirlState { GirlID = (uint)i }).ToList();
+            foreach (string item in (Environment.GetEnvironmentVariable("ITEMS") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] pair = item.Split(':');
+                Items[uint.Parse(pair[0])] = ulong.Parse(pair[1]);
+            }
+        }
+
+        static ulong StartOption(string name, ulong fallback)
+        {
+            ulong value;
+            return ulong.TryParse(Environment.GetEnvironmentVariable(name), out value) ? value : fallback;
+        }
+
         // login server
         public uint ServerID = 1;
         public string ServerName = "1";
@@ -46,7 +72,7 @@ namespace GameServer
 
         // a new player's first hero, consort and bag (ids of src/Resources/TableData: Hero, Girl, Item)
         public List<HeroState> Heroes = StartHeroes();
-        public List<GirlState> Girls = new List<GirlState> { new GirlState { GirlID = 1 } };
+        public List<GirlState> Girls;
         /// <summary>Item id -> amount (bag items; resources are the fields above).</summary>
         public Dictionary<uint, ulong> Items = new Dictionary<uint, ulong> { { 13, 2 }, { 26, 2 } };
 
