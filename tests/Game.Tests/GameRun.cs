@@ -27,6 +27,15 @@ public sealed class GameRun : IDisposable
         PointClientAt(Server.Start(0));
     }
 
+    /// <summary>A server stand-in started as the README starts it with start options ("LEVEL=7",
+    /// "ITEMS=231:1"): they are set in the environment while its new account is made.</summary>
+    public static GameServer.Server ServerStartedWith(params string[] options)
+    {
+        foreach (string o in options) Environment.SetEnvironmentVariable(o.Split('=')[0], o.Split('=')[1]);
+        try { return new GameServer.Server(); }
+        finally { foreach (string o in options) Environment.SetEnvironmentVariable(o.Split('=')[0], null); }
+    }
+
     /// <summary>Leaves the state as the game does (its windows, receivers and connection go) and clears the
     /// scene, so that the next run (or another test's scene) finds the program as a fresh start does.</summary>
     static void LeaveProgram()
