@@ -43,6 +43,20 @@ namespace GameServer
         /// <summary>Chat lines per channel (0 local, 1 guild).</summary>
         public Dictionary<ushort, List<ChatLine>> Chats = new Dictionary<ushort, List<ChatLine>>();
 
+        /// <summary>Counts what a request did toward the current main task, the daily tasks and the achievements
+        /// whose rows name this condition type (the client's numbering: 1 sign-in, 2 office level-up, 5 stage
+        /// won, 6/7/8 silver/grain/soldiers taken, 9 affair, 10 visit, 11 arena fight, 12 academy seat taken,
+        /// 13 torture, 15 consort summoned, 17 child born, 20 feast held or joined).</summary>
+        public void Count(int type, ulong amount)
+        {
+            JsonElement? main = Server.QuestRow("MainTask", (int)MainLineID);
+            if (main != null && Server.QuestInt(main.Value, "TaskType") == type) MainLineValue += amount;
+            foreach (JsonElement row in Server.QuestRows("DailyTask"))
+                if (Server.QuestInt(row, "TaskType") == type && DailyTasks.ContainsKey((uint)Server.QuestInt(row, "ID")))
+                    DailyTasks[(uint)Server.QuestInt(row, "ID")] += amount;
+            if (Achievements.ContainsKey((ushort)type)) Achievements[(ushort)type] += amount;
+        }
+
         /// <summary>Gives an item or a resource (ids 1-7 are resources); returns the amount now held.</summary>
         public ulong Give(uint id, ulong amount)
         {

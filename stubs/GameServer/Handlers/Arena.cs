@@ -72,6 +72,7 @@ namespace GameServer
         {
             if (p.ArenaFoes.Count == 0)
                 NewChase(p, p.ArenaHeroID);
+            if (p.ArenaLaunched == 0) p.Count(11, 1);
             p.ArenaLaunched = 1;
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
             VectorOffset heros = ArenaFoesOf(fbb, p, ArenaLaunchReply.CreateHerosVector);
@@ -299,6 +300,7 @@ namespace GameServer
                 p.PrisonTimesAvailable--;
                 times++;
             } while (type == 1 && p.PrisonerHP > 0 && p.PrisonTimesAvailable > 0);
+            p.Count(13, times);
             long gold = (p.PrisonerID == 1 ? 10 : 20) * 10 * times;
             YmAddItem(p, 1, gold);
             VectorOffset items = TorturePrisonerReply.CreateItemVector(fbb, new[] { ItemInfo.CreateItemInfo(fbb, 1, (ulong)gold) });

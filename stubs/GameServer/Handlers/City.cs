@@ -74,6 +74,7 @@ namespace GameServer
                 for (int i = 0; i < n; i++) Use(s);
                 gain[k] += each * (ulong)n;
                 uses += n;
+                p.Count(5 + k, (ulong)n);
             }
             if (uses == 0)
                 return Finish(fbb, TakeProduceReply.CreateTakeProduceReply(fbb, NO_TIMES, type));
@@ -146,6 +147,7 @@ namespace GameServer
                 p.Exp += amount;
             }
             Use(s);
+            p.Count(9, 1);
             p.AffairType = (ushort)(p.AffairType % 3 + 1);
             p.AffairValue = 100UL * p.Level;
             Offset<ItemInfo> item = ItemInfo.CreateItemInfo(fbb, itemId, amount);
@@ -181,6 +183,7 @@ namespace GameServer
                 return Finish(fbb, PlayerUpgradeLevelReply.CreatePlayerUpgradeLevelReply(fbb, NO_TIMES, p.Exp, default(Offset<HeroInfo>), p.Level));
             p.Exp -= need;
             p.Level++;
+            p.Count(2, 1);
             return Finish(fbb, PlayerUpgradeLevelReply.CreatePlayerUpgradeLevelReply(fbb, 0, p.Exp, default(Offset<HeroInfo>), p.Level));
         }
 

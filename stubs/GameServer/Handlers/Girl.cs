@@ -138,6 +138,8 @@ namespace GameServer
                     born = NewChild(p, g.GirlID);
             }
             Spend(ref p.GirlTimesAvailable, p.GirlTimesLimited, ref p.GirlAvailableTime, (ushort)times);
+            p.Count(15, (ulong)times);
+            if (born != null) p.Count(17, 1);
             Offset<ApproachesGirlResult>[] res = results
                 .Select(r => ApproachesGirlResult.CreateApproachesGirlResult(fbb, r[0], 0, r[1])).ToArray();
             VectorOffset vector = ApproachesGirlReply.CreateResultVector(fbb, res);
@@ -413,6 +415,7 @@ namespace GameServer
                 events.Add(new uint[] { eventId, eventId, g == null ? 0 : g.Intimacy, attract });
             }
             Spend(ref p.VisitTimesAvailable, p.VisitTimesLimited, ref p.VisitAvailableTime, (ushort)times);
+            p.Count(10, (ulong)times);
             Offset<VistitEvent>[] ev = events
                 .Select(e => VistitEvent.CreateVistitEvent(fbb, GirlID: e[1], Intimacy: e[2], EventID: e[0], Attract: e[3])).ToArray();
             VectorOffset evVector = VisitGirlReply.CreateEventVector(fbb, ev);

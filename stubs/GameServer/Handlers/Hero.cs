@@ -305,6 +305,7 @@ namespace GameServer
             FlatBufferBuilder fbb = new FlatBufferBuilder(64);
             uint ret = StartLearning(p, info.LearningID, info.HeroID);
             if (ret != 0) return Finish(fbb, StartHeroLearningReply.CreateStartHeroLearningReply(fbb, ret));
+            p.Count(12, 1);
             return Finish(fbb, StartHeroLearningReply.CreateStartHeroLearningReply(fbb, 0, LearningInfoOf(fbb, info.LearningID, p.LearningSeats[info.LearningID])));
         }
 
@@ -321,6 +322,7 @@ namespace GameServer
                 if (StartLearning(p, info.LearningID, info.HeroID) == 0) started.Add(info.LearningID);
             }
             if (started.Count == 0) return Finish(fbb, StartAllHeroLearningReply.CreateStartAllHeroLearningReply(fbb, NOT_MET));
+            p.Count(12, (ulong)started.Count);
             VectorOffset list = StartAllHeroLearningReply.CreateLearningInfoVector(fbb, started.Select(id => LearningInfoOf(fbb, id, p.LearningSeats[id])).ToArray());
             return Finish(fbb, StartAllHeroLearningReply.CreateStartAllHeroLearningReply(fbb, 0, list));
         }

@@ -101,6 +101,7 @@ namespace GameServer
             p.PartyAvailableTime = Now() + 3600;
             p.PartyGuests = new List<PartyGuest>();
             p.PartyRecords.Insert(0, new PartyRecord { PartyType = req.Type, OpenTime = Now() });
+            p.Count(20, 1);
             VectorOffset items = PartyCreateRoomReply.CreateItemVector(fbb, new[] { ItemInfo.CreateItemInfo(fbb, 4, left) });
             return Finish(fbb, PartyCreateRoomReply.CreatePartyCreateRoomReply(fbb, 0, items, PartyRoomOf(fbb, p, p.PlayerID)));
         }
@@ -123,6 +124,7 @@ namespace GameServer
             p.PartyGuestsAtRival.Add(new PartyGuest { PlayerID = p.PlayerID, Nickname = p.Nickname, Pos = req.Pos, HeroID = hero.HeroID,
                 Attrib = (uint)(hero.Attack + hero.Intelligence + hero.Policy + hero.Charm) });
             p.PartyScore += PartyJoinScore;
+            p.Count(20, 1);
             return Finish(fbb, PartyJoinRoomReply.CreatePartyJoinRoomReply(fbb, 0, diamond, PartyJoinScore, PartyRoomOf(fbb, p, p.RivalID)));
         }
 

@@ -89,6 +89,7 @@ namespace GameServer
                 AddItem(p, it.Key, it.Value);
             if (enemyLeft == 0)
             {
+                p.Count(5, 1);
                 if (stage >= StageRules.LastStage)
                 {
                     p.EnemyLeft = StageRules.BossHp;

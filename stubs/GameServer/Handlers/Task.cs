@@ -142,6 +142,7 @@ namespace GameServer
                 return Finish(fbb, SigninBonusReply.CreateSigninBonusReply(fbb, RetCode: ERR_NOT_REACHED, Days: p.SigninDays));
             p.SignedToday = true;
             p.SigninDays++;
+            p.Count(1, 1);
             VectorOffset item = GiveItems(fbb, p, RowItems(cfg.Value, "ItemId{0}", "Number{0}", 2), SigninBonusReply.CreateItemVector);
             return Finish(fbb, SigninBonusReply.CreateSigninBonusReply(fbb, RetCode: 0, Days: p.SigninDays, ItemOffset: item));
         }
