@@ -1,5 +1,5 @@
 // Stand-in for the game's login server: the login codes 0x0001-0x0015 (see Server.cs).
-// One area, one server (ServerID of PlayerState); SelectGameServer points back at this listener.
+// Two areas of one server each (server n in area n); SelectGameServer points back at this listener.
 using FlatBuffers;
 using LoginServer_Player_Messages;
 
@@ -27,23 +27,30 @@ namespace GameServer
             return Finish(fbb, GetGameVersionReply.EndGetGameVersionReply(fbb));
         }
 
+        /// <summary>The names of the servers 1..n (server n is the one server of area n, named as its area).</summary>
+        static readonly string[] ServerNames = { "1", "2" };
+
         [Request(0x0010)]
         byte[] GetAreas(ByteBuffer bb, PlayerState p)
         {
             FlatBufferBuilder fbb = new FlatBufferBuilder(64);
-            StringOffset name = fbb.CreateString("1");
-            Offset<AreaInfo> area = AreaInfo.CreateAreaInfo(fbb, AreaID: 1, AreaNameOffset: name);
-            VectorOffset areas = GetAreasReply.CreateAreasVector(fbb, new[] { area });
+            Offset<AreaInfo>[] area = new Offset<AreaInfo>[ServerNames.Length];
+            for (int i = 0; i < area.Length; i++)
+                area[i] = AreaInfo.CreateAreaInfo(fbb, AreaID: (uint)i + 1, AreaNameOffset: fbb.CreateString(ServerNames[i]));
+            VectorOffset areas = GetAreasReply.CreateAreasVector(fbb, area);
             GetAreasReply.StartGetAreasReply(fbb);
             GetAreasReply.AddAreas(fbb, areas);
             return Finish(fbb, GetAreasReply.EndGetAreasReply(fbb));
         }
 
+        /// <summary>GetGameServers 0x0011 {AreaID}: the server of that area (none for an unknown area).</summary>
         [Request(0x0011)]
         byte[] GetGameServers(ByteBuffer bb, PlayerState p)
         {
+            uint area = LoginServer_Player_Messages.GetGameServers.GetRootAsGetGameServers(bb).AreaID;
             FlatBufferBuilder fbb = new FlatBufferBuilder(64);
-            VectorOffset servers = GetGameServersReply.CreateServersVector(fbb, new[] { GameServerInfo(fbb, p, p.ServerID) });
+            Offset<GameServerInfo>[] list = area >= 1 && area <= ServerNames.Length ? new[] { GameServerInfo(fbb, p, area) } : new Offset<GameServerInfo>[0];
+            VectorOffset servers = GetGameServersReply.CreateServersVector(fbb, list);
             GetGameServersReply.StartGetGameServersReply(fbb);
             GetGameServersReply.AddServers(fbb, servers);
             return Finish(fbb, GetGameServersReply.EndGetGameServersReply(fbb));
@@ -65,10 +72,17 @@ namespace GameServer
             return Finish(fbb, GetPlayersReply.EndGetPlayersReply(fbb));
         }
 
-        /// <summary>SelectGameServer 0x0013: the game server is this listener (127.0.0.1, its own port).</summary>
+        /// <summary>SelectGameServer 0x0013 {ServerID}: the game server is this listener (127.0.0.1, its own port);
+        /// the account plays on the server chosen.</summary>
         [Request(0x0013)]
         byte[] SelectGameServer(ByteBuffer bb, PlayerState p)
         {
+            uint sid = LoginServer_Player_Messages.SelectGameServer.GetRootAsSelectGameServer(bb).ServerID;
+            if (sid >= 1 && sid <= ServerNames.Length)
+            {
+                p.ServerID = sid;
+                p.ServerName = ServerNames[sid - 1];
+            }
             FlatBufferBuilder fbb = new FlatBufferBuilder(64);
             StringOffset token = fbb.CreateString(p.Token);
             StringOffset address = fbb.CreateString("127.0.0.1");
@@ -107,7 +121,7 @@ namespace GameServer
 
         static Offset<GameServerInfo> GameServerInfo(FlatBufferBuilder fbb, PlayerState p, uint sid)
         {
-            StringOffset name = fbb.CreateString(p.ServerName);
+            StringOffset name = fbb.CreateString(sid >= 1 && sid <= ServerNames.Length ? ServerNames[sid - 1] : p.ServerName);
             return LoginServer_Player_Messages.GameServerInfo.CreateGameServerInfo(fbb, ServerID: sid, ServerNameOffset: name, ServerStatus: p.ServerStatus);
         }
     }
