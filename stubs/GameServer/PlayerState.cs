@@ -24,6 +24,7 @@ namespace GameServer
                 string[] pair = item.Split(':');
                 Items[uint.Parse(pair[0])] = ulong.Parse(pair[1]);
             }
+            TakenNames.UnionWith(Guilds.SelectMany(g => g.Members).Select(m => m.Nickname).Append(RivalName).Concat(SocietyRivalGuests.Select(s => s.Nickname)));
         }
 
         static ulong StartOption(string name, ulong fallback)
@@ -67,7 +68,8 @@ namespace GameServer
         public string OSName = "";
         public string OSVersion = "";
 
-        /// <summary>Nicknames other accounts hold: CreatePlayer/PlayerRename with one of them is refused.</summary>
+        /// <summary>Nicknames other accounts hold (the other players the stand-in lists, named at start):
+        /// CreatePlayer/PlayerRename with one of them is refused.</summary>
         public HashSet<string> TakenNames = new HashSet<string>();
 
         // a new player's first hero, consort and bag (ids of src/Resources/TableData: Hero, Girl, Item)
