@@ -32,13 +32,14 @@ public class LoginTests
             Assert.Contains("LastServer: [iOS 1] " + run.Server.Player.ServerName, run.Screen());
             Assert.Equal(Color.green, UILogin.Instance.LastServer.color);
 
-            // Change server: the area's servers (0x0010, 0x0011); picking one sets the choice.
+            // Change server: the areas (0x0010) and the servers of the last one (0x0011); picking the
+            // other server shows it on the login screen, and entering plays on it.
             run.Click("ChangeServer");
             Assert.True(run.WaitFor("ServerItemTmp(Clone)") != null, run.Screen());
-            Assert.Contains("[iOS 1] " + run.Server.Player.ServerName + " " + Lang(LangKey.UILogin_recommond), run.Screen());
+            Assert.Contains("[iOS 2] 2 " + Lang(LangKey.UILogin_recommond), run.Screen());
             run.Click("ServerItemTmp(Clone)");
             Assert.Null(UILoginSelect.Instance);
-            Assert.Equal(run.Server.Player.ServerID, StateLogin.Instance.curLoginPlayer.sid);
+            Assert.Contains("LastServer: [iOS 2] 2", run.Screen());
 
             // Enter: a new account is asked for a name and an avatar.
             run.Click("EnterGame");
@@ -61,7 +62,8 @@ public class LoginTests
             Assert.True(run.Server.Player.Created);
             Assert.Equal("Hanna", run.Server.Player.Nickname);
             Assert.Equal("HeadIcon/13.png", run.Server.Player.Avatar);
-            Assert.Equal((int)run.Server.Player.ServerID, PlayerPrefs.GetInt("LastServerId", -1));
+            Assert.Equal(2u, run.Server.Player.ServerID);
+            Assert.Equal(2, PlayerPrefs.GetInt("LastServerId", -1));
         }
     }
 
@@ -106,10 +108,9 @@ public class LoginTests
     }
 
     [Fact]
-    public void ATakenNameIsRefusedWithItsMessage()
+    public void AnotherPlayersNameIsRefusedWithItsMessage()
     {
         GameServer.Server server = new GameServer.Server();
-        server.Player.TakenNames.Add("Taken");
         using (GameRun run = new GameRun(server))
         {
             run.Start();
@@ -117,7 +118,7 @@ public class LoginTests
             Assert.True(run.WaitFor("UILogin(Clone)") != null, run.Screen());
             run.Click("EnterGame");
             Assert.True(run.WaitFor("UILoginCreate(Clone)") != null, run.Screen());
-            run.Type("NameInput", "Taken");
+            run.Type("NameInput", "Rival");   // the arena rival's name
             run.Click("CreateBtn");
             // (PropCollection's "Player is not exists!" HUD of the first player info reply may still be up.)
             PlayerLoop.RunUntil(() => run.Screen().Contains(Lang(LangKey.UILogin_UserExist)), 5, true);

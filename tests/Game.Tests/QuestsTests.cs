@@ -13,43 +13,98 @@ public class QuestsTests
         return run;
     }
 
+    /// <summary>A stage fight won from the main quest's Go button: counted toward the main quest and the
+    /// achievement by the server stand-in, both are claimed.</summary>
     [Fact]
-    public void MainQuest_FinishGivesRewardAndNextTask_GoRespectsLevelGate()
+    public void AWonStageFightIsCounted_TheMainQuestAndTheAchievementAreClaimed()
     {
-        using (GameRun run = Run(p => { p.MainLineID = 3; p.MainLineValue = 6; }))
+        using (GameRun run = Run())
         {
             ulong diamonds = run.Server.Player.Diamond;
             run.Click("MainTaskBg");
             run.Wait(1);
-            Assert.Contains("3.Main task 3", run.Screen());
+            Assert.Contains("1.Main task 1", run.Screen());
+            run.Click("goBtn");   // not reached yet: Go leads to the stages
+            WinStageFights(run, 1);
+            run.Click("MainTaskBg");
+            run.Wait(1);
             run.Click("goBtn");
             run.Wait(1);
-            Assert.Contains("4.Main task 4", run.Screen());
-            Assert.Equal(diamonds + 50, run.Server.Player.Diamond);
+            Assert.Contains("2.Main task 2", run.Screen());
             Assert.Equal(diamonds + 50, PropStatic.userInfo.Diamond);
+            run.Click("closeBtn");
+
+            run.Click("achieveBg");
+            run.Wait(1);
+            Assert.Contains("Goal: 1, 1", run.Screen());
+            run.Click("btn");
+            run.Wait(1);
+            Assert.Contains("Goal: 1, 10", run.Screen());
+        }
+    }
+
+    [Fact]
+    public void MainQuest_GoRespectsLevelGate()
+    {
+        using (GameRun run = Run(p => p.MainLineID = 4))
+        {
             // Task 4 (hold a feast) sends the player to the feasts, which open at level 5.
+            run.Click("MainTaskBg");
+            run.Wait(1);
             run.Click("goBtn");
             run.Wait(0.5f);
             Assert.Contains("Unlocked at office", run.Screen());
         }
     }
 
-    [Fact]
-    public void DailyTask_ClaimAddsPoints_AndTheChestOpensAtItsIntegral()
+    /// <summary>From UIMain (or the stages): wins that many stage fights and goes back to UIMain.</summary>
+    static void WinStageFights(GameRun run, int fights)
     {
-        using (GameRun run = Run(p => { p.DailyTasks[1] = 3; p.DailyPoint = 10; }))
+        if (run.WaitFor(2, "UI_LevelMain(Clone)") == null) run.Click("GuanKa");
+        Assert.NotNull(run.WaitFor("UI_LevelMain(Clone)"));
+        run.Click("Level1");
+        Assert.NotNull(run.WaitFor("UI_LevelDialog(Clone)"));
+        run.Click("UI_LevelDialog(Clone)/Mask");
+        Assert.NotNull(run.WaitFor("UI_LevelFight(Clone)"));
+        for (int i = 0; i < fights; i++)
         {
+            run.Wait(2);
+            run.Click("StartBtn");
+            Assert.NotNull(run.WaitFor(20, "UI_LevelResult(Clone)"));
+            run.Wait(1);
+            run.Click("UI_LevelResult(Clone)/Mask");
+        }
+        run.Wait(1);
+        run.Click("UI_LevelFight(Clone)/Close");
+        run.Click("UI_LevelMain(Clone)/backBtn");
+        run.Wait(1);
+    }
+
+    /// <summary>The sign-in and three won stage fights count toward their daily tasks: both are claimed,
+    /// and their points open the first chest.</summary>
+    [Fact]
+    public void DailyTasks_CountedBySignInAndStageFights_AreClaimed_AndTheChestOpensAtItsIntegral()
+    {
+        using (GameRun run = Run())
+        {
+            run.Click("welfareBg");
+            run.Wait(1);
+            run.Click("A_Sign");
+            run.Wait(1);
+            run.Click("signBg");
+            run.Wait(1);
+            run.Click("UI_WelfareView(Clone)/backBtn");
+            WinStageFights(run, 3);
             run.Click("taskBg");
             run.Wait(1);
-            Assert.Contains("Activity points: 10", run.Screen());
-            run.Click("btn");   // the claimable task comes first
+            Assert.Contains("Activity points: 0", run.Screen());
+            run.Click("btn");   // the claimable tasks come first
             run.Wait(1);
-            Assert.Contains("Activity points: 30", run.Screen());
-            Assert.Equal(30, run.Server.Player.DailyPoint);
-            Assert.Contains(1u, run.Server.Player.DailyTaken);
-            run.Click("box");    // 30 >= 28: the first chest
+            run.Click("btn");
             run.Wait(1);
-            Assert.Equal(1, run.Server.Player.DailyBonus[0]);
+            Assert.Contains("Activity points: 40", run.Screen());
+            run.Click("box");    // 40 >= 28: the first chest
+            run.Wait(1);
             Assert.Equal(1, PropStatic.propCollection.dailyTaskData.Bonus[0]);
         }
     }
@@ -60,21 +115,6 @@ public class QuestsTests
         TaskAddNum.InitShowReds();
         TaskAddNum.InitShowReds();
         Assert.Equal(21, TaskAddNum.ShowReds.Count);
-    }
-
-    [Fact]
-    public void Achievement_ReachedTargetIsClaimed_AndTheChainMovesOn()
-    {
-        using (GameRun run = Run(p => p.Achievements[5] = 1))
-        {
-            UI_AchievementView.LoadSelf().ShowWindow();
-            run.Wait(1);
-            Assert.Contains("Goal: 1, 1", run.Screen());
-            run.Click("btn");
-            run.Wait(1);
-            Assert.Equal(101, run.Server.Player.AchievementTaken[5]);
-            Assert.Contains("Goal: 1, 10", run.Screen());
-        }
     }
 
     [Fact]
