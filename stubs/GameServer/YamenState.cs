@@ -68,6 +68,7 @@ namespace GameServer
         public ushort PartyType;
         public ulong PartyAvailableTime;
         public ulong PartyScore = 50;
+        public ulong RivalPartyScore = 80;
         public List<PartyGuest> PartyGuests = new List<PartyGuest>();
         /// <summary>The player's heroes sitting at the rival's feast.</summary>
         public List<PartyGuest> PartyGuestsAtRival = new List<PartyGuest>();

@@ -230,8 +230,8 @@ namespace GameServer
         byte[] ArenaRankGetPlayerList(ByteBuffer bb, PlayerState p)
         {
             ushort rankId = GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID;
-            ulong mine = rankId == 11004 ? p.ArenaScore : rankId == 11005 ? p.PalaceWorships : p.Level;
-            ulong rival = rankId == 11004 ? p.RivalScore : rankId == 11005 ? 1UL : 3UL;
+            ulong mine = rankId == 11004 ? p.ArenaScore : rankId == 11005 ? p.PalaceWorships : rankId == 11007 ? p.PartyScore : p.Level;
+            ulong rival = rankId == 11004 ? p.RivalScore : rankId == 11005 ? 1UL : rankId == 11007 ? p.RivalPartyScore : 3UL;
             var rows = new List<Tuple<string, uint, ushort, ulong>>
             {
                 Tuple.Create(p.Nickname, p.PlayerID, p.Level, mine),
