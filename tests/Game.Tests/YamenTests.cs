@@ -148,21 +148,24 @@ public class YamenTests
     }
 
     [Fact]
-    public void AcademyFoundsATeamForItsItem()
+    public void AcademyFoundsATeamForItsItemAndOpensATeamOfTheList()
     {
-        GameServer.Server server = ServerWith(p => p.Level = 7);
+        GameServer.Server server = GameRun.ServerStartedWith("LEVEL=7", "ITEMS=221:1");
         using (GameRun run = new GameRun(server))
         {
             Enter(run);
             Open(run, "HanLin", "UI_HanLinList(Clone)");
-            Open(run, "creatBtn", "UI_HLCreatTeamAlert(Clone)");
-            run.Click("UI_HLCreatTeamAlert(Clone)/creatBtn");
-            run.Wait(0.3f);
-            Assert.Contains(TableManager.LangTable.GetLang(LangKey.UI_ItemNone), run.Screen());
+            // the rival's team, its guest seated, opens from the list; the search counts that guest
+            Open(run, "sendItemObj(Clone)", "UI_HanLinView(Clone)");
+            Assert.True(Until(() => run.Screen().Contains("xNameLab: Guest")), run.Screen());
+            run.Click("UI_HanLinView(Clone)/backBtn");
+            Open(run, "addBtn", "UI_HLJoinTeamAlert(Clone)");
+            run.Type("numberInput", server.Player.RivalID.ToString());
+            run.Click("searchBtn");
+            Assert.True(Until(() => run.Screen().Contains(TableManager.LangTable.GetLang(655, 1))), run.Screen());
+            run.Click("UI_HLJoinTeamAlert(Clone)/closeBtn");
 
-            server.Player.Items[221] = 1;
-            AG_TcpManager.Singleton.SendGetPlayerAllItem();
-            run.Wait(0.5f);
+            Open(run, "creatBtn", "UI_HLCreatTeamAlert(Clone)");
             run.Click("UI_HLCreatTeamAlert(Clone)/creatBtn");
             Assert.NotNull(run.WaitFor("UI_HanLinView(Clone)"));
             run.Wait(0.5f);
@@ -218,6 +221,22 @@ public class YamenTests
             run.Wait(0.5f);
             Assert.Contains(TableManager.LangTable.GetLang(744), run.Screen());
             Assert.Equal(50UL, server.Player.Diamond);
+        }
+    }
+
+    [Fact]
+    public void FeastRankingListsTheFeastScores()
+    {
+        using (GameRun run = new GameRun(GameRun.ServerStartedWith("LEVEL=5")))
+        {
+            Enter(run);
+            Open(run, "YanHui", "UI_PartyList(Clone)");
+            Open(run, "rank", "UI_PartyRankAlert(Clone)");
+            run.Wait(0.5f);
+            string screen = run.Screen();
+            Assert.Contains("Fraction: [FFAE40FF]80", screen);
+            Assert.Contains("Fraction: [FFAE40FF]50", screen);
+            Assert.Contains(TableManager.LangTable.GetLang(837) + ": [8ac52f]50", screen);
         }
     }
 

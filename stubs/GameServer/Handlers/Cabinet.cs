@@ -108,7 +108,7 @@ namespace GameServer
         {
             bool mine = chairman == p.PlayerID;
             List<SocietySeat> seats = SocietySeatsOf(p, chairman);
-            uint[] members = Enumerable.Range(1, 3).Select(i => seats.FirstOrDefault(s => s.Pos == i)?.PlayerID ?? 0u).ToArray();
+            uint[] members = Enumerable.Range(1, 3).Select(i => seats.Any(s => s.Pos == i) ? 1u : 0u).ToArray();
             VectorOffset m = SocietyTeamBriefInfo.CreateMembersVector(fbb, members);
             return SocietyTeamBriefInfo.CreateSocietyTeamBriefInfo(fbb, mine ? p.SocietyAvailableTime : Now() + 7200, chairman,
                 fbb.CreateString(mine ? p.Nickname : p.RivalName), mine ? p.Level : (ushort)3, m);
@@ -122,7 +122,8 @@ namespace GameServer
             return Finish(fbb, SocietyGetInfoReply.CreateSocietyGetInfoReply(fbb, 0, p.SocietyTeam));
         }
 
-        /// <summary>SocietyGetList 0x0BC1: the teams open (the rival's, and the player's own once made).</summary>
+        /// <summary>SocietyGetList 0x0BC1: the teams open (the rival's, and the player's own once made); the player
+        /// has no wait before opening one (AvailableTime 0).</summary>
         [Request(0x0BC1)]
         byte[] SocietyGetList(ByteBuffer bb, PlayerState p)
         {
@@ -131,7 +132,7 @@ namespace GameServer
             if (p.SocietyTeam == p.PlayerID)
                 teams.Add(SocietyBriefOf(fbb, p, p.PlayerID));
             VectorOffset v = SocietyGetListReply.CreateTeamsVector(fbb, teams.ToArray());
-            return Finish(fbb, SocietyGetListReply.CreateSocietyGetListReply(fbb, 0, Now() + 7200, v));
+            return Finish(fbb, SocietyGetListReply.CreateSocietyGetListReply(fbb, 0, 0, v));
         }
 
         /// <summary>SocietyGetTeamInfo 0x0BC2 {PlayerID}: one team in full; 257 for a chairman with no team.</summary>
@@ -246,8 +247,9 @@ namespace GameServer
 
         // ---- palace ----
 
-        /// <summary>PalaceGetList 0x0B80 {RoomID}: the holders of that hall (the rival, and the player in 1001),
-        /// and whether the player has worshipped today.</summary>
+        /// <summary>PalaceGetList 0x0B80 {RoomID}: the holders of that hall (the rival, and the player when holding
+        /// the hall's title: 20000 + the room's last digits, 1 and 2 swapped, as the client maps them), and whether
+        /// the player has worshipped today.</summary>
         [Request(0x0B80)]
         byte[] PalaceGetList(ByteBuffer bb, PlayerState p)
         {
@@ -257,7 +259,7 @@ namespace GameServer
             {
                 PalacePlayerInfo.CreatePalacePlayerInfo(fbb, p.ServerID, fbb.CreateString(p.ServerName), p.RivalID, fbb.CreateString(p.RivalName), fbb.CreateString(""), 1),
             };
-            if (room == 1001)
+            if (p.Title != 0 && p.Title == (room % 1000 == 1 ? 20002 : room % 1000 == 2 ? 20001 : 20000 + room % 1000))
                 players.Add(PalacePlayerInfo.CreatePalacePlayerInfo(fbb, p.ServerID, fbb.CreateString(p.ServerName), p.PlayerID,
                     fbb.CreateString(p.Nickname), fbb.CreateString(p.Avatar), (uint)p.PalaceWorships));
             VectorOffset v = PalaceGetListReply.CreatePlayerVector(fbb, players.ToArray());
