@@ -27,11 +27,16 @@ namespace GameServer
         {
             new GuildState { GuildID = 101, GuildName = "Sea Wolves", PresidentID = 20001, Level = 2, Exp = 500, Wealth = 3000, AllowFreeJoin = 1,
                 Slogan = "All hands on deck", Notice = "Welcome aboard",
-                Members = { new GuildMemberState { PlayerID = 20001, Nickname = "Wolf", Title = 1, Level = 5, Force = 900, Score = 1200, HisScore = 1500 } } },
+                Members = { new GuildMemberState { PlayerID = 20001, Nickname = "Wolf", Title = 1, Level = 5, Force = 900, Score = 1200, HisScore = 1500, LastLogin = SeededLogin } } },
             new GuildState { GuildID = 102, GuildName = "Closed Harbour", PresidentID = 20002, Level = 1, Exp = 100, Wealth = 800, AllowFreeJoin = 0,
                 Slogan = "By invitation", Notice = "",
-                Members = { new GuildMemberState { PlayerID = 20002, Nickname = "Gatekeeper", Title = 1, Level = 3, Force = 400 } } },
+                Members = { new GuildMemberState { PlayerID = 20002, Nickname = "Gatekeeper", Title = 1, Level = 3, Force = 400, LastLogin = SeededLogin } } },
         };
+        /// <summary>When the stand-in's other players last logged in: two hours before the server started.</summary>
+        static readonly ulong SeededLogin = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 7200;
+        /// <summary>The stand-in's player who applies to the alliance the account founds (600 contribution from
+        /// earlier alliances: enough for an elite's post, not a deputy's).</summary>
+        public GuildMemberState Applicant = new GuildMemberState { PlayerID = 20003, Nickname = "Mate", Level = 3, Force = 300, Score = 600, HisScore = 600, LastLogin = SeededLogin };
         /// <summary>The account's title in its alliance (1 president .. 4 member).</summary>
         public ushort GuildTitle;
         /// <summary>GuildContribute id built today (0 none).</summary>

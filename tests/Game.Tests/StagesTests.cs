@@ -49,6 +49,28 @@ public class StagesTests
     }
 
     [Fact]
+    public void CampaignBossTakesTheHerosStrike()
+    {
+        using (GameRun run = new GameRun(GameRun.ServerStartedWith("STAGE=6")))
+        {
+            run.ToMainCity();
+            run.Wait(3);
+            run.Click("GuanKa");
+            Assert.NotNull(run.WaitFor("UI_LevelMain(Clone)"));
+            run.Click("Level6");
+            Assert.NotNull(run.WaitFor("UI_LevelBoss(Clone)"));
+            Assert.Contains("Boss HP: 100", run.Screen());
+            // hero 1 strikes for 50 x (10+10+10+10) of the boss's 5000
+            run.Click("BattleBtn");
+            Assert.NotNull(run.WaitFor(10, "UI_LevelResult(Clone)"));
+            run.Wait(1);
+            Assert.Equal(3000UL, run.Server.Player.EnemyLeft);
+            Assert.Contains("Boss damage: Bandit chief, 2000", run.Screen());
+            Assert.Contains("Boss HP: 60", run.Screen());
+        }
+    }
+
+    [Fact]
     public void DungeonAttackTakesTheBossHpAndScores()
     {
         using (GameRun run = new GameRun())
@@ -116,13 +138,15 @@ public class StagesTests
         }
     }
 
-    /// <summary>From UIMain at level 6 with 2000 diamonds: creates the alliance "Mine" and waits in its hall.</summary>
+    /// <summary>A new run against the stand-in started at level 6 with 2000 diamonds.</summary>
+    static GameRun AllianceRun()
+    {
+        return new GameRun(GameRun.ServerStartedWith("LEVEL=6", "DIAMONDS=2000"));
+    }
+
+    /// <summary>From UIMain: creates the alliance "Mine" and waits in its hall.</summary>
     static void CreateAlliance(GameRun run)
     {
-        run.Server.Player.Level = 6;
-        PropStatic.userInfo.Level = 6;
-        run.Server.Player.Diamond = 2000;
-        PropStatic.userInfo.Diamond = 2000;
         run.Click("Guild");
         Assert.NotNull(run.WaitFor("UI_AllianceFirst(Clone)"));
         run.Click("Create");
@@ -135,9 +159,9 @@ public class StagesTests
     }
 
     [Fact]
-    public void AllianceHallDonationExchangePostAndDisband()
+    public void AllianceHallDonationExchangeApplicantPostAndDisband()
     {
-        using (GameRun run = new GameRun())
+        using (GameRun run = AllianceRun())
         {
             run.ToMainCity();
             run.Wait(3);
@@ -163,18 +187,27 @@ public class StagesTests
             Assert.Contains("Not enough to pay for that.", run.Screen());
             run.Click("closeBtn");
 
-            // a member with 600 contribution may become an elite, not a deputy
-            guild.Members.Add(new GameServer.GuildMemberState { PlayerID = 30001, Nickname = "Mate", Level = 3, Score = 600 });
+            // the stand-in's applicant is taken in; with 600 contribution it may become an elite, not a deputy
+            run.Click("Manage");
+            Assert.NotNull(run.WaitFor("UI_AllianceM(Clone)"));
+            run.Click("UI_AllianceM(Clone)/AlianceApply");
+            Assert.NotNull(run.WaitFor("SuccBtn"));
+            Assert.Contains("Applications: 1", run.Screen());
+            run.Click("SuccBtn");
+            run.Wait(0.5f);
+            run.Click("UI_AllianceM_Apply(Clone)/closeBtn");
+            run.Click("UI_AllianceM(Clone)/closeBtn");
             run.Click("SeePlayer");
             Assert.NotNull(run.WaitFor("UI_AllianceSeePlayer(Clone)"));
             run.Wait(0.5f);
+            Assert.Contains("Last login: [00ff00FF]2h", run.Screen());
             run.Click("ChangeBtn");
             Assert.NotNull(run.WaitFor("UI_AllianceChangeTitle(Clone)"));
             run.Click("AlianceInfo");
             Assert.Contains("A deputy needs 1000 contribution.", run.Screen());
             run.Click("AlianceApply");
             run.Wait(0.5f);
-            Assert.Equal(3, guild.Members.Find(m => m.PlayerID == 30001).Title);
+            Assert.Equal(3, guild.Members.Find(m => m.Nickname == "Mate").Title);
             Assert.Contains("Mate(Elite)", run.Screen());
             run.Click("closeBtn");
 
@@ -192,7 +225,7 @@ public class StagesTests
     [Fact]
     public void AllianceBossOpenAttackReviveAndRank()
     {
-        using (GameRun run = new GameRun())
+        using (GameRun run = AllianceRun())
         {
             run.ToMainCity();
             run.Wait(3);

@@ -120,7 +120,7 @@ namespace GameServer
         }
 
         /// <summary>CreateGuild 0x0701 {GuildName, Slogan, AllowFreeJoin}: 500 diamonds; the account becomes
-        /// its president.</summary>
+        /// its president, and the stand-in's applicant asks to join.</summary>
         [Request(0x0701)]
         byte[] CreateGuild(ByteBuffer bb, PlayerState p)
         {
@@ -136,7 +136,7 @@ namespace GameServer
             {
                 p.Diamond -= GUILD_CREATE_COST;
                 GuildState g = new GuildState { GuildID = p.NextGuildID++, GuildName = name, Slogan = req.Slogan ?? "",
-                    AllowFreeJoin = req.AllowFreeJoin, PresidentID = p.PlayerID };
+                    AllowFreeJoin = req.AllowFreeJoin, PresidentID = p.PlayerID, Requests = { p.Applicant } };
                 p.Guilds.Add(g);
                 Enter(p, g, 1);
             }
