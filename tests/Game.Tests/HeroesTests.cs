@@ -111,17 +111,18 @@ public class HeroesTests
     [Fact]
     public void HeroExchangeGivesTheHeroForItsItemAndShowsTheNewHero()
     {
-        using (GameRun run = new GameRun())
+        using (GameRun run = new GameRun(GameRun.ServerStartedWith("ITEMS=27:1")))
         {
             GameServer.Server server = run.Server;
-            server.Player.Items[27] = 1;
             run.ToMainCity();
             run.Wait(3);
-            UI_HeroExchange.LoadSelf(new ActivityConfig { ID = 6, ActivityType = ActivityConfig.E_NilEggExcha, ExcelId = 1 }).HideWindow();
+            // the activity bar's button of the hero exchange event (Activity row 6, Index 6)
+            run.Click("6");
             Assert.True(run.WaitFor("ExchangeObj(Clone)") != null, run.Screen());
             run.Click("itemBg");
             run.Click("ButtonLeft");
             Assert.True(run.WaitFor("UI_HeroGetAlert(Clone)") != null, run.Screen());
+            Assert.Contains("nameLabel: General", run.Screen());
             Assert.NotNull(server.Player.Hero(2));
             Assert.Equal(0UL, server.Player.Items[27]);
             Assert.True(PropStatic.propHero.heroDic.ContainsKey(2));
