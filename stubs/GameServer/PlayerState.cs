@@ -116,7 +116,8 @@ namespace GameServer
         public uint Charm = 10;
         public ulong SkillExp;
         public ulong Exiled;
-        public ushort Title;
+        /// <summary>GirlConferring id: a consort starts in rank 1, the one group of the list without a cap.</summary>
+        public ushort Title = 1;
         /// <summary>GirlSkill id -> level.</summary>
         public Dictionary<uint, ushort> Skills = new Dictionary<uint, ushort> { { 1, 1 } };
     }

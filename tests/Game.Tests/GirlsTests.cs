@@ -321,12 +321,60 @@ public class GirlsTests
     }
 
     [Fact]
-    public void ConsortIsGivenGiftsSkillsAndATitle()
+    public void ConsortIsGivenGiftsAndATitle()
+    {
+        using (GameRun run = new GameRun(GameRun.ServerStartedWith("LEVEL=3", "ITEMS=112:6,114:6")).ToMainCity())
+        {
+            GirlState girl = run.Server.Player.Girls[0];
+            run.Click("HongYan");
+            Assert.NotNull(run.WaitFor("UI_GirlListView(Clone)"));
+            run.Wait(1);
+            run.Click("1000");
+            Assert.NotNull(run.WaitFor("UI_GirlView(Clone)"));
+            run.Wait(1);
+
+            // gifts: none of item 111 is refused by the client; items 112 and 114 give 5 intimacy and 5 charm
+            run.Click("rewardBtn");
+            Assert.NotNull(run.WaitFor("UI_GirlRewardAlert(Clone)"));
+            run.Click("Item1/useBtn");
+            Assert.Contains("Not enough Rouge", Label(run, "UI_ProgressHUD"));
+            for (int i = 0; i < 6; i++)
+            {
+                run.Click("Item2/useBtn");
+                run.Wait(0.3f);
+                run.Click("Item4/useBtn");
+                run.Wait(0.3f);
+            }
+            Assert.Equal(40U, girl.Intimacy);
+            Assert.Equal(40U, girl.Charm);
+            Assert.Equal(0UL, run.Server.Player.Items[112]);
+            Assert.Contains("affi_lab: 40", Label(run, "UI_GirlRewardAlert"));
+            run.Click("UI_GirlRewardAlert(Clone)/closeBtn");
+            run.Click("UI_GirlView(Clone)/backBtn");
+
+            // titles: the new consort stands in rank 1; rank 3 asks 60 intimacy; rank 2 (40/40) is conferred
+            run.Click("Toggle3");
+            run.Wait(0.5f);
+            run.Click("hyTemp(Clone)");
+            Assert.NotNull(run.WaitFor("UI_GirlDetail(Clone)"));
+            Assert.Contains("Consort of rank 1", Label(run, "UI_GirlDetail"));
+            run.Click("useBtn");
+            Assert.NotNull(run.WaitFor("UI_GirlCeFeng(Clone)"));
+            run.Click("ItemTmp3");
+            Assert.Contains("Not enough intimacy", Label(run, "UI_ProgressHUD"));
+            run.Click("ItemTmp2");
+            Assert.NotNull(run.WaitFor("UI_GirlCeFengResult(Clone)"));
+            Assert.Equal(2, girl.Title);
+            Assert.Contains("Next [sprite girl_title_2]", Label(run, "UI_GirlCeFengResult"));
+        }
+    }
+
+    [Fact]
+    public void ConsortSkillLevelsUpForSkillExp()
     {
         Server server = LevelThree();
         GirlState girl = server.Player.Girls[0];
-        girl.Title = 1; girl.Intimacy = 50; girl.Charm = 45; girl.SkillExp = 150;
-        server.Player.Items[112] = 2;
+        girl.SkillExp = 150;
         using (GameRun run = new GameRun(server).ToMainCity())
         {
             run.Click("HongYan");
@@ -335,18 +383,6 @@ public class GirlsTests
             run.Click("1000");
             Assert.NotNull(run.WaitFor("UI_GirlView(Clone)"));
             run.Wait(1);
-
-            // gifts: none of item 111 is refused by the client; item 112 gives 5 intimacy
-            run.Click("rewardBtn");
-            Assert.NotNull(run.WaitFor("UI_GirlRewardAlert(Clone)"));
-            run.Click("Item1/useBtn");
-            Assert.Contains("Not enough Rouge", Label(run, "UI_ProgressHUD"));
-            run.Click("Item2/useBtn");
-            run.Wait(1);
-            Assert.Equal(55U, girl.Intimacy);
-            Assert.Equal(1UL, server.Player.Items[112]);
-            Assert.Contains("55", Label(run, "UI_GirlRewardAlert"));
-            run.Click("UI_GirlRewardAlert(Clone)/closeBtn");
 
             // skills: level 1 -> 2 costs 100 skill exp; the next level's 200 is more than the 50 left
             run.Click("skillBtn");
@@ -358,21 +394,6 @@ public class GirlsTests
             Assert.Contains("(LV.2)", Label(run, "UI_GirlSkillAlert"));
             run.Click("Item1/upgradeBtn");
             Assert.Contains("Not enough experience", Label(run, "UI_ProgressHUD"));
-            run.Click("UI_GirlSkillAlert(Clone)/closeBtn");
-            run.Click("UI_GirlView(Clone)/backBtn");
-
-            // titles: rank 3 asks 60 intimacy; rank 2 (40/40) is conferred
-            run.Click("Toggle3");
-            run.Wait(0.5f);
-            run.Click("hyTemp(Clone)");
-            Assert.NotNull(run.WaitFor("UI_GirlDetail(Clone)"));
-            run.Click("useBtn");
-            Assert.NotNull(run.WaitFor("UI_GirlCeFeng(Clone)"));
-            run.Click("ItemTmp3");
-            Assert.Contains("Not enough intimacy", Label(run, "UI_ProgressHUD"));
-            run.Click("ItemTmp2");
-            Assert.NotNull(run.WaitFor("UI_GirlCeFengResult(Clone)"));
-            Assert.Equal(2, girl.Title);
         }
     }
 
