@@ -117,7 +117,7 @@ public class HeroesTests
             run.ToMainCity();
             run.Wait(3);
             // the activity bar's button of the hero exchange event (Activity row 6, Index 6)
-            run.Click("6");
+            run.Click("Grid1/6");
             Assert.True(run.WaitFor("ExchangeObj(Clone)") != null, run.Screen());
             run.Click("itemBg");
             run.Click("ButtonLeft");
