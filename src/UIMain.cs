@@ -229,6 +229,7 @@ public class UIMain : UIWindow
         AG_TcpManager.Singleton.SendUpdatePlayerDevice(platform, SystemInfo.operatingSystem, SystemInfo.deviceModel);
         AG_TcpManager.Singleton.SendGetEventHint();
         AG_TcpManager.Singleton.SendVIPAwardGetInfo();
+        AG_TcpManager.Singleton.SendNewPlayer();
 
         // Marks every new-player step from 1 to MaxType - 1 as not done, so GetCurStep can read
         // each key. Server records later set finished steps to 1.
@@ -817,7 +818,7 @@ public class UIMain : UIWindow
                             // again.
                             stepDic[step] = 1;
                         }                        
-                        UI_NoticeBoot.CurStepType = PropStatic.NoticeBootID;
+                        UI_NoticeBoot.CurStepType = PropStatic.NoticeBootID = GetCurStep();
                         Debug.Log("NewPlayerReply: CurStepType" + UI_NoticeBoot.CurStepType);
                     }
                 }

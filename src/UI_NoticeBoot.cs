@@ -93,7 +93,8 @@ public class UI_NoticeBoot : UIWindow
     /// Advances the main sequence by one. The post-increment compares the old value, so
     /// PropStatic.NoticeBootID is recorded only when leaving the first step of a list. Example with
     /// a 3-entry list: 0→1 records the ID, 1→2 does nothing, and 2→3 hits Count, so CurStep resets
-    /// to 0 and CurStepType takes whatever NoticeBootID now holds.
+    /// to 0, the finished list is recorded on the server and in UIMain.stepDic, and CurStepType and
+    /// NoticeBootID take the first list not done.
     /// </summary>
     public static void AddStep()
     {
@@ -108,7 +109,9 @@ public class UI_NoticeBoot : UIWindow
         if (CurStep == next_list.Count)
         {
             CurStep = 0;
-            CurStepType = PropStatic.NoticeBootID;
+            AG_TcpManager.Singleton.SendNewPlayerSet((ushort)CurStepType);
+            UIMain.GetInstance().stepDic[CurStepType] = 1;
+            CurStepType = PropStatic.NoticeBootID = UIMain.GetInstance().GetCurStep();
             Debug.Log("AddStep() -- ChangeToNextStepType: " + CurStepType + "  CurStep: " + CurStep);
         }
     }
