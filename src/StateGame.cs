@@ -172,7 +172,6 @@ public class StateGame : State
         PropertyNotifyManager.Singleton.RemoveReceiver(3, OnMapPropertyChanged);
         AG_TcpManager.Singleton.DisClient();
 
-        UIMain.Cleanup();
         UIMessage.Cleanup();
         UIManager.Singleton.ClearTipDict();
         UICSceneLoading.Cleanup();
@@ -188,6 +187,8 @@ public class StateGame : State
         // Stops every coroutine on MainGame, including the map-load queue and the effect loads.
         MainGame.Singleton.StopAllCoroutines();
         UIManager.Singleton.DestroyManagerUI();
+        // After the other windows: the loading screen and the tutorial overlay still use UIMain as they go.
+        UIMain.Cleanup();
 
         NGUITools.DestroyChildren(UIManager.Singleton.m_layerInfo[(int)UIManager.LayerID.main].m_trans);
         NGUITools.DestroyChildren(UIManager.Singleton.m_layerInfo[(int)UIManager.LayerID.level2].m_trans);

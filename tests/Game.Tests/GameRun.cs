@@ -73,6 +73,7 @@ public sealed class GameRun : IDisposable
         Click("EnterGame");
         if (WaitFor("UILoginCreate(Clone)", "UIMain(Clone)") == "UILoginCreate(Clone)") Click("CreateBtn");
         Assert.True(WaitFor("UIMain(Clone)") != null, "no main city\n" + Screen());
+        if (WaitFor("SkipBtn") != null) Click("SkipBtn");   // a new account's opening tutorial
         Wait(2);
         return this;
     }

@@ -53,6 +53,7 @@ public class LoginTests
             Assert.Same(StateGame.Instance, MainGame.Singleton.CurrentState);
             Assert.True(run.WaitFor("UIMain(Clone)") != null, run.Screen());
             PlayerLoop.RunUntil(() => Program.FindTarget("UISceneLoading(Clone)") == null, 10, true);
+            run.Click("SkipBtn");   // the opening tutorial of a new account
             string screen = run.Screen();
             Assert.DoesNotContain("UISceneLoading", screen);
             Assert.Contains("PName: Hanna", screen);
