@@ -457,14 +457,15 @@ public class UIWindow
 
     #region Static helpers
     /// <summary>
-    /// Clones seed under parent with scale one, active or not.
+    /// Clones seed (a hidden template) under parent with scale one and shows the clone;
+    /// worldPositionStays as in Transform.SetParent.
     /// </summary>
-    public static GameObject InstantiateSeed(GameObject seed, Transform parent, bool active = true)
+    public static GameObject InstantiateSeed(GameObject seed, Transform parent, bool worldPositionStays = false)
     {
         GameObject go = UnityEngine.Object.Instantiate(seed) as GameObject;
-        go.transform.SetParent(parent, false);
+        go.transform.SetParent(parent, worldPositionStays);
         go.transform.localScale = Vector3.one;
-        go.SetActive(active);
+        go.SetActive(true);
         return go;
     }
 

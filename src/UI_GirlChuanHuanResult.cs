@@ -351,11 +351,21 @@ public class UI_GirlChuanHuanResult : UIWindow
     }
 
     /// <summary>
-    /// Only the second-stage coroutines are stopped here; the first-stage ones are stopped when the
-    /// animation is skipped.
+    /// Stops the coroutines this window runs on MainGame, as skipping the animation does, so none
+    /// touches the window after another level-2 window destroyed it.
     /// </summary>
     public override void OnDestroy()
     {
+        if (HideWifeSpine1Co != null)
+        {
+            MainGame.Singleton.StopCoroutine(HideWifeSpine1Co);
+            HideWifeSpine1Co = null;
+        }
+        if (TweenSpine1Co != null)
+        {
+            MainGame.Singleton.StopCoroutine(TweenSpine1Co);
+            TweenSpine1Co = null;
+        }
         if (DelayForWifeSpine2Co != null)
         {
             MainGame.Singleton.StopCoroutine(DelayForWifeSpine2Co);
