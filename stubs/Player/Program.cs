@@ -1,8 +1,9 @@
 // Stand-in for the Unity player: it builds the first scene's objects under the names the code looks up,
 // then runs frames (1/30 s of game time each, paced to the wall clock). MainGame does the rest.
 // Typed commands on standard input stand in for the touch screen, a text dump for the renderer:
-//   click <object path or name>   sends OnClick as NGUI's camera does; else presses the OnGUI button with that text
-//   type <path or name> <text>    sets a UIInput's value
+//   click <object path or name>   sends OnClick as NGUI's camera does; else presses the OnGUI button with that text;
+//                                 "name#2" is the second shown object of that name (as screen numbers them)
+//   type <path or name> <text>    sets a UIInput's value; the text may hold spaces
 //   wait <seconds>                runs frames for that much game time
 //   screen                        prints each visible window, its visible labels, sprites and clickable objects,
 //                                 then what the last OnGUI pass drew (texts, [buttons])
@@ -98,13 +99,17 @@ public static class Program
                 break;
             case "type":
             {
-                int cut = arg.LastIndexOf(' ');
-                string path = cut < 0 ? arg : arg.Substring(0, cut), text = cut < 0 ? "" : arg.Substring(cut + 1);
-                var go = FindTarget(path);
+                // The shortest leading part that names a shown input is the path; the rest, spaces and all, the text.
                 UIInput input = null;
-                if (go != null) go.TryGetComponent(out input);
-                if (input == null) Console.WriteLine("no input: " + path);
-                else input.value = text;
+                int cut = -1;
+                do
+                {
+                    cut = arg.IndexOf(' ', cut + 1);
+                    var go = FindTarget(cut < 0 ? arg : arg.Substring(0, cut));
+                    if (go != null) go.TryGetComponent(out input);
+                } while (input == null && cut >= 0);
+                if (input == null) Console.WriteLine("no input: " + arg);
+                else input.value = cut < 0 ? "" : arg.Substring(cut + 1);
                 PlayerLoop.Frame();
                 break;
             }
@@ -146,14 +151,18 @@ public static class Program
         }
     }
 
-    /// <summary>An absolute path, a window-relative path "Window/Child/...", or the name of a visible object.</summary>
+    /// <summary>An absolute path, a window-relative path "Window/Child/...", or the name of a visible object;
+    /// "name#n" (first part) is the n-th visible object of that name, numbered as Screen shows them.</summary>
     public static GameObject FindTarget(string path)
     {
         if (path.StartsWith("/")) return GameObject.Find(path);
         string[] names = path.Split('/');
+        int n = 1, hash = names[0].LastIndexOf('#');
+        if (hash > 0 && int.TryParse(names[0].Substring(hash + 1), out n)) names[0] = names[0].Substring(0, hash);
+        else n = 1;
         foreach (Transform window in Windows())
             foreach (Transform t in Descendants(window))
-                if (t.name == names[0] && t.gameObject.activeInHierarchy)
+                if (t.name == names[0] && t.gameObject.activeInHierarchy && --n <= 0)
                 {
                     Transform hit = names.Length == 1 ? t : t.Find(string.Join("/", names.Skip(1)));
                     if (hit != null) return hit.gameObject;
@@ -171,20 +180,24 @@ public static class Program
     public static string Screen()
     {
         var sb = new StringBuilder();
+        var seen = new Dictionary<string, int>();
         foreach (Transform window in Windows())
         {
             sb.AppendLine("== " + window.name);
             foreach (Transform t in Descendants(window))
             {
                 if (!t.gameObject.activeInHierarchy) continue;
+                int count;
+                seen[t.name] = count = seen.TryGetValue(t.name, out count) ? count + 1 : 1;
+                string name = count > 1 ? t.name + "#" + count : t.name;
                 UILabel label; UISprite sprite; UIMouseClick click; UIButton button; UIEventListener listener; UIToggle toggle;
                 if (t.gameObject.TryGetComponent(out label) && label.enabled && !string.IsNullOrEmpty(label.text))
-                    sb.AppendLine("  " + t.name + ": " + label.text.Replace("\n", " | "));
+                    sb.AppendLine("  " + name + ": " + label.text.Replace("\n", " | "));
                 if (t.gameObject.TryGetComponent(out sprite) && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
-                    sb.AppendLine("  " + t.name + " [sprite " + sprite.spriteName + "]");
+                    sb.AppendLine("  " + name + " [sprite " + sprite.spriteName + "]");
                 if (t.gameObject.TryGetComponent(out click) || t.gameObject.TryGetComponent(out button) || t.gameObject.TryGetComponent(out listener)
                     || t.gameObject.TryGetComponent(out toggle))
-                    sb.AppendLine("  [" + t.name + "]");
+                    sb.AppendLine("  [" + name + "]");
             }
         }
         if (GUI.Drawn.Count > 0)
