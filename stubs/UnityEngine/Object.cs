@@ -166,6 +166,7 @@ namespace UnityEngine
             dt.m_LocalPosition = st.m_LocalPosition;
             dt.m_LocalRotation = st.m_LocalRotation;
             dt.m_LocalScale = st.m_LocalScale;
+            dt.m_Holder = st.m_Holder;
             map[st] = dt;
             foreach (Component c in src.m_Components)
             {

@@ -59,6 +59,8 @@ namespace UnityEngine
         internal Vector3 m_LocalScale = Vector3.one;
         internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
+        /// <summary>A blank parent made on the spot for a child of a placeholder (see FindPath); lookups see through it.</summary>
+        internal bool m_Holder;
 
         public bool hasChanged { get; set; }
 
@@ -114,7 +116,8 @@ namespace UnityEngine
         public void SetAsFirstSibling() { SetSiblingIndex(0); }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
-        /// <summary>Child by name or relative path "a/b"; under a placeholder a missing child is made blank.</summary>
+        /// <summary>Child by name or relative path "a/b"; under a placeholder a missing child is made blank, in a blank
+        /// parent of its own that stands for its place in the missing layout (hiding that parent hides the child alone).</summary>
         public Transform Find(string n) { return FindPath(n, true); }
         public Transform FindChild(string n) { return Find(n); }
         internal Transform FindPath(string path, bool createUnderPlaceholder)
@@ -127,15 +130,21 @@ namespace UnityEngine
                 if (part == "..") { t = t.m_Parent; if (t == null) return null; continue; }
                 Transform next = null;
                 foreach (Transform c in t.m_Children)
+                {
                     if (c.m_GameObject.name == part) { next = c; break; }
+                    if (c.m_Holder) next = c.m_Children.Find(h => h.m_GameObject.name == part);
+                    if (next != null) break;
+                }
                 if (next == null)
                 {
                     if (!createUnderPlaceholder || !t.m_GameObject.isPlaceholder) return null;
-                    GameObject child = new GameObject(part, true);
-                    child.isPlaceholder = true;
-                    child.m_Layer = t.m_GameObject.m_Layer;
-                    child.m_Transform.SetParentRaw(t);
-                    if (t.m_GameObject.m_InScene) PlayerLoop.RegisterHierarchy(child);
+                    GameObject holder = new GameObject("", true), child = new GameObject(part, true);
+                    holder.isPlaceholder = child.isPlaceholder = true;
+                    holder.m_Layer = child.m_Layer = t.m_GameObject.m_Layer;
+                    holder.m_Transform.m_Holder = true;
+                    holder.m_Transform.SetParentRaw(t);
+                    child.m_Transform.SetParentRaw(holder.m_Transform);
+                    if (t.m_GameObject.m_InScene) PlayerLoop.RegisterHierarchy(holder);
                     next = child.m_Transform;
                 }
                 t = next;
