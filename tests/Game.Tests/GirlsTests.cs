@@ -67,6 +67,32 @@ public class GirlsTests
     }
 
     [Fact]
+    public void SummonResultDestroyedByTheSkillsPopupAtOnceLeavesNoCoroutineRunning()
+    {
+        var exceptions = new System.Collections.Generic.List<string>();
+        UnityEngine.Application.LogCallback onLog = (text, stack, type) => { if (type == UnityEngine.LogType.Exception) exceptions.Add(text + stack); };
+        UnityEngine.Application.logMessageReceived += onLog;
+        try
+        {
+            using (GameRun run = new GameRun(LevelThree()).ToMainCity())
+            {
+                run.Click("HongYan");
+                Assert.NotNull(run.WaitFor("UI_GirlListView(Clone)"));
+                run.Wait(1);
+                run.Click("ChuanHuanBtn");
+                Assert.NotNull(run.WaitFor("UI_GirlChuanHuanResult(Clone)"));
+                run.Click("1000");
+                run.Click("skillBtn");                  // a level-2 popup: the result window is destroyed
+                Assert.NotNull(run.WaitFor("UI_GirlSkillAlert(Clone)"));
+                run.Wait(2);                            // past the result's one-second coroutine
+                Assert.Null(Program.FindTarget("UI_GirlChuanHuanResult(Clone)"));
+                Assert.Empty(exceptions);
+            }
+        }
+        finally { UnityEngine.Application.logMessageReceived -= onLog; }
+    }
+
+    [Fact]
     public void VisitMeetsALadyAfterTheOfficeGate()
     {
         Server server = new Server();
