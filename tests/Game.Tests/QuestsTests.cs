@@ -85,11 +85,27 @@ public class QuestsTests
             ulong diamonds = run.Server.Player.Diamond;
             run.Click("Grid1/1");
             run.Wait(1);
+            Assert.Contains("dayLab#7: 7", run.Screen());   // the seven day tabs
             run.Click("bottombtn");
             run.Wait(1);
             Assert.Equal(1, run.Server.Player.SevenDays);
             Assert.Equal(diamonds + 50, PropStatic.userInfo.Diamond);
             Assert.Null(Program.FindTarget("bottombtn"));
+        }
+    }
+
+    [Fact]
+    public void RechargeTotal_TierRowShows_AndIsClaimedOnceReached()
+    {
+        using (GameRun run = Run(p => p.ActivityValue[301] = 60))   // as a paid recharge of 60 would leave it
+        {
+            run.Click("Grid1/4");
+            run.Wait(1);
+            Assert.Contains("s_lable_2: 60/60", run.Screen());
+            run.Click("btn");
+            run.Wait(1);
+            Assert.Contains((ushort)5, run.Server.Player.ActivityTaken[301]);
+            Assert.Null(Program.FindTarget("btn#2"));   // its button goes; the daily row's stays
         }
     }
 

@@ -19,12 +19,13 @@ public class ShopTests
         {
             run.Click("marketBg");
             run.Wait(1);
-            run.Click("btn");                       // shop row 4: item 141 for 200 diamonds, VIP 1
+            Assert.Contains("name_lab#4", run.Screen());   // all four rows
+            run.Click("btn#4");                     // shop row 4: item 141 for 200 diamonds, VIP 1
             run.Wait(1);
             Assert.Equal(10UL, run.Server.Player.Diamond);
             Assert.Equal(1UL, run.Server.Player.Items[141]);
             Assert.Equal(10UL, PropStatic.userInfo.Diamond);
-            run.Click("btn");                       // 10 left: the "not enough diamonds" box
+            run.Click("btn#4");                     // 10 left: the "not enough diamonds" box
             run.Wait(0.5f);
             Assert.NotNull(Program.FindTarget("UIMessage(Clone)"));
             run.Click("ButtonLeft");                // confirm: the recharge window
@@ -37,6 +38,21 @@ public class ShopTests
             run.Wait(1);
             Assert.Equal(10UL, run.Server.Player.Diamond);  // billing answers unpaid
             Assert.Equal(10UL, PropStatic.userInfo.Diamond);
+        }
+    }
+
+    [Fact]
+    public void DiamondShop_RowAboveThePlayersVipIsRefused()
+    {
+        using (GameRun run = Run(p => p.Diamond = 200))
+        {
+            run.Click("marketBg");
+            run.Wait(1);
+            run.Click("btn#4");                     // item 141 needs VIP 1; the player has VIP 0
+            run.Wait(1);
+            Assert.Equal(200UL, run.Server.Player.Diamond);
+            Assert.False(run.Server.Player.Items.ContainsKey(141));
+            Assert.Null(Program.FindTarget("UIMessage(Clone)"));
         }
     }
 
