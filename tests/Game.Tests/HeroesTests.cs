@@ -180,7 +180,7 @@ public class HeroesTests
             foreach (uint item in new uint[] { 221, 52, 53 }) server.Player.Items[item] = 1;
             run.Click("rankBtn");
             Assert.True(run.WaitFor("UI_HeroRankSuccess(Clone)") != null, run.Screen());
-            Assert.Contains("detailLabel: 20 → 30", run.Screen());
+            Assert.Contains("detailLabel#2: 20 → 30", run.Screen());   // the second detail line (screen numbers repeats)
             Assert.Equal(2U, hero.RankID);
             Assert.Equal(100U, hero.QuaExp);
             Assert.Equal(2, PropStatic.propHero.heroDic[1].RankID);
