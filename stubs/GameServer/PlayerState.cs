@@ -45,9 +45,7 @@ namespace GameServer
         public uint PlayerID = 10001;
         public string Nickname = "";
         public string Avatar = "";
-        /// <summary>1, or LEVEL when that environment variable is set (e.g. 3 opens the consorts and visits for
-        /// a run at the Player), as HEROES sets the roster.</summary>
-        public ushort Level = ushort.TryParse(System.Environment.GetEnvironmentVariable("LEVEL"), out ushort level) && level > 1 ? level : (ushort)1;
+        public ushort Level = 1;
         public ulong Exp;
         public ushort VIP;
         public ulong VIPExp;
