@@ -454,9 +454,9 @@ public class UI_HeroView : UIWindow
         }
         private void UpdateSkin()
         {
-            // Item layout is one -1 slot, one 0 slot, the owned skins, then one -1 slot, making
+            // Item layout is one -1 slot, one 0 slot, the table's skins, then one -1 slot, making
             // skins.Count + 3 items in total. For example, 2 table skins give indices 0..4, and
-            // indices 2 and 3 read SkinList[0] and SkinList[1].
+            // indices 2 and 3 read skins[0] and skins[1].
             NGUITools.DestroyChildren(skinGrid.gameObject.transform);
             switchSkinId = -1;
             List<int> skins = TableManager.HeroTable.GetSkinListOnHeroId(_instance.heroData.HeroID);
@@ -473,10 +473,8 @@ public class UI_HeroView : UIWindow
                 }
                 else
                 {
-                    // Reads SkinList by the position of the skin table list. SkinList must hold at
-                    // least as many entries as the table lists for this hero, or this indexing
-                    // throws.
-                    AddSkinItem(_instance.heroData.SkinList[i - 2]);
+                    // The table's skins in order; SkinItem marks those the hero does not own.
+                    AddSkinItem(skins[i - 2]);
                 }
             }
             skinGrid.Reposition();

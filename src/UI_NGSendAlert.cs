@@ -273,7 +273,7 @@ public class UI_NGSendAlert : UIWindow
 			dispatchBtn = UnityUtil.FindChild (itemObj.transform, "dispatchBtn").GetComponent<UISprite> ();
 			dispatchLab = UnityUtil.FindChild (itemObj.transform, "dispatchLab").GetComponent<UILabel> ();
 			dispatch = UnityUtil.FindChild (itemObj.transform, "dispatch").GetComponent<UISprite> ();
-			dispatchLab.text = TableManager.LangTable.GetLang(588); 
+			dispatchLab.text = TableManager.LangTable.GetLang(676); 
 			this.heroId = heroId;
 			HeroData heroData = PropStatic.propHero.heroDic[(int)heroId];
 			HeroConfig heroConf = TableManager.HeroTable.heroDic[(int)heroId];

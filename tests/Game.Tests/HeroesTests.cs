@@ -89,7 +89,7 @@ public class HeroesTests
             run.Click("exiledBtn");
             run.Wait(0.5f);
             Assert.Equal(1U, server.Player.LearningSeats[1].HeroID);
-            Assert.Contains("Time left: 1, 2", run.Screen());
+            Assert.Contains("Seats in use: 1/2", run.Screen());
 
             run.Wait(2.5f);
             run.Click("heroItem(Clone)");
