@@ -146,6 +146,36 @@ public class QuestsTests
     }
 
     [Fact]
+    public void EventRanking_OpensFromTheEventAndListsItsRows()
+    {
+        using (GameRun run = Run())
+        {
+            string fault = null;
+            UnityEngine.Application.LogCallback onLog = (msg, stack, type) =>
+            {
+                if (type == UnityEngine.LogType.Exception || msg.Contains("Langkey is not exits")) fault = fault ?? msg;
+            };
+            UnityEngine.Application.logMessageReceived += onLog;
+            try
+            {
+                run.Click("Grid1/3");
+                run.Wait(1);
+                run.Click("GetInBtn");
+                run.Wait(1);
+                run.Click("RankBtn");
+                Assert.True(run.WaitFor("UI_PersionRank(Clone)") != null, run.Screen());
+                run.Wait(0.5f);
+            }
+            finally { UnityEngine.Application.logMessageReceived -= onLog; }
+            Assert.Null(fault);
+            string screen = run.Screen();
+            Assert.Contains("titleLabel: [fef3bbFF]Personal ranking[-]", screen);
+            Assert.Contains("RankLab: [f7ecd4FF]Rank: 1[-]", screen);
+            Assert.Contains("Name: [ffae40FF]" + run.Server.Player.Nickname + "[-]", screen);   // the first row
+        }
+    }
+
+    [Fact]
     public void Ranking_WorshipOnceADay()
     {
         using (GameRun run = Run())

@@ -84,6 +84,20 @@ public class TablesLoadTests
     }
 
     [Fact]
+    public void EveryLangKeyHasALanguageRow()
+    {
+        EnsureLoaded();
+        var missing = new System.Collections.Generic.List<string>();
+        foreach (System.Reflection.FieldInfo f in typeof(LangKey).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+        {
+            int id = (int)f.GetValue(null);
+            if (TableManager.LangTable.GetLang(id) == id.ToString())   // a missing id shows its number
+                missing.Add(f.Name + " " + id);
+        }
+        Assert.Empty(missing);
+    }
+
+    [Fact]
     public void FileThatFailsToParseIsLoggedAndTheLoadGoesOn()
     {
         EnsureLoaded();
