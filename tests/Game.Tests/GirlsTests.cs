@@ -290,7 +290,7 @@ public class GirlsTests
             run.Click("GirlLiuFang");
             Assert.NotNull(run.WaitFor("UI_GirlExiledView(Clone)"));
             run.Wait(1);
-            Assert.Contains("Exile seats used: 0, 2", Label(run, "UI_GirlExiledView"));
+            Assert.Contains("Exile seats used: 0/2", Label(run, "UI_GirlExiledView"));
             run.Click("girlItem(Clone)");
             Assert.NotNull(run.WaitFor("UI_GirlExiledAlert(Clone)"));
             run.Click("exiledBtn");
@@ -301,7 +301,7 @@ public class GirlsTests
             run.Wait(1);
             ulong[] seat = server.Player.GirlExileSeats[1];
             Assert.NotEqual(0UL, seat[0]);
-            Assert.Contains("Exile seats used: 1, 2", Label(run, "UI_GirlExiledView"));
+            Assert.Contains("Exile seats used: 1/2", Label(run, "UI_GirlExiledView"));
 
             // three days left cost 30 diamonds to recall: with 20 the server refuses
             server.Player.Diamond = 20;

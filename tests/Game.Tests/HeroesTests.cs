@@ -60,7 +60,7 @@ public class HeroesTests
             GameServer.Seat seat = run.Server.Player.ExileSeats[1];
             Assert.NotEqual(0U, seat.HeroID);
             Assert.NotEqual(0UL, run.Server.Player.Hero(seat.HeroID).Exiled);
-            Assert.Contains("Exile seats used: 1, 2", run.Screen());
+            Assert.Contains("Exile seats used: 1/2", run.Screen());
 
             // recalling with three days left costs 300 diamonds; the player has 100
             run.Wait(1.6f);

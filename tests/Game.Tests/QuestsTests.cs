@@ -69,11 +69,11 @@ public class QuestsTests
         {
             UI_AchievementView.LoadSelf().ShowWindow();
             run.Wait(1);
-            Assert.Contains("Goal: 1, 1", run.Screen());
+            Assert.Contains("Goal: 1/1", run.Screen());
             run.Click("btn");
             run.Wait(1);
             Assert.Equal(101, run.Server.Player.AchievementTaken[5]);
-            Assert.Contains("Goal: 1, 10", run.Screen());
+            Assert.Contains("Goal: 1/10", run.Screen());
         }
     }
 

@@ -99,7 +99,7 @@ public class StagesTests
             Assert.NotNull(run.WaitFor("UI_AllianceMain(Clone)"));
             run.Wait(1);
             Assert.Equal(101u, run.Server.Player.GuildID);
-            Assert.Contains("Members2/20", run.Screen());
+            Assert.Contains("Members: 2/20", run.Screen());
 
             // quitting: the hall closes at once and the next create is refused while the wait runs
             run.Click("SeePlayer");
@@ -152,7 +152,7 @@ public class StagesTests
             run.Wait(1);
             Assert.Equal(100UL, guild.Wealth);
             Assert.Contains("Donated", run.Screen());
-            Assert.Contains("Funds100", run.Screen());
+            Assert.Contains("Funds: 100", run.Screen());
             run.Click("closeBtn");
 
             // 10 contribution does not buy the 100-contribution row
