@@ -36,10 +36,10 @@ public class QuestsTests
 
             run.Click("achieveBg");
             run.Wait(1);
-            Assert.Contains("Goal: 1, 1", run.Screen());
+            Assert.Contains("Goal: 1/1", run.Screen());
             run.Click("btn");
             run.Wait(1);
-            Assert.Contains("Goal: 1, 10", run.Screen());
+            Assert.Contains("Goal: 1/10", run.Screen());
         }
     }
 
@@ -198,6 +198,36 @@ public class QuestsTests
             run.Click("GetInBtn");
             run.Wait(1);
             Assert.NotNull(Program.FindTarget("UI_PersionReward(Clone)"));
+        }
+    }
+
+    [Fact]
+    public void EventRanking_OpensFromTheEventAndListsItsRows()
+    {
+        using (GameRun run = Run())
+        {
+            string fault = null;
+            UnityEngine.Application.LogCallback onLog = (msg, stack, type) =>
+            {
+                if (type == UnityEngine.LogType.Exception || msg.Contains("Langkey is not exits")) fault = fault ?? msg;
+            };
+            UnityEngine.Application.logMessageReceived += onLog;
+            try
+            {
+                run.Click("Grid1/3");
+                run.Wait(1);
+                run.Click("GetInBtn");
+                run.Wait(1);
+                run.Click("RankBtn");
+                Assert.True(run.WaitFor("UI_PersionRank(Clone)") != null, run.Screen());
+                run.Wait(0.5f);
+            }
+            finally { UnityEngine.Application.logMessageReceived -= onLog; }
+            Assert.Null(fault);
+            string screen = run.Screen();
+            Assert.Contains("titleLabel: [fef3bbFF]Personal ranking[-]", screen);
+            Assert.Contains("RankLab: [f7ecd4FF]Rank: 1[-]", screen);
+            Assert.Contains("Name: [ffae40FF]" + run.Server.Player.Nickname + "[-]", screen);   // the first row
         }
     }
 
