@@ -24,7 +24,7 @@ namespace GameServer
                 string[] pair = item.Split(':');
                 Items[uint.Parse(pair[0])] = ulong.Parse(pair[1]);
             }
-            TakenNames.UnionWith(Guilds.SelectMany(g => g.Members).Select(m => m.Nickname).Append(RivalName).Concat(SocietyRivalGuests.Select(s => s.Nickname)));
+            TakenNames.UnionWith(Guilds.SelectMany(g => g.Members).Select(m => m.Nickname).Append(RivalName).Append(Applicant.Nickname).Concat(SocietyRivalGuests.Select(s => s.Nickname)));
         }
 
         static ulong StartOption(string name, ulong fallback)

@@ -133,13 +133,13 @@ public class GirlsTests
             run.Wait(1);
             run.Click("reliefCell(Clone)/Button");
             run.Wait(1);
-            Assert.Equal(60, server.Player.Luck);
+            Assert.Equal(52, server.Player.Luck);
             Assert.Equal(500UL, server.Player.Money);
-            Assert.Contains("60", Label(run, "UI_AddLuckAlert").Split('\n').First(l => l.Contains("LuckValue")));
+            Assert.Contains("52", Label(run, "UI_AddLuckAlert").Split('\n').First(l => l.Contains("LuckValue")));
             run.Click("reliefCell(Clone)/Button");
             run.Wait(1);
             Assert.Contains("Not enough items", Label(run, "UI_ProgressHUD"));
-            Assert.Equal(60, server.Player.Luck);
+            Assert.Equal(52, server.Player.Luck);
         }
     }
 

@@ -235,7 +235,7 @@ public class YamenTests
             run.Wait(0.5f);
             string screen = run.Screen();
             Assert.Contains("Fraction: [FFAE40FF]80", screen);
-            Assert.Contains("Fraction: [FFAE40FF]50", screen);
+            Assert.Contains("Fraction#2: [FFAE40FF]50", screen);
             Assert.Contains(TableManager.LangTable.GetLang(837) + ": [8ac52f]50", screen);
         }
     }

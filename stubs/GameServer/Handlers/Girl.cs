@@ -342,8 +342,8 @@ namespace GameServer
             return Finish(fbb, GetVisitOperationReply.CreateGetVisitOperationReply(fbb, 0, op, p.Luck, costs));
         }
 
-        /// <summary>IncreaseVisitLuck 0x033A {ItemID 1 silver, 2 food, 4 diamonds}: +10 luck (at most 100) for the
-        /// matching price; 769 = diamonds short, 512 = silver or food short.</summary>
+        /// <summary>IncreaseVisitLuck 0x033A {ItemID 1 silver, 2 food, 4 diamonds}: +2 luck with silver or food,
+        /// +10 with diamonds, as the luck popup says (at most 100), for the matching price; 769 = diamonds short, 512 = silver or food short.</summary>
         [Request(0x033A)]
         byte[] IncreaseVisitLuck(ByteBuffer bb, PlayerState p)
         {
@@ -366,7 +366,7 @@ namespace GameServer
                 if (p.Money < p.LuckCost[0]) return Finish(fbb, IncreaseVisitLuckReply.CreateIncreaseVisitLuckReply(fbb, NotEnoughTimes));
                 left = p.Money -= p.LuckCost[0];
             }
-            p.Luck = (ushort)Math.Min(100, p.Luck + 10);
+            p.Luck = (ushort)Math.Min(100, p.Luck + (itemId == 4 ? 10 : 2));
             Offset<ItemInfo> item = ItemInfo.CreateItemInfo(fbb, itemId, left);
             VectorOffset costs = IncreaseVisitLuckReply.CreateIncreaseLuckCostVector(fbb, p.LuckCost);
             return Finish(fbb, IncreaseVisitLuckReply.CreateIncreaseVisitLuckReply(fbb, 0, item, p.Luck, costs));
