@@ -65,7 +65,7 @@ public class StagesTests
             Assert.NotNull(run.WaitFor(10, "UI_LevelResult(Clone)"));
             run.Wait(1);
             Assert.Equal(3000UL, run.Server.Player.EnemyLeft);
-            Assert.Contains("Boss damage: Bandit chief, 2000", run.Screen());
+            Assert.Contains("Damage to Bandit chief: 2000", run.Screen());
             Assert.Contains("Boss HP: 60", run.Screen());
         }
     }
