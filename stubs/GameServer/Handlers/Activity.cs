@@ -51,7 +51,7 @@ namespace GameServer
         static HeroState GiveHero(PlayerState p, uint id)
         {
             HeroState h = p.Heroes.FirstOrDefault(x => x.HeroID == id);
-            if (h == null) p.Heroes.Add(h = new HeroState { HeroID = id });
+            if (h == null) { p.Heroes.Add(h = new HeroState { HeroID = id }); p.Count(4, 1); }
             return h;
         }
 

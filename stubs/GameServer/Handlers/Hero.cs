@@ -406,6 +406,7 @@ namespace GameServer
             p.Items[(uint)conf.ItemId] -= (ulong)conf.Number;
             HeroState h = new HeroState { HeroID = req.HeroID };
             p.Heroes.Add(h);
+            p.Count(4, 1);
             Offset<HeroInfo> hero = HeroInfoOf(fbb, h);
             Offset<ItemInfo> item = ItemInfo.CreateItemInfo(fbb, (uint)conf.ItemId, p.Items[(uint)conf.ItemId]);
             return Finish(fbb, ActivityHeroExchangeReply.CreateActivityHeroExchangeReply(fbb, 0, hero, item));
