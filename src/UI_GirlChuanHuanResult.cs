@@ -331,16 +331,7 @@ public class UI_GirlChuanHuanResult : UIWindow
         }
         else if (wifeSpine1 != null && wifeSpine2 != null)
         {
-            if (HideWifeSpine1Co != null)
-            {
-                MainGame.Singleton.StopCoroutine(HideWifeSpine1Co);
-                HideWifeSpine1Co = null;
-            }
-            if (TweenSpine1Co != null)
-            {
-                MainGame.Singleton.StopCoroutine(TweenSpine1Co);
-                TweenSpine1Co = null;
-            }
+            StopFirstStage();
             Plane_chuanhuan01.SetActive(false);
             Plane_chuanhuan02.SetActive(false);
             chuanhuan.SetActive(true);
@@ -350,11 +341,8 @@ public class UI_GirlChuanHuanResult : UIWindow
         }
     }
 
-    /// <summary>
-    /// Stops the coroutines this window runs on MainGame, as skipping the animation does, so none
-    /// touches the window after another level-2 window destroyed it.
-    /// </summary>
-    public override void OnDestroy()
+    /// <summary>Stops the first-stage coroutines (the first spine's hide and tween).</summary>
+    void StopFirstStage()
     {
         if (HideWifeSpine1Co != null)
         {
@@ -366,6 +354,15 @@ public class UI_GirlChuanHuanResult : UIWindow
             MainGame.Singleton.StopCoroutine(TweenSpine1Co);
             TweenSpine1Co = null;
         }
+    }
+
+    /// <summary>
+    /// Stops the coroutines this window runs on MainGame, as skipping the animation does, so none
+    /// touches the window after another level-2 window destroyed it.
+    /// </summary>
+    public override void OnDestroy()
+    {
+        StopFirstStage();
         if (DelayForWifeSpine2Co != null)
         {
             MainGame.Singleton.StopCoroutine(DelayForWifeSpine2Co);
