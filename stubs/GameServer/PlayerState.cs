@@ -60,6 +60,8 @@ namespace GameServer
         public ulong Intelligence = 10;
         public ulong Policy = 10;
         public ulong Charm = 10;
+        /// <summary>The power the client shows: the sum of the four attributes.</summary>
+        public ulong Power { get { return Attack + Intelligence + Policy + Charm; } }
         public uint Intimacy;
         public uint GuildID;
         public string GuildName = "";

@@ -220,7 +220,7 @@ namespace GameServer
         {
             uint id = GameServer_Player_Messages.ActivityRankGetInfo.GetRootAsActivityRankGetInfo(bb).ActivityID;
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
-            ulong score = p.Attack + p.Intelligence + p.Policy + p.Charm;
+            ulong score = p.Power;
             VectorOffset list = ActivityRankGetInfoReply.CreateRankListVector(fbb, new[] { RankRowOf(fbb, p, score) });
             ulong now = QuestNow();
             return Finish(fbb, ActivityRankGetInfoReply.CreateActivityRankGetInfoReply(fbb, RetCode: 0, ActivityID: id,
@@ -242,7 +242,7 @@ namespace GameServer
         static byte[] RankBoard(ushort id, PlayerState p)
         {
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
-            ulong score = id == 11002 ? p.StageID : id == 11003 ? p.Intimacy : p.Attack + p.Intelligence + p.Policy + p.Charm;
+            ulong score = id == 11002 ? p.StageID : id == 11003 ? p.Intimacy : p.Power;
             VectorOffset list = RankGetPlayerListReply.CreateRankListVector(fbb, new[] { RankRowOf(fbb, p, score) });
             return Finish(fbb, RankGetPlayerListReply.CreateRankGetPlayerListReply(fbb, RetCode: 0, Rank: 1, RankListOffset: list,
                 Worship: p.Worshipped.Contains(id) ? 1 : 0, RankID: id, Score: score));

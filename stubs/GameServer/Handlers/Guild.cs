@@ -56,7 +56,7 @@ namespace GameServer
         static GuildMemberState MemberOf(PlayerState p)
         {
             return new GuildMemberState { PlayerID = p.PlayerID, Nickname = p.Nickname, Avatar = p.Avatar, Level = p.Level,
-                Force = p.Attack + p.Intelligence + p.Policy + p.Charm, LastLogin = Now() };
+                Force = p.Power, LastLogin = Now() };
         }
 
         static void GuildLog(GuildState g, PlayerState p, ushort op, uint v1 = 0, uint v2 = 0)

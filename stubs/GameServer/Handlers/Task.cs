@@ -61,7 +61,7 @@ namespace GameServer
         [Request(0x0A10)]
         byte[] GetAchievement(ByteBuffer bb, PlayerState p)
         {
-            p.Achievements[3] = p.Attack + p.Intelligence + p.Policy + p.Charm;   // type 3 is the power now, not a count
+            p.Achievements[3] = p.Power;   // type 3 is the power now, not a count
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
             Offset<AchievementInfo>[] list = p.Achievements.Select(a => AchievementInfo.CreateAchievementInfo(fbb,
                 Type: a.Key, Finished: AchievementTakenOf(p, a.Key), Value: a.Value)).ToArray();
@@ -87,7 +87,7 @@ namespace GameServer
             JsonElement? target = taken == 0
                 ? QuestRows("Achievement").Where(r => QuestInt(r, "Type") == type).Cast<JsonElement?>().FirstOrDefault()
                 : QuestRow("Achievement", QuestInt(QuestRow("Achievement", taken).Value, "NextId"));
-            p.Achievements[3] = p.Attack + p.Intelligence + p.Policy + p.Charm;
+            p.Achievements[3] = p.Power;
             ulong value;
             p.Achievements.TryGetValue(type, out value);
             if (target == null || value < (ulong)QuestInt(target.Value, "Number"))
