@@ -55,11 +55,16 @@ namespace GameServer
         public ulong Money = 10000;
         public ulong Food = 10000;
         public ulong Soldier = 10000;
-        // the sums of the heroes' attributes (the first hero has 10 of each)
-        public ulong Attack = 10;
-        public ulong Intelligence = 10;
-        public ulong Policy = 10;
-        public ulong Charm = 10;
+        // the sums of the heroes' attributes (a hero starts with 10 of each), the children's and their spouses'
+        public ulong Attack { get { return Sum(h => h.Attack, c => c.Attack); } }
+        public ulong Intelligence { get { return Sum(h => h.Intelligence, c => c.Intelligence); } }
+        public ulong Policy { get { return Sum(h => h.Policy, c => c.Policy); } }
+        public ulong Charm { get { return Sum(h => h.Charm, c => c.Charm); } }
+        ulong Sum(Func<HeroState, ulong> hero, Func<ChildState, uint> child)
+        {
+            return Children.Aggregate(Heroes.Aggregate(0UL, (s, h) => s + hero(h)),
+                (s, c) => s + child(c) + (c.Spouse == null ? 0 : child(c.Spouse)));
+        }
         /// <summary>The power the client shows: the sum of the four attributes.</summary>
         public ulong Power { get { return Attack + Intelligence + Policy + Charm; } }
         public uint Intimacy;

@@ -34,6 +34,24 @@ public class HeroesTests
     }
 
     [Fact]
+    public void UIMainsPowerIsTheHeroesSumAndRisesWithAHeroLevel()
+    {
+        using (GameRun run = new GameRun(GameRun.ServerStartedWith("HEROES=30")).ToMainCity())
+        {
+            Assert.Contains("ShiLiLabel: Power: 1200", run.Screen());   // 30 heroes of 10 in each of the four
+            run.Click("knightBg");
+            Assert.True(run.WaitFor("HeroItem(Clone)") != null, run.Screen());
+            run.Click("HeroItem(Clone)");
+            Assert.True(run.WaitFor("upLvBtn") != null, run.Screen());
+            run.Click("upLvBtn");
+            run.Wait(1);
+            run.Click("UI_HeroView(Clone)/backBtn");
+            run.Click("UI_HeroList(Clone)/backBtn");
+            Assert.Contains("ShiLiLabel: Power: 1208", run.Screen());   // +2 in each at talent level 1
+        }
+    }
+
+    [Fact]
     public void ExileOpensAtThirtyHeroesAndARecallBeforeTimeNeedsDiamonds()
     {
         using (GameRun run = new GameRun())

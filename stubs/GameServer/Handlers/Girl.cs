@@ -153,10 +153,6 @@ namespace GameServer
         {
             ChildState c = new ChildState { ChildID = p.NextChildID++, GirlID = girlId, Sex = (ushort)(p.NextChildID % 2) };
             p.Children.Add(c);
-            p.Attack += c.Attack;
-            p.Intelligence += c.Intelligence;
-            p.Policy += c.Policy;
-            p.Charm += c.Charm;
             return c;
         }
 
@@ -501,7 +497,6 @@ namespace GameServer
                     c.Exp -= 100;
                     c.Level++;
                     c.Attack += 5; c.Intelligence += 5; c.Policy += 5; c.Charm += 5;
-                    p.Attack += 5; p.Intelligence += 5; p.Policy += 5; p.Charm += 5;
                 }
                 trained.Add(c);
             }
@@ -660,7 +655,6 @@ namespace GameServer
             c.Status = 3;
             c.Spouse = o;
             c.WeddedTime = GirlNow();
-            p.Attack += o.Attack; p.Intelligence += o.Intelligence; p.Policy += o.Policy; p.Charm += o.Charm;
             if (!p.Relations.Any(r => r.PlayerID == o.FatherID))
             {
                 p.Relations.Add(new RelationState
