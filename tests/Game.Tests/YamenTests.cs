@@ -366,6 +366,7 @@ public class YamenTests
             run.Click("SearchButton");
             Assert.NotNull(run.WaitFor("HuntButton"));
             Assert.Contains("ZNameLab: " + server.Player.RivalName, run.Screen());
+            Assert.Contains("ZNumLab: " + TableManager.LangTable.GetLang(LangKey.UIYM_NumPaiHang, 1), run.Screen());   // first on the rank list
             run.Click("HuntButton");
             Assert.NotNull(run.WaitFor("HeroTmp(Clone)"));
             run.Click("HeroTmp(Clone)/huntBtn");

@@ -222,27 +222,34 @@ namespace GameServer
             FlatBufferBuilder fbb = new FlatBufferBuilder(128);
             if (pid != p.RivalID)
                 return Finish(fbb, ArenaGetPlayerInfoReply.CreateArenaGetPlayerInfoReply(fbb, RetCode: USER_NOT_EXIST));
+            uint rank = (uint)(RankRows(p, 11004).FindIndex(r => r.Item2 == p.RivalID) + 1);
             return Finish(fbb, ArenaGetPlayerInfoReply.CreateArenaGetPlayerInfoReply(fbb, 0, fbb.CreateString("1"), 100, 3,
-                fbb.CreateString(p.RivalName), p.RivalID, 0, p.RivalHeroCount, 2, p.RivalScore));
+                fbb.CreateString(p.RivalName), p.RivalID, 0, p.RivalHeroCount, rank, p.RivalScore));
         }
 
-        /// <summary>RankGetPlayerList 0x0901 {RankID}: the player and the rival by that board's score
-        /// (11004 arena score, 11005 palace worships); Rank is the player's place.</summary>
-        byte[] ArenaRankGetPlayerList(ByteBuffer bb, PlayerState p)
+        /// <summary>The rows of a rank list: the player and the rival (name, id, level, score), first place first,
+        /// by that board's score (11004 arena score, 11005 palace worships, 11007 feast score, else the level).</summary>
+        static List<Tuple<string, uint, ushort, ulong>> RankRows(PlayerState p, ushort rankId)
         {
-            ushort rankId = GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID;
             ulong mine = rankId == 11004 ? p.ArenaScore : rankId == 11005 ? p.PalaceWorships : rankId == 11007 ? p.PartyScore : p.Level;
             ulong rival = rankId == 11004 ? p.RivalScore : rankId == 11005 ? 1UL : rankId == 11007 ? p.RivalPartyScore : 3UL;
-            var rows = new List<Tuple<string, uint, ushort, ulong>>
+            return new List<Tuple<string, uint, ushort, ulong>>
             {
                 Tuple.Create(p.Nickname, p.PlayerID, p.Level, mine),
                 Tuple.Create(p.RivalName, p.RivalID, (ushort)3, rival),
             }.OrderByDescending(r => r.Item4).ToList();
+        }
+
+        /// <summary>RankGetPlayerList 0x0901 {RankID}: the rows of RankRows; Rank is the player's place.</summary>
+        byte[] ArenaRankGetPlayerList(ByteBuffer bb, PlayerState p)
+        {
+            ushort rankId = GameServer_Player_Messages.RankGetPlayerList.GetRootAsRankGetPlayerList(bb).RankID;
+            var rows = RankRows(p, rankId);
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
             Offset<RankPlayerListInfo>[] list = rows.Select((r, i) => RankPlayerListInfo.CreateRankPlayerListInfo(fbb, r.Item3, fbb.CreateString(r.Item1),
                 r.Item2, 0, fbb.CreateString(p.ServerName), (uint)(i + 1), r.Item4)).ToArray();
             uint rank = (uint)(rows.FindIndex(r => r.Item2 == p.PlayerID) + 1);
-            return Finish(fbb, RankGetPlayerListReply.CreateRankGetPlayerListReply(fbb, 0, rank, RankGetPlayerListReply.CreateRankListVector(fbb, list), 0, rankId, mine));
+            return Finish(fbb, RankGetPlayerListReply.CreateRankGetPlayerListReply(fbb, 0, rank, RankGetPlayerListReply.CreateRankListVector(fbb, list), 0, rankId, rows[(int)rank - 1].Item4));
         }
 
         /// <summary>Adds delta of an item to the player (ids 1-4 are money, food, soldiers, diamonds; the rest
