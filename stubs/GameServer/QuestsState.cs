@@ -35,10 +35,10 @@ namespace GameServer
         /// <summary>Shop id -> amount bought; parcel id -> amount bought.</summary>
         public Dictionary<uint, int> ShopBought = new Dictionary<uint, int>();
         public Dictionary<uint, ushort> ParcelBought = new Dictionary<uint, ushort>();
-        /// <summary>System mails (a new player has a welcome mail with an attachment).</summary>
+        /// <summary>System mails (a new player has a welcome mail with an attachment, sent as the account is made).</summary>
         public List<MailState> Mails = new List<MailState>
         {
-            new MailState { MailID = 1, Subject = "Welcome", Content = "Welcome, my lord.", Attachs = { new MailAttach { Type = 0, Id = 4, Amount = 100 } } },
+            new MailState { MailID = 1, Time = Now(), Subject = "Welcome", Content = "Welcome, my lord.", Attachs = { new MailAttach { Type = 0, Id = 4, Amount = 100 } } },
         };
         /// <summary>Chat lines per channel (0 local, 1 guild).</summary>
         public Dictionary<ushort, List<ChatLine>> Chats = new Dictionary<ushort, List<ChatLine>>();

@@ -89,6 +89,7 @@ public class ShopTests
             run.Click("mailBg");
             run.Wait(1);
             Assert.Contains("Welcome", run.Screen());
+            Assert.DoesNotContain("1970-01-01", run.Screen());   // the welcome mail's time is when it was made
             UI_MailReadAlert.LoadSelf(PropStatic.propCollection.mailDataList[0]).ShowWindow();
             run.Wait(0.5f);
             run.Click("receiveBtn");
