@@ -62,7 +62,7 @@ public class YamenTests
             run.Click("rewardItem(Clone)");
             run.Wait(1.5f);
             Assert.Equal(gold + 10, server.Player.Money);
-            Assert.Contains("Gold+10", run.Screen());
+            Assert.Contains("Silver+10", run.Screen());
         }
     }
 
