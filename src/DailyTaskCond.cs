@@ -1,8 +1,8 @@
 /// <summary>
-/// Daily task types (the shared task condition numbering).
+/// Daily task types, numbered as TaskChangeConfig (DailyVisit, DailyChild) and UI_TaskView's go buttons number them.
 /// </summary>
 public enum DailyTaskCond
 {
-    OneselfVisit = 10,
-    TrainOwnSon = 16,
+    OneselfVisit = 16,
+    TrainOwnSon = 26,
 }

@@ -89,7 +89,7 @@ namespace GameServer
         // and the claimed flags of the DailyTaskDrop rows, achievements (type -> progress)
         public long MainLineID = 1;
         public ulong MainLineValue;
-        public Dictionary<uint, ulong> DailyTasks = new Dictionary<uint, ulong> { { 1, 0 }, { 2, 0 }, { 3, 0 }, { 4, 0 }, { 5, 0 }, { 6, 0 }, { 7, 0 } };
+        public Dictionary<uint, ulong> DailyTasks = Server.QuestRows("DailyTask").ToDictionary(r => (uint)Server.QuestInt(r, "ID"), r => 0UL);
         public ushort DailyPoint;
         public ushort[] DailyBonus = new ushort[5];
         public Dictionary<ushort, ulong> Achievements = new Dictionary<ushort, ulong> { { 5, 0 }, { 1, 0 }, { 2, 0 }, { 3, 0 }, { 4, 0 }, { 6, 0 }, { 7, 0 }, { 8, 0 }, { 9, 0 }, { 11, 0 }, { 12, 0 }, { 13, 0 }, { 10, 0 }, { 15, 0 }, { 17, 0 } };

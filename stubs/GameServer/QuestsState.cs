@@ -45,8 +45,9 @@ namespace GameServer
 
         /// <summary>Counts what a request did toward the current main task, the daily tasks and the achievements
         /// whose rows name this condition type (the client's numbering: 1 sign-in, 2 office level-up, 4 hero gained, 5 stage
-        /// won, 6/7/8 silver/grain/soldiers taken, 9 affair, 10 visit, 11 arena fight, 12 academy seat taken,
-        /// 13 torture, 15 consort summoned, 17 child born, 20 feast held or joined).</summary>
+        /// won, 6/7/8 silver/grain/soldiers taken, 9 affair, 10 visit (16 in the daily tasks), 11 arena fight, 12 academy seat taken,
+        /// 13 torture, 15 consort summoned, 17 child born, 20 feast held or joined, 26 child trained, 27/28 ranking/palace
+        /// worship, 37 alliance donation, 42 hero levels gained, 43 talent raised with a study book).</summary>
         public void Count(int type, ulong amount)
         {
             JsonElement? main = Server.QuestRow("MainTask", (int)MainLineID);

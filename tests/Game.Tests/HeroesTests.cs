@@ -52,6 +52,32 @@ public class HeroesTests
     }
 
     [Fact]
+    public void TenLevelsAtOnceShowTheNewLevelAndSilverAndTheirDailyTaskIsClaimed()
+    {
+        using (GameRun run = new GameRun(GameRun.ServerStartedWith("SILVER=200000")))
+        {
+            run.ToMainCity();
+            run.Click("knightBg");
+            Assert.True(run.WaitFor("HeroItem(Clone)") != null, run.Screen());
+            run.Click("HeroItem(Clone)");
+            Assert.True(run.WaitFor("upLv10Btn") != null, run.Screen());
+            run.Click("upLv10Btn");
+            run.Click("upLvBtn");
+            run.Wait(1);
+            Assert.Equal(11, run.Server.Player.Hero(1).Level);
+            Assert.Contains("levelLab: Level  11", run.Screen());
+            Assert.Contains("moneyLab: 180750", run.Screen());
+
+            // daily task 17 (ten hero levels) is done: the claimable task comes first
+            run.Click("taskBg");
+            run.Wait(1);
+            run.Click("btn");
+            run.Wait(1);
+            Assert.Contains(17U, run.Server.Player.DailyTaken);
+        }
+    }
+
+    [Fact]
     public void ExileOpensAtThirtyHeroesAndARecallBeforeTimeNeedsDiamonds()
     {
         using (GameRun run = new GameRun())

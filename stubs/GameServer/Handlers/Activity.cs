@@ -256,6 +256,7 @@ namespace GameServer
             FlatBufferBuilder fbb = new FlatBufferBuilder(64);
             if (!p.Worshipped.Add(id))
                 return Finish(fbb, RankWorshipReply.CreateRankWorshipReply(fbb, RetCode: ERR_NOT_REACHED, RankID: id));
+            p.Count(27, 1);
             VectorOffset items = GiveItems(fbb, p, new[] { new KeyValuePair<int, int>(4, 100) }, RankWorshipReply.CreateItemsVector);
             return Finish(fbb, RankWorshipReply.CreateRankWorshipReply(fbb, RetCode: 0, ItemsOffset: items, RankID: id));
         }

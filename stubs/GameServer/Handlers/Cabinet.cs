@@ -275,6 +275,7 @@ namespace GameServer
             if (p.PalaceWorshipped != 0)
                 return Finish(fbb, PalaceWorshipReply.CreatePalaceWorshipReply(fbb, 796));
             p.PalaceWorshipped = 1;
+            p.Count(28, 1);
             if (req.PlayerID == p.PlayerID)
                 p.PalaceWorships++;
             YmAddItem(p, 4, 10);

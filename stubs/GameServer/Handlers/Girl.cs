@@ -412,6 +412,7 @@ namespace GameServer
             }
             Spend(ref p.VisitTimesAvailable, p.VisitTimesLimited, ref p.VisitAvailableTime, (ushort)times);
             p.Count(10, (ulong)times);
+            p.Count(16, (ulong)times);   // the daily task's visit type
             Offset<VistitEvent>[] ev = events
                 .Select(e => VistitEvent.CreateVistitEvent(fbb, GirlID: e[1], Intimacy: e[2], EventID: e[0], Attract: e[3])).ToArray();
             VectorOffset evVector = VisitGirlReply.CreateEventVector(fbb, ev);
@@ -503,6 +504,7 @@ namespace GameServer
             FlatBufferBuilder fbb = new FlatBufferBuilder(256);
             if (trained.Count == 0)
                 return Finish(fbb, TrainChildReply.CreateTrainChildReply(fbb, NotEnoughTimes));
+            p.Count(26, (ulong)trained.Count);
             Offset<BabyChildInfo>[] babies = trained.Select(c => BabyChildInfoOf(fbb, c)).ToArray();
             VectorOffset vector = TrainChildReply.CreateChildrenVector(fbb, babies);
             Offset<PlayerInfo> player = PlayerInfoOf(fbb, p);

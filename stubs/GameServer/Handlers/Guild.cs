@@ -410,6 +410,7 @@ namespace GameServer
                 return Finish(fbb, BuildGuildReply.CreateBuildGuildReply(fbb, SHOP_ITEM_NOT_ENOUGH));
             if (costItem == 4) p.Diamond -= cost; else p.Items[costItem] = have - cost;
             p.BuildToday = id;
+            p.Count(37, 1);
             GuildMemberState me = MyMember(p);
             me.Score += (ulong)Field(row, "Contribution");
             me.HisScore += (ulong)Field(row, "Contribution");

@@ -72,6 +72,7 @@ namespace GameServer
             for (int lv = h.Level; lv < to; lv++) cost += HeroTables.Exp.TryGetValue(lv, out HeroExpConfig e) ? e.Exp : 0;
             cost -= System.Math.Min(cost, h.Exp);
             if (p.Money < cost) return Finish(fbb, UpgradeHeroLevelReply.CreateUpgradeHeroLevelReply(fbb, NO_MONEY));
+            p.Count(42, (ulong)(to - h.Level));
             p.Money -= cost;
             foreach (var q in h.Qualities) Grow(h, HeroTables.Qua[(int)q.Key].QuaType, 2UL * q.Value * (ulong)(to - h.Level));
             h.Level = (ushort)to;
@@ -149,6 +150,7 @@ namespace GameServer
                 p.Items[(uint)itemId] -= (ulong)number;
                 if (req.Way == 1) success = new System.Random().Next(10000) < up.Value;
             }
+            if (success && req.Way == 1) p.Count(43, 1);
             if (success)
             {
                 h.Qualities[req.QuaID]++;
