@@ -7,16 +7,22 @@ using Xunit;
 /// </summary>
 public class HeroesTests
 {
+    /// <summary>From UIMain, the roster's first hero in the hero view (its level-up buttons shown).</summary>
+    static void OpenTheFirstHero(GameRun run)
+    {
+        run.Click("knightBg");
+        Assert.True(run.WaitFor("HeroItem(Clone)") != null, run.Screen());
+        run.Click("HeroItem(Clone)");
+        Assert.True(run.WaitFor("upLvBtn") != null, run.Screen());
+    }
+
     [Fact]
     public void TrainingLevelsTheHeroUpForSilverAndRefusesASkillWithoutSkillExp()
     {
         using (GameRun run = new GameRun())
         {
             run.ToMainCity();
-            run.Click("knightBg");
-            Assert.True(run.WaitFor("HeroItem(Clone)") != null, run.Screen());
-            run.Click("HeroItem(Clone)");
-            Assert.True(run.WaitFor("upLvBtn") != null, run.Screen());
+            OpenTheFirstHero(run);
             run.Click("upLvBtn");
             run.Wait(1);
             GameServer.HeroState hero = run.Server.Player.Hero(1);
@@ -39,10 +45,7 @@ public class HeroesTests
         using (GameRun run = new GameRun(GameRun.ServerStartedWith("HEROES=30")).ToMainCity())
         {
             Assert.Contains("ShiLiLabel: Power: 1200", run.Screen());   // 30 heroes of 10 in each of the four
-            run.Click("knightBg");
-            Assert.True(run.WaitFor("HeroItem(Clone)") != null, run.Screen());
-            run.Click("HeroItem(Clone)");
-            Assert.True(run.WaitFor("upLvBtn") != null, run.Screen());
+            OpenTheFirstHero(run);
             run.Click("upLvBtn");
             run.Wait(1);
             run.Click("UI_HeroView(Clone)/backBtn");
@@ -57,10 +60,7 @@ public class HeroesTests
         using (GameRun run = new GameRun(GameRun.ServerStartedWith("SILVER=200000")))
         {
             run.ToMainCity();
-            run.Click("knightBg");
-            Assert.True(run.WaitFor("HeroItem(Clone)") != null, run.Screen());
-            run.Click("HeroItem(Clone)");
-            Assert.True(run.WaitFor("upLv10Btn") != null, run.Screen());
+            OpenTheFirstHero(run);
             run.Click("upLv10Btn");
             run.Click("upLvBtn");
             run.Wait(1);
@@ -212,9 +212,7 @@ public class HeroesTests
             hero.SkinList.Add(7);
             run.ToMainCity();
             run.Wait(3);
-            run.Click("knightBg");
-            run.Click("HeroItem(Clone)");
-            Assert.True(run.WaitFor("upLvBtn") != null, run.Screen());
+            OpenTheFirstHero(run);
 
             // the level button promotes; first without rank 1's items (221, 52, 53), then with them
             run.Click("upLvBtn");
@@ -264,8 +262,7 @@ public class HeroesTests
             hero.QuaExp = 100;                      // one book upgrade
             run.ToMainCity();
             run.Wait(3);
-            run.Click("knightBg");
-            run.Click("HeroItem(Clone)");
+            OpenTheFirstHero(run);
             Assert.True(run.WaitFor("qualiItem(Clone)") != null, run.Screen());
             run.Click("qualiItem(Clone)");
             Assert.True(run.WaitFor("UI_HeroQuaUpAlert(Clone)") != null, run.Screen());
