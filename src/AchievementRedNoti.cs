@@ -63,9 +63,8 @@ public class AchievementRedNoti : IPropertyObject
             // 判断是否符合条件
             if (achData.Value >= (UInt64)ach.Number)
             {
-                // When NextId is 0 the badge is never raised, so the last link in a chain shows no
-                // badge.
-                if (!ShowRedDic[achKey] && ach.NextId > 0)
+                // The badge is raised for every link in a chain, the last one included.
+                if (!ShowRedDic[achKey])
                 {
                     RedCount++;
                     ShowRedDic[achKey] = true;
@@ -81,9 +80,20 @@ public class AchievementRedNoti : IPropertyObject
                 ShowRedDic[achKey] = false;
             }
            
-            // Listeners are notified only while the target is still unfinished.
+            // Listeners are notified while the target is still unfinished.
             NotifyChanged(achKey, RedCount);
            
+        }
+        else if (ShowRedDic[achKey])
+        {
+            // The last link of a chain, once taken, drops its badge.
+            if (RedCount > 0)
+            {
+                RedCount--;
+            }
+
+            ShowRedDic[achKey] = false;
+            NotifyChanged(achKey, RedCount);
         }
 
     }

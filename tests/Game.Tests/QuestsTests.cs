@@ -43,6 +43,21 @@ public class QuestsTests
         }
     }
 
+    /// <summary>The last achievement of a chain (NextId 0) reached: UIMain's badge shows, and goes once it is claimed.</summary>
+    [Fact]
+    public void Achievement_LastOfAChainRaisesTheBadgeUntilClaimed()
+    {
+        using (GameRun run = Run(p => { p.AchievementTaken[3] = 301; p.AchievementTaken[5] = 101; p.Achievements[5] = 10; }))
+        {
+            Assert.True(UIMain.GetInstance().achieveRedPoint.activeSelf, run.Screen());
+            run.Click("achieveBg");
+            run.Wait(1);
+            run.Click("btn");
+            run.Wait(1);
+            Assert.False(UIMain.GetInstance().achieveRedPoint.activeSelf);
+        }
+    }
+
     [Fact]
     public void MainQuest_GoRespectsLevelGate()
     {
