@@ -276,7 +276,7 @@ public class AttackAction : ActorAction
                 if (offsetTarget || offsetTargetWithForward)
                 {
                     if (offsetTargetWithForward)
-                        targetPos = targetObj.TransformVector(posParam);
+                        targetPos += targetObj.TransformVector(posParam);
                     else
                         targetPos += posParam;
                 }
@@ -365,6 +365,7 @@ public class AttackAction : ActorAction
                 }
 
                 targetPos = targetActor.Pos - targetF * dashDistanceFromTarget;
+                BeginDashMove(actor, targetPos, vDashSpeed, vMaxDashTime, vDashFlag);
             }
         }
     }
@@ -655,7 +656,7 @@ public class MoveAction : ActorAction
     }
 
     /// <summary>
-    /// Unlike PrepareMoveToTarget, this has no time cap and leaves the path empty.
+    /// Unlike PrepareMoveToTarget, this has no time cap.
     /// </summary>
     static public void PrepareFastMoveToTarget(Actor actor, Vector3 targetPos, float spd)
     {
@@ -679,6 +680,7 @@ public class MoveAction : ActorAction
         data.moveAC_moveVelo = forward * spd;
         data.moveAC_type = Param.enMoveEndToTarget;
         data.moveAC_Path.Clear();
+        data.moveAC_Path.Add(targetPos);
         data.moveAC_Speed = spd;
         data.moveAC_DashMoveFlag = AttackAction.DashMoveFlag.enTargetOffsetTarget;
         data.moveAC_DashMoving = false;
