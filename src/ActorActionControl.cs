@@ -50,7 +50,14 @@ public class ActorActionControl
     }
     public bool IsActionEmpty()
     {
-        return m_actionCount == 0;
+        for (int i = 0; i < m_actionList.Length; i++)
+        {
+            if (m_actionList[i].IsEnable && m_actionList[i].m_action != null)
+            {
+                return false;
+            }
+        }
+        return true;
     }
     //取指定行为表现
     public bool IsActionRunning(ActorAction.ENType acType)
