@@ -131,7 +131,7 @@ public class AsyncTcpClient
             if (headbytes[0] == 127 && headbytes[1] == 15)
             {
                 msgLength = BitConverter.ToUInt16(headbytes, 2);
-                if (msgLength <= 14)
+                if (msgLength < 14)
                 {
                     return false;
                 }
@@ -389,6 +389,10 @@ public class AsyncTcpClient
                     AsyncTcpClient.ProcessData(conn);
                 }
             }
+        }
+        else
+        {
+            conn.buffCount = 0;
         }
 
     }
