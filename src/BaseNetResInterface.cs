@@ -104,6 +104,7 @@ public class BaseNetResInterface
         {
             w.Dispose();
             w = null;
+            DownloadServerListResult(ENDownServerListType.enDownServerListFail);
         }
     }
 
@@ -345,6 +346,10 @@ public class BaseNetResInterface
     public IEnumerator DownloadApk(string url, float size)
     {
         string localPath = Application.persistentDataPath + "/SelfUpdateFile/auto_update.apk";
+        Directory.CreateDirectory(Path.GetDirectoryName(localPath));
+        m_isWebClientDownloadCompelete = false;
+        m_webClientDownloadError = string.Empty;
+        m_webClientProgressPercentage = 0;
         DownloadFile(url, localPath);
         while (!m_isWebClientDownloadCompelete)
         {
