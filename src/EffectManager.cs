@@ -204,6 +204,10 @@ public class EffectManager
     /// </summary>
     private void ReleaseEffectImpl(GameObject eff, int maxCacheCount, string effectName)
     {
+        if (eff == null)
+        {
+            return;
+        }
         if (maxCacheCount > 0)
         {
             if (!m_cachedEffectGO.ReleaseObject(effectName, eff, maxCacheCount))
