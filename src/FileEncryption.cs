@@ -126,7 +126,9 @@ public class FileReader
         // inside that bundle.
         var assetbundle = AssetBundle.LoadFromFile(bundleName);
         var file = assetbundle.LoadAsset<TextAsset>(assetName);
-        return file.bytes;        
+        var bytes = file.bytes;
+        assetbundle.Unload(true);
+        return bytes;        
     }
 
     static readonly string dllPath = "HotFix_Project.dll";
