@@ -91,7 +91,7 @@ public class HeroData
             QuaLvUpConfig quaLvup = TableManager.QuaLvUpTable.QuaLvUpForQuaType(quaItem.QuaType, quaItem.Star);
             RankConfig rank = TableManager.RankTabel.GetRankOnRankId(RankID);
             if (RankID < TableManager.RankTabel.rankList.Count
-                && qua.QuaLevel <= rank.QuaMaxLv && QuaExp >= (ulong)quaLvup.BookExp)
+                && qua.QuaLevel < rank.QuaMaxLv && QuaExp >= (ulong)quaLvup.BookExp)
             {
                 temp = true;
                 // One upgradable quality is enough, so the loop stops early.
