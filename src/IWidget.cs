@@ -76,6 +76,7 @@ public sealed class IPoolWidget<T> where T : IWidget, new()
     /// </summary>
     public static void ReleaseObj(T obj)
     {
+        obj.Release();
         if (m_pool.Count < m_maxPoolCount)
         {
             m_pool.AddLast(obj);
