@@ -5,7 +5,7 @@ using System.Collections.Generic;
 public class LoadMegaBuffer
 {
     private int kind;
-    private int[] arr;
+    private int[] arr = new int[0];
 
     public Func<int , bool> GetFilter(int t)
     {
