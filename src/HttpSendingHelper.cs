@@ -27,7 +27,7 @@ public static class HttpSendingHelper
             JsonData json = JsonMapper.ToObject(await response.Content.ReadAsStringAsync());
             result = new Hashtable();
             foreach (string key in json.Keys)
-                result[key] = json[key] == null ? null : (json[key].IsString ? (object)(string)json[key] : json[key].ToJson());
+                result[key] = json[key] == null ? null : (json[key].IsString ? (object)(string)json[key] : json[key].IsObject || json[key].IsArray ? (object)json[key] : json[key].ToJson());
         }
         catch (Exception ex)
         {

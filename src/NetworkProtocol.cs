@@ -49,9 +49,10 @@ public class NetworkProtocol
                 {
                     if (result["data"] != null)
                     {
-                        // Wraps the data's string form in a JsonData; it is not re-parsed into
-                        // objects.
-                        JsonData jd = (JsonData)result["data"].ToString();
+                        // Objects and arrays are converted into JsonData; other values are wrapped
+                        // as their string form.
+                        object data = result["data"];
+                        JsonData jd = (data is IDictionary || data is IList) ? JsonMapper.ToObject(JsonMapper.ToJson(data)) : (JsonData)data.ToString();
                         fn(str, true, jd, null);
                     }
                     else
