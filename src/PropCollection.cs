@@ -730,7 +730,10 @@ public class PropCollection : IPropertyObject
                     {
                         vipDic[i + 1] = (int)vip.Status(i);
                     }
-                    UIMain.GetInstance().RefreshRed();
+                    if (UIMain.GetInstance() != null)
+                    {
+                        UIMain.GetInstance().RefreshRed();
+                    }
                     if (UI_WelfareView.GetInstance() != null)
                     {
                         UI_WelfareView.GetInstance().RefreshVipRed();
@@ -749,7 +752,10 @@ public class PropCollection : IPropertyObject
                         // 2 is the status written for a VIP award once it has been claimed,
                         // matching the values that 7201 loads.
                         vipDic[(int)vipGift.VIPAward] = 2;
-                        UIMain.GetInstance().RefreshRed();
+                        if (UIMain.GetInstance() != null)
+                        {
+                            UIMain.GetInstance().RefreshRed();
+                        }
                         if (UI_WelfareView.GetInstance() != null)
                         {
                             UI_WelfareView.GetInstance().RefreshVipRed();
