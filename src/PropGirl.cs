@@ -554,8 +554,8 @@ public class PropGirl : IPropertyObject
                         // Training replies carry only the trained children. Each one replaces its
                         // entry in the dictionary. In the list, a child is only swapped in where
                         // its ID is already present, so a child not in childList is not added to
-                        // it. Visit and LastVisit are not copied here, so a replaced entry keeps
-                        // their default values.
+                        // it. Visit and LastVisit are copied from the reply as well, so a
+                        // replaced entry keeps its visit state.
                         for (int i = 0; i < reply.ChildrenLength; i++)
                         {
                             BabyChildInfo child = reply.Children(i).Value;
@@ -577,6 +577,8 @@ public class PropGirl : IPropertyObject
                             childData.TimesLimited = operation.TimesLimited;
                             childData.TimesAvailable = operation.TimesAvailable;
                             childData.AvailableTime = operation.AvailableTime;
+                            childData.Visit = child.Visit;
+                            childData.LastVisit = child.LastVisit;
                             childrenDic[childData.ChildID] = childData;
                             int index = childList.FindIndex((children) =>
                                                              {
