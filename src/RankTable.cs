@@ -30,8 +30,8 @@ public class RankTable
 	}
 
 	/// <summary>
-	/// IDs from RankType_1 to RankType_7 map to language keys. Any other ID gets the fixed literal
-	/// in the default branch.
+	/// IDs from RankType_1 to RankType_7 map to language keys. Any other ID gets the no-rank
+	/// language text in the default branch.
 	/// </summary>
 	public static string GetRankStrOnId(int id)
 	{
@@ -60,7 +60,7 @@ public class RankTable
 			langRank = TableManager.LangTable.GetLang(LangKey.UIHero_RankShiXiWangJue);
 			break;
 		default:
-			langRank = "乘法口爵";
+			langRank = TableManager.LangTable.GetLang(LangKey.UIHero_RankNone);
 			break;
 		}
 
