@@ -194,9 +194,9 @@ public class ResourceManager
 
     public System.Collections.IEnumerator CheckUpdate(UpdateCheckCallback callback)
     {
-        // The check runs only when CurrentState is no longer enIdle; in the idle state it reports
-        // completed at once without contacting the server.
-        if (CurrentState == ENUpdateCheckType.enIdle)
+        // Once an update has completed, a later call reports completed at once without contacting
+        // the server.
+        if (CurrentState == ENUpdateCheckType.enUpdateCompeleted)
         {
             callback(ENUpdateCheckType.enUpdateCompeleted, null);
             yield break;
@@ -702,9 +702,11 @@ public class ResourceManager
                 {
                     //bundle写文件
                     string localFilepath = BundleName2LocalPath(bundleName);
-                    // The return value of WriteFileBytes is not checked. A failed write still
-                    // records the new hash, and the failure is only logged inside.
-                    WriteFileBytes(localFilepath, w.bytes, ref errorMsg);
+                    // A failed write stops here, before the new hash is recorded.
+                    if (!WriteFileBytes(localFilepath, w.bytes, ref errorMsg))
+                    {
+                        throw new IOException(string.IsNullOrEmpty(errorMsg) ? "write file fail, path = " + localFilepath : errorMsg);
+                    }
 
                     //动态写本地的bundle列表
 
@@ -773,7 +775,7 @@ public class ResourceManager
 
         if (datas == null)
         {
-            if (!File.Exists(DependenciesLocalUrl))
+            if (!File.Exists(DependenciesLocalPath))
             {
                 DependenciesLocalUrl = StreamingAssetsUrl + "dependencies.txt";
             }
@@ -820,7 +822,7 @@ public class ResourceManager
         // runs.
         if (datas == null)
         {
-            if (!File.Exists(AssetListLocalUrl))
+            if (!File.Exists(AssetListLocalPath))
             {
                 AssetListLocalUrl = StreamingAssetsUrl + "assetlist.txt";
             }
@@ -1001,7 +1003,8 @@ public class ResourceManager
         if (!CachedBundles.TryGetValue(bundleName, out b))
         {
             b = AssetBundle.LoadFromFile(BundleName2LocalReadPath(bundleName));
-            CachedBundles.Add(bundleName, b);
+            if (b != null)
+                CachedBundles.Add(bundleName, b);
         }
 
         return b;
@@ -1585,7 +1588,8 @@ public class ResourceManager
                     if (bundle == null)
                     {
                         bundle = AssetBundle.LoadFromFile(BundleName2LocalReadPath(bundleName));
-                        CachedBundles.Add(bundleName, bundle);
+                        if (bundle != null)
+                            CachedBundles.Add(bundleName, bundle);
                     }
                 }
                 if (bundle != null)
