@@ -202,7 +202,7 @@ public class ResultTree
 
         m_stream = BinaryStream.Create(buf, buf.Length, 0, true);
         m_isBroadcastTree = true;
-        return DeserializeBroadAndExec(m_stream);
+        return DeserializeBroadAndExec(m_stream, true);
     }
 
 
