@@ -161,21 +161,26 @@ public class ShowNetImage : MonoBehaviour
 				}
 				else
 				{
-					img = www.assetBundle.mainAsset as Texture2D;
+					AssetBundle bundle = www.assetBundle;
+					img = bundle.mainAsset as Texture2D;
+					bundle.Unload(false);
 				}
 			}
 		}
 		
 		// Null or oversized textures are shown but not cached.
 		NetImageCache.TryCacheTexture(cacheKey, img);
-		SetTexture(img);
+		bool isCurrent = URL != null && URL.Replace("\\","/") == cacheKey;
+		if (isCurrent)
+			SetTexture(img);
 		if(www != null)
 		{
 			www.Dispose();
 			www = null;
 		}
 		
-		m_loadFinished = true;
+		if (isCurrent)
+			m_loadFinished = true;
 	}
 
 	void SetTexture(Texture texture)
