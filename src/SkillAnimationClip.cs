@@ -190,7 +190,7 @@ public class SkillAnimationClip
 	}
 
 	/// <summary>
-	/// True when there are no resources. An entry stuck in clearing keeps this false.
+	/// True when there are no resources. An entry still loading or clearing keeps this false.
 	/// </summary>
 	public bool IsAllResourceLoaded
 	{
@@ -367,11 +367,16 @@ public class SkillAnimationClip
 				}
 			}
 
-			// A clear during the load leaves the entry in clearing. It is not set back to idle, so
-			// a later load skips it.
+			// A clear during the load sets the entry back to idle, so a later load picks it up
+			// again.
 			if (DependResourceState.clearing != m_dependResource[i].m_resLoadingState)
 			{
 				dr.m_resLoadingState = DependResourceState.loaded;
+				m_dependResource[i] = dr;
+			}
+			else
+			{
+				dr.m_resLoadingState = DependResourceState.idle;
 				m_dependResource[i] = dr;
 			}
 		}
