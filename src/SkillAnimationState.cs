@@ -418,15 +418,17 @@ public class SkillAnimationState
             return;
         }
 
-        // After RemoveAt the index steps back so the next entry is not skipped; the replay may add
-        // new delay entries, which the loop also sees.
-        for (int i = 0; i < m_delayCallEvent.Count; i++)
+        // After RemoveAt the index steps back so the next entry is not skipped; new delay entries
+        // added by the replay are left for a later check.
+        int count = m_delayCallEvent.Count;
+        for (int i = 0; i < count && i < m_delayCallEvent.Count; i++)
         {
             DelayCallEvent del = m_delayCallEvent[i];
             if (del.targetIndex == targetindex)
             {
                 m_delayCallEvent.RemoveAt(i);
                 i--;
+                count--;
                 SkillAnimationKey key = del.key;
                 SkillAnimationClip.OnKeyEvent callback = GetKeyEvent((int)key.typeID);
                 if (callback != null)
@@ -605,6 +607,7 @@ public class SkillAnimationState
                     selfModel.SetActive(false);
                 }
 
+                CheckDelayCallEvent(index);
                 return;
             }
         }
