@@ -134,7 +134,7 @@ public class SoundManage
                 }
                 else
                 {
-                    // No clip was ever loaded, for example when PlayBGSound ran while muted and
+                    // No clip is loaded, for example when PlayBGSound ran while muted and
                     // only recorded the path, so the remembered path is loaded now.
                     PlayBGSound(m_BGSoundpath);
                 }
@@ -197,8 +197,8 @@ public class SoundManage
         m_Soundpath = path;
         mLastCanReplace = canReplace;
 
-        // A cache hit plays at once. A miss loads asynchronously and plays later unless muted by
-        // then. If several loads are pending, whichever finishes last ends up on the source.
+        // A cache hit plays at once. A miss loads asynchronously and plays later unless muted or
+        // replaced by a newer request by then.
         UnityEngine.Object obj = ResourceManager.Instance.LoadResourceFromCache(path, 10f); 
         if (obj != null)
         {
@@ -299,8 +299,9 @@ public class SoundManage
         AudioClip clip = async_data.m_obj as AudioClip;
         async_data.Release();
 
-        // Mute is checked again because it may have been switched on while the clip was loading.
-        if (!m_isStopSound)
+        // Mute is checked again because it may have been switched on while the clip was loading;
+        // a newer effect requested meanwhile also discards this clip.
+        if (!m_isStopSound && path == m_Soundpath)
         {
             PlaySound_(clip, isloop, bindActorID, dynamicObjUID);
         }
@@ -337,6 +338,7 @@ public class SoundManage
         if (m_isStopBGSound)
         {
             m_curPlayBGSound.Stop();
+            m_curPlayBGSound.clip = null;
             return;
         }
 
@@ -371,8 +373,9 @@ public class SoundManage
         AudioClip audioClip = async_data.m_obj as AudioClip;
         async_data.Release();
 
-        // Muting during the load discards the clip, and the path stays remembered for unmuting.
-        if (m_isStopBGSound)
+        // Muting during the load, or a newer track requested meanwhile, discards the clip; the
+        // path stays remembered for unmuting.
+        if (m_isStopBGSound || path != m_BGSoundpath)
         {
             yield break;
         }
