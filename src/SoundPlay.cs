@@ -14,6 +14,7 @@ public class SoundPlay : MonoBehaviour {
     private AudioSource _source;
     public float Volume = 1.0f;
     private bool IsDestroy = false;
+    private int _playSeq = 0;
 
     AudioSource m_source
     {
@@ -74,6 +75,7 @@ public class SoundPlay : MonoBehaviour {
             return;
         }
         StopPlay();
+        _playSeq++;
         URL = url;
         LoopAudio = loop;
         // Coroutines cannot start on an inactive object. The request is then dropped, and only URL
@@ -87,6 +89,7 @@ public class SoundPlay : MonoBehaviour {
     IEnumerator DownloadAudioSourceAndPlay()
     {
         bool isError = false;
+        int seq = _playSeq;
 
         var async_data = ResourceManager.AsyncLoadObjectData.Create();
         var e = ResourceManager.Instance.LoadResourceAsync(URL, async_data, null, true, 60f);
@@ -97,8 +100,8 @@ public class SoundPlay : MonoBehaviour {
         AudioClip audioClip = async_data.m_obj as AudioClip;
         async_data.Release();
 
-        // Mute switched on during the load discards the clip.
-        if (SoundManage.Instance.StopSound)
+        // Mute switched on during the load, or a newer request, discards the clip.
+        if (SoundManage.Instance.StopSound || seq != _playSeq)
         {
             yield break;
         }
