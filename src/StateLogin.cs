@@ -171,8 +171,8 @@ public class StateLogin : State
                 LoginServer_Player_Messages.GetPlayersReply _GetPlayerReplay = (LoginServer_Player_Messages.GetPlayersReply)eventObj;
                 all_Players.Clear();
                 curLoginPlayer = null;
-                // When the last used server is found, the loop stops early, so players after it
-                // are not added. When it is not found, the last player in the list is chosen.
+                // When the last used server is found, its first player is chosen and the rest
+                // are still added. When it is not found, the last player in the list is chosen.
                 int _ServerID = PlayerPrefs.GetInt("LastServerId", -1);
                 Debug.Log("RetCode: " + _GetPlayerReplay.RetCode + " LastServerId: " + _ServerID + " PlayersLength: " + _GetPlayerReplay.PlayersLength);
                 for (int i = 0; i < _GetPlayerReplay.PlayersLength; i++)
@@ -183,10 +183,9 @@ public class StateLogin : State
                     _curPlay.pid = _PlayerInfo.PlayerID;
                     _curPlay.plevel = _PlayerInfo.Level;
                     all_Players.Add(_curPlay);
-                    if (_ServerID == _curPlay.sid)
+                    if (curLoginPlayer == null && _ServerID == _curPlay.sid)
                     {
                         curLoginPlayer = _curPlay;
-                        break;
                     }
                 }
                 if (curLoginPlayer == null && all_Players.Count > 0)

@@ -137,6 +137,29 @@ public class LoginTests
     }
 
     [Fact]
+    public void EveryPlayerOfTheAccountIsListedWhenTheLastServerIsNotTheLastOne()
+    {
+        GameServer.Server server = new GameServer.Server();
+        server.Handle(0x0012, (bb, p) =>
+        {
+            FlatBuffers.FlatBufferBuilder fbb = new FlatBuffers.FlatBufferBuilder(64);
+            FlatBuffers.VectorOffset players = LoginServer_Player_Messages.GetPlayersReply.CreatePlayersVector(fbb, new[] {
+                LoginServer_Player_Messages.PlayerInfo.CreatePlayerInfo(fbb, Level: 5, PlayerID: 1, ServerID: 1),
+                LoginServer_Player_Messages.PlayerInfo.CreatePlayerInfo(fbb, Level: 3, PlayerID: 2, ServerID: 2) });
+            return new[] { new GameServer.Message(0x1012, GameServer.Server.Finish(fbb, LoginServer_Player_Messages.GetPlayersReply.CreateGetPlayersReply(fbb, PlayersOffset: players))) };
+        });
+        using (GameRun run = new GameRun(server))
+        {
+            PlayerPrefs.SetInt("LastServerId", 1);
+            run.Start();
+            AcceptNotice(run);
+            Assert.True(run.WaitFor("UILogin(Clone)") != null, run.Screen());
+            run.Click("ChangeServer");
+            Assert.True(run.WaitFor("LastItemTmp(Clone)#2") != null, run.Screen());
+        }
+    }
+
+    [Fact]
     public void AServerVersionUnlikeTheGameVersionShowsTheUpdateDialogAndQuits()
     {
         GameServer.Server server = new GameServer.Server();
