@@ -35,18 +35,15 @@ public class SystemTime
         TimeSpan ts = TimeSpan.FromSeconds(saveTime);
         DateTime timeSaved = ServerSavedSysTime + ts;
 
-        TimeSpan span = v - timeSaved;
-
-        double days = span.TotalDays;
-
-        // Weeks run Monday (1) to Sunday (7). On a Wednesday (3), a save 2.5 days old counts and
-        // one 3 days old does not. A future save always counts.
+        // Weeks run Monday (1) to Sunday (7). A save counts if it is no earlier than Monday
+        // midnight of the current week. A future save always counts.
         int currentDayInWeek  = Convert.ToInt32(v.DayOfWeek) ;
         if (currentDayInWeek == 0)
             currentDayInWeek = 7;
 
 
-        if (days >= 7 || days >= currentDayInWeek)
+        DateTime weekStart = v.Date.AddDays(1 - currentDayInWeek);
+        if (timeSaved < weekStart)
         {
             return false;
         }
