@@ -14,7 +14,7 @@ public class TimeSyncSystem
         serverTimeInSecond = seconds;
         localTime = DateTime.Now;
         // Converts the Unix seconds into a local DateTime counted from the 1970 epoch.
-        serverTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).ToLocalTime().AddSeconds(seconds);
+        serverTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds).ToLocalTime();
     }
 
     static TimeSyncSystem _inst = null;
