@@ -281,6 +281,7 @@ public class UILogin : UIWindow
 				{
 					isEnabled = true;
 					EnterSprite.color = new Color(1f,1f,1f,1f);
+					UICWaiting.HideWaiting();
 					Debug.LogError("SelectGameServerReply ErrorCode: " + msgReply.RetCode);
 				}
 				break;
@@ -297,6 +298,7 @@ public class UILogin : UIWindow
 				{
 					isEnabled = true;
 					EnterSprite.color = new Color(1f, 1f, 1f, 1f);
+					UICWaiting.HideWaiting();
 					Debug.LogError("Enter GameServer Failed ErrorCode: " + msgReply.RetCode);
 				}
 				break;

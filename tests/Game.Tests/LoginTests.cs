@@ -137,6 +137,32 @@ public class LoginTests
     }
 
     [Fact]
+    public void ARefusedServerChoiceTakesTheWaitingAwayAndEnterWorksAgain()
+    {
+        GameServer.Server server = new GameServer.Server();
+        GameServer.Handler select = server.Handlers[0x0013];
+        server.Handle(0x0013, (bb, p) =>
+        {
+            FlatBuffers.FlatBufferBuilder fbb = new FlatBuffers.FlatBufferBuilder(32);
+            return new[] { new GameServer.Message(0x1013, GameServer.Server.Finish(fbb, LoginServer_Player_Messages.SelectGameServerReply.CreateSelectGameServerReply(fbb, RetCode: 1))) };
+        });
+        using (GameRun run = new GameRun(server))
+        {
+            run.Start();
+            AcceptNotice(run);
+            Assert.True(run.WaitFor("UILogin(Clone)") != null, run.Screen());
+            run.Click("EnterGame");
+            Assert.Contains("UIWaiting", run.Screen());
+            PlayerLoop.RunUntil(() => !run.Screen().Contains("UIWaiting"), 5, true);
+            Assert.DoesNotContain("UIWaiting", run.Screen());
+
+            server.Handle(0x0013, select);
+            run.Click("EnterGame");
+            Assert.True(run.WaitFor("UILoginCreate(Clone)") != null, run.Screen());
+        }
+    }
+
+    [Fact]
     public void EveryPlayerOfTheAccountIsListedWhenTheLastServerIsNotTheLastOne()
     {
         GameServer.Server server = new GameServer.Server();
