@@ -86,7 +86,11 @@ public class UIManager
         get {
             if (_ScreenScaleX <= 0f)
             {
-                _ScreenScaleX = Screen.width / Singleton.WindowSize.x;
+                float designWidth = Singleton.WindowSize.x;
+                if (designWidth > 0f)
+                {
+                    _ScreenScaleX = Screen.width / designWidth;
+                }
             }
 
             return _ScreenScaleX;
@@ -103,7 +107,11 @@ public class UIManager
         get {
             if (_ScreenScaleY <= 0f)
             {
-                _ScreenScaleY = Screen.height / Singleton.WindowSize.y;
+                float designHeight = Singleton.WindowSize.y;
+                if (designHeight > 0f)
+                {
+                    _ScreenScaleY = Screen.height / designHeight;
+                }
             }
 
             return _ScreenScaleY;
