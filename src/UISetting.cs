@@ -163,7 +163,7 @@ public class UISetting : UIWindow
         // before returning to login so login uses it.
         PlatformSDKManager.GInstance.SwitchAccount((key) =>
         {
-            UnityEngine.Debug.Log("new token is " + key);
+            UnityEngine.Debug.Log("new token received");
             ClientNet.SdkToken = key;
             UnityEngine.Debug.Log("Switch account called");
             MainGame.Singleton.TranslateTo(StateLogin.Instance);
