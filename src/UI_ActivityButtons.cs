@@ -497,7 +497,8 @@ public class UI_ActivityButtons : UIWindow
 	/// </summary>
 	private bool InRequestRedPoint(int ID, int index)
 	{
-		List<ActivityConfig> lstCfg = replyActivityConfigs [index];
+		List<ActivityConfig> lstCfg = null;
+		replyActivityConfigs.TryGetValue (index, out lstCfg);
 		if (lstCfg == null || lstCfg.Count <= 0) 
 		{
 			return false;
