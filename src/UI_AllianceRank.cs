@@ -117,6 +117,8 @@ public class UI_AllianceRank : UIWindow
             {
                 AlianceView.SetActive(false);
                 AlianceBtm.SetActive(false);
+                BattleView.SetActive(true);
+                BattleBtm.SetActive(true);
             }
         }
     }
