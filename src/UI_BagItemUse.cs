@@ -159,7 +159,7 @@ public class UI_BagItemUse : UIWindow
     public void OnFuncBtn(object sender, System.EventArgs e)
     {
         // The callback only ever receives a positive count; the window closes after calling it.
-        if (useCount <= 0)
+        if (useCount <= 0 || useCount > useMax)
         {
             return;
         }
