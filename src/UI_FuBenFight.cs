@@ -274,8 +274,10 @@ public class UI_FuBenFight : UIWindow
                     if (reply.RetCode != (uint)MSGCode.SUCCESS)
                     {
                         Debug.LogError("AttackBossReply ReCode: " + reply.RetCode);
-                        // On failure the button stays hidden and the icon stays locked, because
-                        // only the animation chain turns them back on.
+                        // On failure no animation chain runs, so the button and the icon are
+                        // turned back on here.
+                        BattleBtn.SetActive(true);
+                        SelfIconScale.enabled = true;
                         break;
                     }
 

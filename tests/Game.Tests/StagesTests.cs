@@ -82,6 +82,11 @@ public class StagesTests
             run.Click("fightBg");
             Assert.NotNull(run.WaitFor("UI_FuBenFight(Clone)"));
             run.Wait(1);
+            // a refused attack gives the battle button back
+            run.Server.Player.WorldBossHeroes.Clear();
+            run.Click("BattleBtn");
+            run.Wait(1);
+            run.Server.Player.WorldBossHeroes.Add(1);
             run.Click("BattleBtn");
             Assert.NotNull(run.WaitFor(10, "UI_FuBenResult(Clone)"));
             // hero 1 strikes for 100 x (10+10+10+10)
