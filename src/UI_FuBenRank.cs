@@ -158,10 +158,10 @@ public class UI_FuBenRank : UIWindow
             }
             else if (UIToggle.current == KillRank)
             {
-                // On the kill tab both header groups and the list are hidden, so nothing from the
+                // On the kill tab the score header and the list are hidden, so nothing from the
                 // score board stays visible.
                 ScoreObj.SetActive(false);
-                KillObj.SetActive(false);
+                KillObj.SetActive(true);
 
                 scrollView.gameObject.SetActive(false);
             }
