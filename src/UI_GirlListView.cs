@@ -307,6 +307,9 @@ public class UI_GirlListView : UIWindow {
 				PropStatic.propGirl.AvailableTime = info.AvailableTime;
 			}
 			if (reply.Type == 0) {
+				if (reply.ResultLength == 0) {
+					ChuanHuanPanel.SetActive(false);
+				}
 				// Only the first result of a single visit is used: the loop always breaks after
 				// scheduling the scroll, so later results are never added or animated.
 				for (int i = 0; i < reply.ResultLength; i++) {
