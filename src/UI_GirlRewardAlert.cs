@@ -215,12 +215,12 @@ public class UI_GirlRewardAlert : UIWindow
                         // Assumes the list view and girl view are open; GetInstance returns null
                         // otherwise.
                         UI_GirlListView.GetInstance().alreadyClass.UpdateAlreadyGirlItem();
-                        // _gData stays null when the reply carries no girl, and both this call and
-                        // the GirlID read below need it.
-                        RefreshUI(_gData);
+                        // _gData stays null when the reply carries no girl, so this call and
+                        // the GirlID read below are skipped then.
+                        if (_gData != null) RefreshUI(_gData);
 
                         GirlConfig _GCfg = null;
-                        TableManager.GirlTable.dic.TryGetValue((int)_gData.GirlID, out _GCfg);
+                        if (_gData != null) TableManager.GirlTable.dic.TryGetValue((int)_gData.GirlID, out _GCfg);
                         if (_GCfg != null)
                         {
                             UI_GirlView.GetInstance().RefreshUI(_gData, _GCfg);
