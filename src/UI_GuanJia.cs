@@ -367,6 +367,7 @@ public class UI_GuanJiaMain : UIWindow
 
             AddMouseClickEvent(FindChild("MailBtn", Tmp), (o, e) =>
             {
+                RefreshTopUI(data);
                 UI_GuanJiaShuXinList.LoadSelf().ShowWindow();
                 AG_TcpManager.Singleton.SendRelationGetMailList(data.PlayerID);
             });

@@ -278,6 +278,7 @@ public class GirlsTests
     {
         Server server = LevelThree();
         server.Player.Relations.Add(new RelationState { PlayerID = 20001, Nickname = "Li" });
+        server.Player.Relations.Add(new RelationState { PlayerID = 20002, Nickname = "Wang" });
         server.Player.RelationMails.Add(new RelationMailState { MailID = 1, RelationID = 20001, SenderID = 20001, Content = "Greetings" });
         using (GameRun run = new GameRun(server).ToMainCity())
         {
@@ -294,6 +295,15 @@ public class GirlsTests
             run.Wait(2);
             Assert.Equal("Hello", run.Server.Player.RelationMails.Last().Content);
             Assert.Equal(2, Label(run, "UI_GuanJiaShuXinList").Split('\n').Count(l => l.Contains("TimeStr")));
+
+            // the second in-law's own mail button: the letter goes to him, not to the highlighted Li
+            run.Click("MailBtn#2");
+            run.Click("WriteBtn");
+            Assert.NotNull(run.WaitFor("UI_GuanJiaShuXinReply(Clone)"));
+            run.Type("Input", "Well met");
+            run.Click("ConfirmBtn");
+            run.Wait(2);
+            Assert.Equal(20002U, run.Server.Player.RelationMails.Last().RelationID);
         }
     }
 
