@@ -22,6 +22,7 @@ public class UI_HeroExchange : UIWindow
 	/// Placeholder atlas; LoadAtlas swaps it for the loaded one once the resource arrives.
 	/// </summary>
 	private UIAtlas atlas = new UIAtlas();
+	private bool atlasReady;
 	private GameObject ExchangeObj;
 	private ActivityHeroConfig activityHeroConfig;
 
@@ -96,9 +97,13 @@ public class UI_HeroExchange : UIWindow
 	public void RefreshUI ()
 	{
 		activityHeroConfig = TableManager.ActivityHeroTable.ahDic [ActivityCfg.ExcelId];
-		// The atlas loads asynchronously, so the sprites below are given the field's value at this
-		// moment, and the cells built in this call get the same value.
-		MainGame.Singleton.StartCoroutine(LoadAtlas());
+		// The atlas loads asynchronously, so the sprites below and the cells are set up once
+		// LoadAtlas has finished and calls back here.
+		if (!atlasReady) {
+			MainGame.Singleton.StartCoroutine(LoadAtlas());
+			return;
+		}
+		atlasReady = false;
 
 		navi.atlas = atlas;
 		naviTitle.atlas = atlas;
@@ -147,6 +152,11 @@ public class UI_HeroExchange : UIWindow
 		if (rd.m_obj != null) {
 			GameObject atlasObj = (GameObject)(rd.m_obj as GameObject);
 			atlas = atlasObj.GetComponent<UIAtlas> ();
+		}
+
+		if (_instance == this) {
+			atlasReady = true;
+			RefreshUI ();
 		}
 	}
 
