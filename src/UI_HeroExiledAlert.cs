@@ -117,7 +117,7 @@ public class UI_HeroExiledAlert : UIWindow
             // The leading NGUI colour code tints the whole joined text.
             string trainHeroPropDesc = string.Format("[8ac52f]{0}、{1}", trainHeroPropName1, trainHeroPropName2);
             string decEffDesStr = TableManager.LangTable.GetLang(429, trainHeroPropDesc);
-            decEffLab.text = trainHeroPropDesc;
+            decEffLab.text = decEffDesStr;
         }
 
         UpdateAlertItem();
