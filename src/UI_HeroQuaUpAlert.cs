@@ -140,15 +140,15 @@ public class UI_HeroQuaUpAlert : UIWindow
     }
 
     /// <summary>
-    /// Item rows are built once; later calls only refresh them, so the row count set by the first
-    /// talent's star stays while the window lives.
+    /// Item rows are rebuilt when the talent data object changes; otherwise later calls only
+    /// refresh them.
     /// </summary>
     public void RefreshUI() 
     {
 
         _instance.qualityData = heroData.Qualitys[quaIndex];
         // Rows read qualityData, so it must be set before CreatAlertItem runs.
-        if (quaItemList.Count == 0)
+        if (quaItemList.Count == 0 || builtQualityData != qualityData)
         {
             CreatAlertItem(qualityData);
         }
@@ -356,11 +356,11 @@ public class UI_HeroQuaUpAlert : UIWindow
                     }
 	            }
 
-                // A click handler is added on every refresh, not replaced.
+                // A click handler is set on every refresh; AddMouseClickEvent replaces the last one.
                 AddMouseClickEvent(upgradeBtn, delegate(object sender, EventArgs e)
                 {
                     //未满级
-                    if (rank.QuaMaxLv >= quaData.QuaLevel)
+                    if (rank.QuaMaxLv > quaData.QuaLevel)
                     {
                         switch (UpType)
                         {
@@ -429,6 +429,7 @@ public class UI_HeroQuaUpAlert : UIWindow
    
 
     public List<itemObj> quaItemList = new List<itemObj>();
+    private QualityData builtQualityData = null;
 
     /// <summary>
     /// Star 1 or below offers only item and book rows; higher stars add the ItemId2 row.
@@ -437,6 +438,7 @@ public class UI_HeroQuaUpAlert : UIWindow
     {
         NGUITools.DestroyChildren(mGrid.gameObject.transform);
         quaItemList.Clear();
+        builtQualityData = qualityData;
         
         if (qualityData.star <= 1 )
         {
