@@ -231,6 +231,8 @@ public class UI_LevelBoss : UIWindow
                     if (reply.RetCode != 0)
                     {
                         Debug.LogError("PlayStageReply ReCode: " + reply.RetCode);
+                        BattleBtn.SetActive(true);
+                        SelfIconScale.enabled = true;
                         return;
                     }
 

@@ -60,6 +60,11 @@ public class StagesTests
             run.Click("Level6");
             Assert.NotNull(run.WaitFor("UI_LevelBoss(Clone)"));
             Assert.Contains("Boss HP: 100", run.Screen());
+            // a refused strike gives the battle button back
+            run.Server.Player.StageHeroes.Clear();
+            run.Click("BattleBtn");
+            run.Wait(1);
+            run.Server.Player.StageHeroes.Add(1);
             // hero 1 strikes for 50 x (10+10+10+10) of the boss's 5000
             run.Click("BattleBtn");
             Assert.NotNull(run.WaitFor(10, "UI_LevelResult(Clone)"));
