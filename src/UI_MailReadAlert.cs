@@ -92,6 +92,7 @@ public class UI_MailReadAlert : UIWindow
         {
             receiveBtn.gameObject.SetActive(false);
             complete.enabled = false;
+            CreatTableView();
             // Only unprocessed mails without attachments send the process request, so reopening an
             // already read mail sends nothing.
             if (sysMailData.Processed != 1)//1  已领取
