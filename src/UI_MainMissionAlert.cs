@@ -205,6 +205,10 @@ public class UI_MainMissionAlert : UIWindow
         {
             LineValue = PropStatic.userInfo.Level;
         }
+        else if (taskConfig.TaskType == 36)
+        {
+            LineValue = PropStatic.userInfo.GuildID == 0 ? 0UL : 1UL;
+        }
         if (LineValue >= (ulong)taskConfig.Value2)
         {
             // The reply comes back as event 6689 and advances the quest.
