@@ -215,10 +215,10 @@ public class UI_MarProposeAlert : UIWindow
 		else
 		{
 			string text = (this.NumInput.value as string);
-			if (!string.IsNullOrEmpty(text))
+			uint num;
+			if (!string.IsNullOrEmpty(text) && uint.TryParse(text, out num))
 			{
-				// uint.Parse throws on non-digits or values past uint range.
-				uint num = uint.Parse(text);
+				// Text that is not a number within uint range gets the player number prompt below.
 				// Proposing to one's own player number is refused with a prompt.
 				if (num != PropStatic.userInfo.PlayerID)
 				{
@@ -255,9 +255,9 @@ public class UI_MarProposeAlert : UIWindow
 		else
 		{
 			string text = (this.NumInput.value as string);
-			if (!string.IsNullOrEmpty(text))
+			uint num;
+			if (!string.IsNullOrEmpty(text) && uint.TryParse(text, out num))
 			{
-				uint num = uint.Parse(text);
 				if (num != PropStatic.userInfo.PlayerID)
 				{
 					AG_TcpManager.Singleton.SendProposalRequest(UI_MarProposeAlert._instance.myChild.ChildID, num, (byte)2);

@@ -241,6 +241,9 @@ public class GirlsTests
             run.Click("upLvBtn");
             run.Click("tiQinBtn");
             Assert.NotNull(run.WaitFor("UI_MarProposeAlert(Clone)"));
+            run.Type("NumInput", "Li");             // not a number: the prompt again, nothing sent
+            run.Click("diamonbtn");
+            Assert.Contains("Enter a player number.", Label(run, "UI_ProgressHUD"));
             run.Type("NumInput", "20001");
             run.Click("diamonbtn");
             run.Wait(1);
