@@ -284,16 +284,18 @@ public class UI_MarriageView : UIWindow
                     myChildIcon.StartCorTexture(degreeConfig.Clothes2);
                     fChildIcon.StartCorTexture(degreeConfig.Clothes1);
                 }
+                ChildData single2 = adultData.Spouse;
+                motherName.text = TableManager.LangTable.GetLang(LangKey.UIMar_QinJia, adultData.FatherInLawName);
+                intimacyLab.text = TableManager.LangTable.GetLang(LangKey.UIMar_LianYinJiaCheng, single2.attributes);
+                titleDescLab.text = PropStatic.GetTimeDayStr(adultData.WeddedTime);
             }else
             {
                 singleChild.SetActive(false);
                 marriedChild.SetActive(false);
+                motherName.text = string.Empty;
+                intimacyLab.text = string.Empty;
+                titleDescLab.text = string.Empty;
             }
-
-            ChildData single2 = adultData.Spouse;
-            motherName.text = TableManager.LangTable.GetLang(LangKey.UIMar_QinJia, adultData.FatherInLawName);
-            intimacyLab.text = TableManager.LangTable.GetLang(LangKey.UIMar_LianYinJiaCheng, single2.attributes);
-            titleDescLab.text = PropStatic.GetTimeDayStr(adultData.WeddedTime);
         }else
         {
             if(singleList.Count > 0)

@@ -199,6 +199,9 @@ public class GirlsTests
             run.Click("MeiPo");
             Assert.NotNull(run.WaitFor("UI_MarriageView(Clone)"));
             run.Wait(1);
+            run.Click("btnGrid/2");                 // the married tab, none married yet: no in-law shown
+            Assert.DoesNotContain("In-law", Label(run, "UI_MarriageView"));
+            run.Click("btnGrid/1");
             run.Click("upLvBtn");
             run.Click("zhaoQinBtn");
             Assert.NotNull(run.WaitFor("UI_MarRecruitListAlert(Clone)"));
