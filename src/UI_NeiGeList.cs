@@ -92,10 +92,13 @@ public class UI_NeiGeList : UIWindow
 		naviLab.text = TableManager.LangTable.GetLang (660); 
 		talkLabel.text = TableManager.LangTable.GetLang (15206); 
 		// Status 1 means tasks can be opened. With any other status the old cells stay in place
-		// and only a notice is shown.
+		// unless fewer tasks came back than there are cells, and a notice is shown.
 		if (PropStatic.propStage.cabinetInfoData.Status == 1) {
 			CreatTableView ();
 		} else {
+			if (taskItems.Count > PropStatic.propStage.cabinetInfoData.CabinetEvents.Count) {
+				CreatTableView ();
+			}
 			UI_ProgressHUD.ShowHud (TableManager.LangTable.GetLang (661), 1.5f, true);
 		}
 	}
