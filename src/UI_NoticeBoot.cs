@@ -166,16 +166,19 @@ public class UI_NoticeBoot : UIWindow
     }
 
     /// <summary>
-    /// Closes the current overlay and advances one step but does not trigger the next one.
+    /// Closes the current overlay and advances one step (unless it was a side tutorial) but does
+    /// not trigger the next one.
     /// TriggerNotice calls it first so that a new step never stacks on an open overlay.
     /// </summary>
     public static void Cleanup2()
     {
         if (_instance != null)
         {
+            bool isJump = _instance.mIsJump;
             _instance.Destroy();
             _instance = null;
-            AddStep();
+            if (!isJump)
+                AddStep();
         }
     }
 
@@ -260,9 +263,9 @@ public class UI_NoticeBoot : UIWindow
             return;
         }
 
-        // When a window is passed, its root object's name must match UiName exactly, or the call
-        // is ignored.
-        if (win != null && !string.IsNullOrEmpty(next_cfg.UiName) && !win.WindowRoot.name.Equals(next_cfg.UiName))
+        // When a window is passed and UiName names one, its root object's name must match UiName
+        // exactly, or the call is ignored.
+        if (win != null && !string.IsNullOrEmpty(next_cfg.UiName) && !"0".Equals(next_cfg.UiName) && !win.WindowRoot.name.Equals(next_cfg.UiName))
         {
             return;
         }
@@ -318,10 +321,10 @@ public class UI_NoticeBoot : UIWindow
             case 6:
                 if (PropStatic.propHero.prisonData.PrisonerID > 0 && UIMain.GetInstance().ChangJing.activeSelf)
                 {
-                    // When this flag is 1, the step opens and is closed at once through Cleanup,
+                    // When this flag is non-zero, the step opens and is closed at once through Cleanup,
                     // which moves on to the next step without showing anything. The same pattern
                     // repeats in cases 7–14.
-                    if (PropStatic.NoticeBootJump6 == 1) {
+                    if (PropStatic.NoticeBootJump6 != 0) {
                         LoadSelf().ShowWindow();
                         Cleanup();
                         return;
@@ -333,7 +336,7 @@ public class UI_NoticeBoot : UIWindow
             case 7:
                 if (PropStatic.userInfo.Level >= 3 && UIMain.GetInstance().ChangJing.activeSelf)
                 {
-                    if (PropStatic.NoticeBootJump7 == 1) {
+                    if (PropStatic.NoticeBootJump7 != 0) {
                         LoadSelf().ShowWindow();
                         Cleanup();
                         return;
@@ -345,7 +348,7 @@ public class UI_NoticeBoot : UIWindow
             case 8:
                 if (UIMain.GetInstance().ChangJing.activeSelf && PropStatic.userInfo.Level >= 5)
                 {
-                    if (PropStatic.NoticeBootJump8 == 1) {
+                    if (PropStatic.NoticeBootJump8 != 0) {
                         LoadSelf().ShowWindow();
                         Cleanup();
                         return;
@@ -357,7 +360,7 @@ public class UI_NoticeBoot : UIWindow
             case 9:
                 if (UIMain.GetInstance().ChangJing.activeSelf && PropStatic.userInfo.Level >= 6)
                 {
-                    if (PropStatic.NoticeBootJump9 == 1) {
+                    if (PropStatic.NoticeBootJump9 != 0) {
                         LoadSelf().ShowWindow();
                         Cleanup();
                         return;
@@ -369,7 +372,7 @@ public class UI_NoticeBoot : UIWindow
             case 10:
                 if (UIMain.GetInstance().ChangJing.activeSelf && PropStatic.userInfo.Level >= 7)
                 {
-                    if (PropStatic.NoticeBootJump10 == 1) {
+                    if (PropStatic.NoticeBootJump10 != 0) {
                         LoadSelf().ShowWindow();
                         Cleanup();
                         return;
@@ -381,7 +384,7 @@ public class UI_NoticeBoot : UIWindow
             case 11:
                 if (UIMain.GetInstance().ChangJing.activeSelf && PropStatic.userInfo.Level >= 7)
                 {
-                    if (PropStatic.NoticeBootJump11 == 1) {
+                    if (PropStatic.NoticeBootJump11 != 0) {
                         LoadSelf().ShowWindow();
                         Cleanup();
                         return;
@@ -393,7 +396,7 @@ public class UI_NoticeBoot : UIWindow
             case 12:
                 if (UIMain.GetInstance().ChangJing.activeSelf && PropStatic.propHero.heroDic.Count >= 15)
                 {
-                    if (PropStatic.NoticeBootJump12 == 1) {
+                    if (PropStatic.NoticeBootJump12 != 0) {
                         LoadSelf().ShowWindow();
                         Cleanup();
                         return;
@@ -405,7 +408,7 @@ public class UI_NoticeBoot : UIWindow
             case 13:
                 if (UIMain.GetInstance().ChangJing.activeSelf && PropStatic.propHero.heroDic.Count >= 30)
                 {
-                    if (PropStatic.NoticeBootJump13 == 1) {
+                    if (PropStatic.NoticeBootJump13 != 0) {
                         LoadSelf().ShowWindow();
                         Cleanup();
                         return;
@@ -417,7 +420,7 @@ public class UI_NoticeBoot : UIWindow
             case 14:
                 if (UI_GirlListView.GetInstance() == null && UIMain.GetInstance().FuZhai.activeSelf && PropStatic.propGirl.girlDic.Count >= 15)
                 {
-                    if (PropStatic.NoticeBootJump14 == 1) {
+                    if (PropStatic.NoticeBootJump14 != 0) {
                         LoadSelf().ShowWindow();
                         Cleanup();
                         return;

@@ -45,4 +45,27 @@ public class TutorialTests
             Assert.Equal(2, UI_NoticeBoot.CurStepType);
         }
     }
+
+    /// <summary>A side tutorial open when a window calls in (the hero list): it closes, and the main list stays on its step.</summary>
+    [Fact]
+    public void ASideTutorialClosedByAWindowLeavesTheMainListOnItsStep()
+    {
+        GameServer.Server server = new GameServer.Server();
+        server.Player.BeginnerRecords.AddRange(new ushort[] { 1, 2 });
+        server.Player.Level = 3;
+        PropStatic.NoticeBootJump7 = 0;   // as a fresh program has them
+        UI_NoticeBoot.CurStep = 0;
+        using (GameRun run = new GameRun(server).ToMainCity())
+        {
+            // List 3 waits for a child; in the city view, side tutorial 7 (level 3) shows instead.
+            run.Click("OutInBtn");
+            run.Wait(1);
+            Assert.Contains(Step(7, 0), run.Screen());
+            run.Click("knightBg");
+            run.Wait(1);
+            Assert.Null(UI_NoticeBoot.GetInstance());
+            Assert.Equal(3, UI_NoticeBoot.CurStepType);
+            Assert.Equal(0, UI_NoticeBoot.CurStep);
+        }
+    }
 }
