@@ -113,10 +113,10 @@ public class UI_PartyHoldAlert : UIWindow
                 ItemConfig itemInfo1 = TableManager.ItemTable.ItemDic[310];
                 ItemConfig itemInfo2 = TableManager.ItemTable.ItemDic[311];
 
-                // Item 310's icon goes to slot 2 and item 311's to slot 1, while count 1 is from
-                // 310 and count 2 from 311, so each icon sits beside the other item's count.
-                itemIcon2.StartCorTexture(itemInfo1.Icon);
-                itemIcon1.StartCorTexture(itemInfo2.Icon);
+                // Item 310's icon goes to slot 1 and item 311's to slot 2, matching count 1 from
+                // 310 and count 2 from 311, so each icon sits beside its own item's count.
+                itemIcon1.StartCorTexture(itemInfo1.Icon);
+                itemIcon2.StartCorTexture(itemInfo2.Icon);
 
                 icon.StartCorTexture("Scene/Party/jiayan.png");
 
@@ -156,8 +156,8 @@ public class UI_PartyHoldAlert : UIWindow
                 ItemConfig itemInfo1 = TableManager.ItemTable.ItemDic[312];
                 ItemConfig itemInfo2 = TableManager.ItemTable.ItemDic[313];
 
-                itemIcon2.StartCorTexture(itemInfo1.Icon);
-                itemIcon1.StartCorTexture(itemInfo2.Icon);
+                itemIcon1.StartCorTexture(itemInfo1.Icon);
+                itemIcon2.StartCorTexture(itemInfo2.Icon);
 
                 icon.StartCorTexture("Scene/Party/guanyan.png");
 
