@@ -11,8 +11,7 @@ public class UI_PartyView : UIWindow
 {
     /// <summary>
     /// Keyed by seat Pos, which is 1-based; PartyItem looks up seat index + 1. Entries are
-    /// overwritten but never removed, so a guest who left still shows in the seat grid after a
-    /// refresh.
+    /// cleared and refilled on each refresh, so a guest who left no longer shows in the seat grid.
     /// </summary>
     Dictionary<int, PartyGuestInfo> PartyGuestDic = new Dictionary<int, PartyGuestInfo>();
     bool isMyParty;
@@ -222,6 +221,7 @@ public class UI_PartyView : UIWindow
         playerNumLab.text = TableManager.LangTable.GetLang(847, roomDetailInfo.PlayerID);
         pAttributesLab.text = TableManager.LangTable.GetLang(848, roomDetailInfo.TotalAttrib);
         NGUITools.DestroyChildren(bGrid.transform);
+        PartyGuestDic.Clear();
         var plist = new List<PartyGuestInfo>();
         for (int i = 0; i < roomDetailInfo.GuestsLength; i++)
         {
