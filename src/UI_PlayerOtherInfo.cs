@@ -149,7 +149,7 @@ public class UI_PlayerOtherInfo : UIWindow
     {
         base.AttachEvent();
         // The reply arrives as a property change notification. Only a zero RetCode shows the
-        // window; any other code only logs, and the window stays loaded but hidden.
+        // window; any other code logs and unloads the hidden window.
         AddPropChangedNotify(2, OnPropertyNetChanged);
         AddChildMouseClickEvent("closeBtn", OnCloseBtn);
     }
@@ -173,6 +173,7 @@ public class UI_PlayerOtherInfo : UIWindow
                 else
                 {
                     Debug.Log("GetPlayerInfoReply Code: " + repl.RetCode);
+                    Cleanup();
                 }
                 break;
         }
