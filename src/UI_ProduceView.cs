@@ -767,13 +767,13 @@ public class UI_ProduceView : UIWindow
 		else
 		{
 			// With no uses left, a restore item (id 11) is offered instead. The bag dialog's upper
-			// bound is always the money cooldown's limit, whatever proType is; the chosen amount
+			// bound is the cooldown limit of the production given by proType; the chosen amount
 			// goes to the server as a ushort.
 			if (PropStatic.propItem.GetItemById(11) != null && PropStatic.propItem.GetItemById(11).ItemAmount > 0)
 			{
 				UI_BagItemUse.LoadSelf().ShowWindow();
 				UI_BagItemUse.GetInstance().RefreshUI(
-					11, PropStatic.propCollection.moneyColding.TimesLimited, (int amount) => {
+					11, proType == (ushort)ProduceType.FOOD ? PropStatic.propCollection.foodColding.TimesLimited : (proType == (ushort)ProduceType.SOLDIER ? PropStatic.propCollection.soldierColding.TimesLimited : PropStatic.propCollection.moneyColding.TimesLimited), (int amount) => {
 					AG_TcpManager.Singleton.SendRecoveryProduce(proType, (ushort)amount);
 					});
 			}
