@@ -515,6 +515,10 @@ public class UI_WelfareView : UIWindow
         GameObject gameObject = res as GameObject;
         if (gameObject != null)
         {
+            if (LastCenter != null)
+            {
+                UnityEngine.Object.Destroy(LastCenter);
+            }
             LastCenter = UnityEngine.Object.Instantiate(gameObject);
             LastCenter.transform.SetParent(CenterSpine.transform);
             LastCenter.SetActive(true);
@@ -532,6 +536,10 @@ public class UI_WelfareView : UIWindow
         GameObject gameObject = res as GameObject;
         if (gameObject != null)
         {
+            if (LastRight != null)
+            {
+                UnityEngine.Object.Destroy(LastRight);
+            }
             LastRight = UnityEngine.Object.Instantiate(gameObject);
             LastRight.transform.SetParent(RightSpine.transform);
             LastRight.SetActive(true);
@@ -550,6 +558,10 @@ public class UI_WelfareView : UIWindow
         GameObject gameObject = res as GameObject;
         if (gameObject != null)
         {
+            if (LastLeft != null)
+            {
+                UnityEngine.Object.Destroy(LastLeft);
+            }
             LastLeft = UnityEngine.Object.Instantiate(gameObject);
             LastLeft.transform.SetParent(LeftSpine.transform);
             LastLeft.SetActive(true);
