@@ -12,6 +12,7 @@ public class UI_YMFightingView : UIWindow
     private ArenaAttackBackData AttackData = new ArenaAttackBackData();//攻击返回协议
     private int battleIndex;//自动战斗索引
     private bool requestBack;
+    private bool tweenHooked;
     private static UI_YMFightingView _instance = null;
     //pc
     private UISlider CBloodSlider;
@@ -194,6 +195,7 @@ public class UI_YMFightingView : UIWindow
 
     public void RequestData()
     {
+        requestBack = false;
         AG_TcpManager.Singleton.SendArenaAttack(opponentHeroInfo.HeroID);
     }
 
@@ -238,6 +240,8 @@ public class UI_YMFightingView : UIWindow
 
 	public void OnSkipBtn(object sender, EventArgs e)
 	{
+        if (!requestBack)
+            return;
         FightingResult();
 	}
 
@@ -368,11 +372,14 @@ public class UI_YMFightingView : UIWindow
     /// <summary>
     /// These handlers chain the two portrait tweens. A reverse finish on one side flips that side
     /// back to Forward and plays the other side. A forward finish plays the attack or crit bubble,
-    /// then the hit. Each call adds another delegate to onFinished, so it runs once for every
-    /// attack reply the open window receives.
+    /// then the hit. The delegates are added to onFinished only once per window, so later attack
+    /// replies reuse them.
     /// </summary>
     public void tweenCallback()
     {
+        if (tweenHooked)
+            return;
+        tweenHooked = true;
         CplayTween.onFinished.Add(new EventDelegate(() =>
         {
             // This reads battleIndex when the tween finishes, not when the round started.
