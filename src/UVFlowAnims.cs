@@ -20,6 +20,7 @@ public class UVFlowAnims : MonoBehaviour
 
     Vector2 m_offset;
     Vector2 m_size;
+    float m_angle;
 
     public Flow m_flowType = Flow.Vertical;
 
@@ -63,11 +64,11 @@ public class UVFlowAnims : MonoBehaviour
                     }
                 case Flow.Rotation:
                     {
-                        // Adds the sine and cosine of the per-frame angle. At 60 fps and speed
-                        // 0.129 the angle is about 0.00215, so x grows about 0.00215 and y about
-                        // 1.0 each frame.
-                        m_offset.x += Mathf.Sin(Time.deltaTime * m_speed);
-                        m_offset.y += Mathf.Cos(Time.deltaTime * m_speed);
+                        // Moves the offset around a unit circle; m_speed is the angular speed in
+                        // radians per second, accumulated into m_angle.
+                        m_angle += Time.deltaTime * m_speed;
+                        m_offset.x = Mathf.Sin(m_angle);
+                        m_offset.y = Mathf.Cos(m_angle);
                         break;
                     }
                 default:
