@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class UnityUtil
 {
@@ -90,11 +91,11 @@ public class UnityUtil
         if (pos.Length >= 3)
         {
             float z = 0;
-            float.TryParse(pos[0], out z);
+            float.TryParse(pos[0], NumberStyles.Float, CultureInfo.InvariantCulture, out z);
             v.x = z;
-            float.TryParse(pos[1], out z);
+            float.TryParse(pos[1], NumberStyles.Float, CultureInfo.InvariantCulture, out z);
             v.y = z;
-            float.TryParse(pos[2], out z);
+            float.TryParse(pos[2], NumberStyles.Float, CultureInfo.InvariantCulture, out z);
             v.z = z;
         }
         return v;
@@ -102,7 +103,7 @@ public class UnityUtil
     //Vector3 转换为指定格式的string  x,y,z
     public static string Vector32String(Vector3 v)
     {
-        return string.Format("{0},{1},{2}", v.x, v.y, v.z);
+        return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", v.x, v.y, v.z);
     }
 
     /// <summary>
