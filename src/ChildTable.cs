@@ -43,14 +43,14 @@ public class ChildTable {
 	//unix时间戳转换
 	public static string unixTimeStampToDateTime(ulong unixTimeStamp)
 	{
-		//Thu Jan 01 1970 00:00:00 GMT+0800 (中国标准时间)
-		System.DateTime startTime = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
+		//Thu Jan 01 1970 00:00:00 GMT+0000
+		System.DateTime startTime = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
 		//Thu May 16 09:24:00 中国标准时间 2019
-		System.DateTime targetTime = startTime.AddSeconds(Convert.ToDouble(unixTimeStamp));
+		System.DateTime targetTime = startTime.AddSeconds(Convert.ToDouble(unixTimeStamp)).ToLocalTime();
 		Console.WriteLine(targetTime.ToString("yyyy/MM/dd"));
 		
-		// The epoch is shifted to local time first, so with UTC+8 a stamp of 0 reads 1970-01-01
-		// 08:00. The format follows the current culture.
+		// The stamp is counted from the UTC epoch and shown in local time, so with UTC+8 a stamp of
+		// 0 reads 1970-01-01 08:00. The format follows the current culture.
 		return targetTime.ToString();
 	}
 
