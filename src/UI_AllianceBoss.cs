@@ -180,13 +180,15 @@ public class UI_AllianceBoss : UIWindow
 	void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
 	{
 		switch (eventType) {
-		// Reply to the attack request. A non-zero RetCode leaves the data and the screen
-		// unchanged, and the battle button stays hidden from the click in OnBattleBtn.
+		// Reply to the attack request. A non-zero RetCode leaves the data unchanged and turns
+		// the battle button and the icon, hidden by the click in OnBattleBtn, back on.
 		case 5938:
 			AttackGuildBossReply Reply = (AttackGuildBossReply)eventObj;
 			if( Reply.RetCode != 0)
 			{
 				Debug.Log("AttackGuildBossReply RetCode: "+Reply.RetCode);
+				BattleBtn.SetActive(true);
+				SelfIconScale.enabled = true;
 				return;
 			}
 			//更新数据层

@@ -256,6 +256,11 @@ public class StagesTests
             // hero 1 strikes for 100 x 40, then is revived with one item 13
             run.Click("OpenBtn");
             Assert.NotNull(run.WaitFor("UI_AllianceBoss(Clone)"));
+            // a refused strike gives the battle button back
+            guild.Bosses[1].Heroes.Clear();
+            run.Click("BattleBtn");
+            run.Wait(1);
+            guild.Bosses[1].Heroes.Add(1);
             run.Click("BattleBtn");
             Assert.NotNull(run.WaitFor(10, "UI_LevelResult(Clone)"));
             run.Wait(0.5f);
