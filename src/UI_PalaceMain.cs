@@ -164,7 +164,7 @@ using UnityEngine;
                     else
                     {
                         Debug.Log("GetPlayerInfoReply Code: " + fg.RetCode);
-
+                        UI_PalaceInfoDetail.Cleanup();
                     }
                     break;
             }
