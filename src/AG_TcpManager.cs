@@ -37,7 +37,7 @@ public class AG_TcpManager : IPropertyObject
     {
         // Fixed id this object reports through IPropertyObject. NotifyChanged calls from this
         // class go out under it.
-        m_objectID = 2;
+        m_objectID = (int)PropertyNotifyManager.RecevierType.UI;
         clientManager = AsyncTcpClient.CreatAsyncTcpClientInstance("1.0");
         // The message-name table is cleared and then refilled. Building the singleton again
         // therefore does not add the same entries twice. HandleAllMsg reads this table for every

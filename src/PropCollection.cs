@@ -49,7 +49,7 @@ public class PropCollection : IPropertyObject
     public PropCollection()
     {
         m_objectID = 21;
-        PropertyNotifyManager.Singleton.RegisterReceiver(2, OnNetPropertyChanged);
+        PropertyNotifyManager.Singleton.RegisterReceiver((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
     }
     /// <summary>
     /// True only once all three production replies (money, food, soldier) have arrived. Setting it

@@ -28,7 +28,7 @@ public class PropHero : IPropertyObject
         // Object ID 5 identifies this property object, and it registers for notify channel 2,
         // whose events are routed through OnNetPropertyChanged.
         m_objectID = 5;
-        PropertyNotifyManager.Singleton.RegisterReceiver(2, OnNetPropertyChanged);
+        PropertyNotifyManager.Singleton.RegisterReceiver((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
     }
     #endregion
 

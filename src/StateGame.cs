@@ -90,7 +90,7 @@ public class StateGame : State
             UICSceneLoading.InstanceWithLoad.AsyncLoadSceneCallback(false, valX, string.Empty);
         }
         // Subscribes only now, so server events that arrive earlier are not counted.
-        PropertyNotifyManager.Singleton.RegisterReceiver(2, OnNetPropertyChanged);
+        PropertyNotifyManager.Singleton.RegisterReceiver((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
 		// MaxNum is the number of server init events to wait for.
 		MaxNum = PropStatic.InitGameMessage();
     }
@@ -147,7 +147,7 @@ public class StateGame : State
         {
             NotifyChanged((int)StateGame.Event.eventBaseInfo, null);
 			curNum = 0;
-            PropertyNotifyManager.Singleton.RemoveReceiver(2, OnNetPropertyChanged);
+            PropertyNotifyManager.Singleton.RemoveReceiver((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
         }
     }
 

@@ -199,7 +199,7 @@ public class UILoginCreate : UIWindow
         EventDelegate.Add(NameInput.onChange, OnNameInputChange);
         AddChildMouseClickEvent("ChangeName", OnChangeName);
 
-        AddPropChangedNotify(2, OnPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
 	}
 
     private bool isClickCreate = false;

@@ -245,7 +245,7 @@ public class UILoginSelect : UIWindow
     {
         base.AttachEvent();
 
-        AddPropChangedNotify(2, OnPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
 
         AddChildMouseClickEvent("Close", OnClose);
     }

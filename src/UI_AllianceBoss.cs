@@ -171,7 +171,7 @@ public class UI_AllianceBoss : UIWindow
 
 	public override void AttachEvent ()
 	{
-		AddPropChangedNotify(2, OnPropertyNetChanged);
+		AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
 		AddChildMouseClickEvent ("Close", OnBackBtn);
 		AddChildMouseClickEvent ("BattleBtn", OnBattleBtn);
 		AddChildMouseClickEvent ("SelfIcon", OnSelfIcon);

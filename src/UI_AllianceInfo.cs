@@ -116,7 +116,7 @@ public class UI_AllianceInfo : UIWindow
         base.AttachEvent();
         AddChildMouseClickEvent("closeBtn", OnCloseBtn);
         // Listens on property channel 2 for network events. The handler only acts on event 5905.
-        AddPropChangedNotify(2, new PropertyNotifyManager.OnPropertyChanged(OnPropertyNetChanged));
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, new PropertyNotifyManager.OnPropertyChanged(OnPropertyNetChanged));
     }
 
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject objj, System.Object eventObj)

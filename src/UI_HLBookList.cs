@@ -117,7 +117,7 @@ public class UI_HLBookList : UIWindow
     public override void AttachEvent()
     {
 
-        AddPropChangedNotify(2, OnNetPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
 
         //添加 点击backBtn 事件
         AddChildMouseClickEvent("backBtn", OnBackBtn);

@@ -151,7 +151,7 @@ public class UI_HLJoinTeamAlert : UIWindow
     /// </summary>
     public override void AttachEvent()
     {
-        AddPropChangedNotify(2, OnNetPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
 
         //添加 点击backBtn 事件
         AddChildMouseClickEvent("closeBtn", OnBackBtn);

@@ -122,7 +122,7 @@ public class UI_HanLinList : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify(2, OnNetPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
         AddChildMouseClickEvent("backBtn", OnBackBtn);
         AddChildMouseClickEvent("ruleBtn", OnRuleBtn);
         AddChildMouseClickEvent("university", OnUniversityBtn);

@@ -162,7 +162,7 @@ public class UI_HeroExchange : UIWindow
 
 	public override void AttachEvent ()
 	{
-		AddPropChangedNotify(2, OnPropertyNetChanged);
+		AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
 		AddChildMouseClickEvent ("naviBack", OnBackBtn);
 	}
 

@@ -174,7 +174,7 @@ public class UI_HeroExiledView : UIWindow
     public override void AttachEvent()
     {
         base.AttachEvent();
-        AddPropChangedNotify(2, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("backBtn", OnBackBtn);
         // The rule button is bound to the back handler, so tapping it also closes the window.
         AddChildMouseClickEvent("ruleBtn", OnBackBtn);

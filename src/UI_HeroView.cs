@@ -873,7 +873,7 @@ public class UI_HeroView : UIWindow
     public override void AttachEvent()
     {
         base.AttachEvent();
-        AddPropChangedNotify(2, new PropertyNotifyManager.OnPropertyChanged(OnPropertyNetChanged));
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, new PropertyNotifyManager.OnPropertyChanged(OnPropertyNetChanged));
         AddChildMouseClickEvent("backBtn", OnBackBtn);
         AddChildMouseClickEvent("upLvBtn", OnUpLvBtn);
         AddChildMouseClickEvent("upLv10Btn", OnupLv10Btn);

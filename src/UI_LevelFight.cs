@@ -499,7 +499,7 @@ public class UI_LevelFight : UIWindow {
 
     public override void AttachEvent ()
 	{
-		AddPropChangedNotify(2, OnPropertyNetChanged);
+		AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
 		AddChildMouseClickEvent("Close", OnBackBtn);
 		AddChildMouseClickEvent("StartBtn", OnStartBtn);
 		AddChildMouseClickEvent("SkipBtn", OnSkipBtn);

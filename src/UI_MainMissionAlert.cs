@@ -184,7 +184,7 @@ public class UI_MainMissionAlert : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify(2, OnNetPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
         AddChildMouseClickEvent("closeBtn", OnBackBtn);
         AddChildMouseClickEvent("goBtn", OnGoBtn);
 

@@ -120,7 +120,7 @@ public class UI_MainShop : UIWindow
     public override void AttachEvent()
     {
         base.AttachEvent();
-        AddPropChangedNotify(2, OnPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyChanged);
         AddChildMouseClickEvent("redcross", OnCloseBtn);
         AddChildMouseClickEvent("add_dim", OnAddDiamond);
     }

@@ -147,7 +147,7 @@ public class UI_PersionList : UIWindow
 		base.AttachEvent ();
 		AddChildMouseClickEvent ("backBtn", OnCloseBtn);
 
-		AddPropChangedNotify (2, OnPropertyNetChanged);
+		AddPropChangedNotify ((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
 	}
 
 	void OnPropertyNetChanged (int objectID, int eventType, IPropertyObject obj, object eventObj)

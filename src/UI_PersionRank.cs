@@ -169,7 +169,7 @@ public class UI_PersionRank : UIWindow
     {
         base.AttachEvent();
         base.AddChildMouseClickEvent("closeBtn", new EventHandler<EventArgs>(this.OnCloseBtn));
-        base.AddPropChangedNotify(2, new PropertyNotifyManager.OnPropertyChanged(this.OnPropertyNetChanged));
+        base.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, new PropertyNotifyManager.OnPropertyChanged(this.OnPropertyNetChanged));
     }
 
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)

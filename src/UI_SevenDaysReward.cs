@@ -95,7 +95,7 @@ public class UI_SevenDaysReward : UIWindow
     public override void AttachEvent()
     {
         // Unlike the other windows, base.AttachEvent is not called here.
-        base.AddPropChangedNotify(2, new PropertyNotifyManager.OnPropertyChanged(this.OnNetPropertyChanged));
+        base.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, new PropertyNotifyManager.OnPropertyChanged(this.OnNetPropertyChanged));
         base.AddChildMouseClickEvent("backBtn", new EventHandler<EventArgs>(this.OnBackBtn));
     }
 

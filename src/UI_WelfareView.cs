@@ -663,7 +663,7 @@ public class UI_WelfareView : UIWindow
     {
         // Property changes are subscribed with an empty handler; tab contents refresh only on
         // selection or purchase.
-        AddPropChangedNotify(2, new PropertyNotifyManager.OnPropertyChanged(OnNetPropertyChanged));
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, new PropertyNotifyManager.OnPropertyChanged(OnNetPropertyChanged));
         AddChildMouseClickEvent("backBtn", new EventHandler<EventArgs>(OnBackBtn));
         AddChildMouseClickEvent("rightBtn", new EventHandler<EventArgs>(OnRightBtn));
         AddChildMouseClickEvent("leftBtn", new EventHandler<EventArgs>(OnLeftBtn));

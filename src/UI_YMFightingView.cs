@@ -228,7 +228,7 @@ public class UI_YMFightingView : UIWindow
 
 	public override void AttachEvent ()
 	{
-        AddPropChangedNotify(2, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
 		AddChildMouseClickEvent ("backBtn", OnBackBtn);
 		AddChildMouseClickEvent ("skipBtn", OnSkipBtn);
 	}

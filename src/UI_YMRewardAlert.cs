@@ -115,7 +115,7 @@ public class UI_YMRewardAlert : UIWindow
     //事件通知构造
     public override void AttachEvent()
 	{
-        AddPropChangedNotify(2, OnPropertyNetChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnPropertyNetChanged);
         AddChildMouseClickEvent("background", OnBackBtn);
     }
     

@@ -237,7 +237,7 @@ public class UI_YaMenView : UIWindow
 
     public override void AttachEvent()
     {
-        AddPropChangedNotify(2, OnNetPropertyChanged);
+        AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, OnNetPropertyChanged);
         AddChildMouseClickEvent("backBtn", OnBackBtn);
         AddChildMouseClickEvent("ruleBtn", OnRuleBtn);
 

@@ -51,9 +51,9 @@ public class UIWindowTests
         PropertyNotifyManager.OnPropertyChanged handler = delegate { calls++; };
         win.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, handler);
         win.AddPropChangedNotify((int)PropertyNotifyManager.RecevierType.UI, handler);
-        PropertyNotifyManager.Singleton.NotifyChange(2, 0, null, null);
+        PropertyNotifyManager.Singleton.NotifyChange((int)PropertyNotifyManager.RecevierType.UI, 0, null, null);
         UISettingKeFu.Cleanup();
-        PropertyNotifyManager.Singleton.NotifyChange(2, 0, null, null);
+        PropertyNotifyManager.Singleton.NotifyChange((int)PropertyNotifyManager.RecevierType.UI, 0, null, null);
 
         Assert.Equal(1, calls);
     }
