@@ -122,7 +122,7 @@ public class PropCollection : IPropertyObject
             // Feast list reply. MyPartyRoom is read only when Staus is above 0, so on other status
             // values party.MyPartyRoom keeps its previous room. Room and hero lists are rebuilt
             // from scratch on each reply.
-            case 7136:
+            case NetworkConfig.PartyGetListReply:
             {
                 PartyGetListReply parL = (PartyGetListReply)eventObj;
                 if (parL.RetCode == 0)
@@ -159,7 +159,7 @@ public class PropCollection : IPropertyObject
                 }
                 break;
             }
-            case 7137:
+            case NetworkConfig.PartyGetRoomInfoReply:
             {
                 PartyGetRoomInfoReply partyView = (PartyGetRoomInfoReply)eventObj;
                 if (partyView.RetCode == 0)
@@ -173,7 +173,7 @@ public class PropCollection : IPropertyObject
                 }
                 break;
             }
-            case 7139:
+            case NetworkConfig.PartyCreateRoomReply:
             {
                 PartyCreateRoomReply create = (PartyCreateRoomReply)eventObj;
                 if (create.RetCode == 0)
@@ -225,7 +225,7 @@ public class PropCollection : IPropertyObject
                 }
                 break;
             }
-            case 7140:
+            case NetworkConfig.PartyJoinRoomReply:
             {
                 PartyJoinRoomReply join = (PartyJoinRoomReply)eventObj;
                 if (join.RetCode == 0)
@@ -273,7 +273,7 @@ public class PropCollection : IPropertyObject
             // Hero exchange. The new hero's four stats are added to the player's running totals
             // rather than the totals being recalculated. The updated strength string is then
             // parsed as ulong and passed to achievement type 3 and main task type 3.
-            case 12593:
+            case NetworkConfig.ActivityHeroExchangeReply:
                 {
                     ActivityHeroExchangeReply heroExc = (ActivityHeroExchangeReply)eventObj;
                     if (heroExc.RetCode == 0)
@@ -315,7 +315,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 7104:
+            case NetworkConfig.SocietyGetInfoReply:
                 {
                     // A non-zero PlayerID opens one team's view. PlayerID 0 opens the team list
                     // instead.
@@ -343,7 +343,7 @@ public class PropCollection : IPropertyObject
             // The mail list is replaced in full on every reply. The main screen's red dot is
             // refreshed only when at least one mail exists, while the mail window is refreshed
             // even for an empty list.
-            case 5024:
+            case NetworkConfig.SysMailGetListReply:
                 {
                     SysMailGetListReply mailList = (SysMailGetListReply)eventObj;
                     if (mailList.RetCode == 0)
@@ -387,7 +387,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 5025:
+            case NetworkConfig.SysMailProcessReply:
                 {
                     SysMailProcessReply mailReply = (SysMailProcessReply)eventObj;
                     if (mailReply.RetCode == 0)
@@ -426,13 +426,13 @@ public class PropCollection : IPropertyObject
                 }
             // The new-mail notice carries nothing that is used here. It only triggers a full mail
             // list fetch, handled under 5024.
-            case 40961:
+            case NetworkConfig.NotifyNewMail:
                 {
                     NotifyNewMail mail = (NotifyNewMail)eventObj;
                     AG_TcpManager.Singleton.SendSysMailGetList();
                     break;
                 }
-            case 12562:
+            case NetworkConfig.ActivityTaskGetRankReply:
                 {
                     ActivityTaskGetRankReply aTaskGet = (ActivityTaskGetRankReply)eventObj;
                     if (UI_ActivityRank.GetInstance() == null)
@@ -445,7 +445,7 @@ public class PropCollection : IPropertyObject
             // Full daily task reload. Bonus red state, red count, ShowReds and the task list are
             // all reset here and rebuilt from the reply, so the counts never accumulate across
             // reloads.
-            case 6656:
+            case NetworkConfig.GetDailyTaskReply:
                 {
                     GetDailyTaskReply getTask = (GetDailyTaskReply)eventObj;
                     if (getTask.RetCode == 0)
@@ -517,7 +517,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6657:
+            case NetworkConfig.DailyTaskFinishReply:
                 {
                     DailyTaskFinishReply finishTask = (DailyTaskFinishReply)eventObj;
 
@@ -564,7 +564,7 @@ public class PropCollection : IPropertyObject
 
                     break;
                 }
-            case 6658:
+            case NetworkConfig.DailyTaskBonusReply:
                 {
                     DailyTaskBonusReply letsDailyTask = (DailyTaskBonusReply)eventObj;
                     if (letsDailyTask.RetCode == 0)
@@ -604,7 +604,7 @@ public class PropCollection : IPropertyObject
                 }
             // Achievement reload. The red count and flags are reset first, then each reported type
             // is stored by Type, and a later entry with the same type replaces the earlier one.
-            case 6672:
+            case NetworkConfig.GetAchievementReply:
                 {
                     GetAchievementReply getAch = (GetAchievementReply)eventObj;
                     if (getAch.RetCode == 0)
@@ -642,7 +642,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6673:
+            case NetworkConfig.AchievementFinishReply:
                 {
                     AchievementFinishReply achReply = (AchievementFinishReply)eventObj;
                     // The waiting indicator is hidden before RetCode is checked, so it closes on
@@ -691,7 +691,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6688:
+            case NetworkConfig.GetMainLineReply:
                 {
                     GetMainLineReply mainLine = (GetMainLineReply)eventObj;
                     if (mainLine.RetCode == 0)
@@ -722,7 +722,7 @@ public class PropCollection : IPropertyObject
                 }
             // vipDic keys start at 1: status entry i is stored under i + 1. The reply's RetCode is
             // not checked here.
-            case 7201:
+            case NetworkConfig.VIPAwardGetInfoReply:
                 {
                     VIPAwardGetInfoReply vip = (VIPAwardGetInfoReply) eventObj;
                     vipDic.Clear();
@@ -740,7 +740,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 7202:
+            case NetworkConfig.VIPAwardFinishReply:
                 {
                     VIPAwardFinishReply vipGift = (VIPAwardFinishReply)eventObj;
                     if (vipGift.RetCode != 0)
@@ -793,7 +793,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6704:
+            case NetworkConfig.GetSigninReply:
                 {
                     GetSigninReply getSign = (GetSigninReply)eventObj;
                     if (getSign.RetCode == 0)
@@ -815,7 +815,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6705:
+            case NetworkConfig.SigninBonusReply:
                 {
                     SigninBonusReply bonus = (SigninBonusReply)eventObj;
                     if (bonus.RetCode == 0)
@@ -852,7 +852,7 @@ public class PropCollection : IPropertyObject
                 }
             // The reply's RetCode is stored in arenaInfoData before branching, so open views can
             // read why the arena is unavailable, for example the 512 and 796 branches.
-            case 6144:
+            case NetworkConfig.ArenaGetInfoReply:
                 {
                     ArenaGetInfoReply arInfo = (ArenaGetInfoReply)eventObj;
                     arenaInfoData.RetCode = arInfo.RetCode;
@@ -932,7 +932,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6145:
+            case NetworkConfig.ArenaGetDefendInfoReply:
                 {
                     ArenaGetDefendInfoReply arDefend = (ArenaGetDefendInfoReply)eventObj;
                     if (arDefend.RetCode == 0)
@@ -954,7 +954,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6146:
+            case NetworkConfig.ArenaGetEnemyInfoReply:
                 {
                     ArenaGetEnemyInfoReply arEnem = (ArenaGetEnemyInfoReply)eventObj;
                     if (arEnem.RetCode == 0)
@@ -976,7 +976,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6147:
+            case NetworkConfig.ArenaLaunchReply:
                 {
                     ArenaLaunchReply arLaunch = (ArenaLaunchReply)eventObj;
                     if (arLaunch.RetCode == 0)
@@ -1028,7 +1028,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6148:
+            case NetworkConfig.ArenaChoiceAddtionReply:
                 {
                     ArenaChoiceAddtionReply choice = (ArenaChoiceAddtionReply)eventObj;
                     if (choice.RetCode == 0)
@@ -1088,15 +1088,15 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6149:
+            case NetworkConfig.ArenaChioceBonusReply:
                 {
                     break;
                 }
-            case 6150:
+            case NetworkConfig.ArenaAttackReply:
                 {
                     break;
                 }
-            case 6151:
+            case NetworkConfig.ArenaGetHerosReply:
                 {
                     ArenaGetHerosReply get = (ArenaGetHerosReply)eventObj;
                     if (get.RetCode == 0)
@@ -1117,7 +1117,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6152:
+            case NetworkConfig.ArenaSpecialLaunchReply:
                 {
                     ArenaSpecialLaunchReply special = (ArenaSpecialLaunchReply)eventObj;
                     if (special.RetCode == 0)
@@ -1149,7 +1149,7 @@ public class PropCollection : IPropertyObject
 
                     break;
                 }
-            case 6153:
+            case NetworkConfig.ArenaGetBoardReply:
                 {
                     ArenaGetBoardReply get = (ArenaGetBoardReply)eventObj;
                     if (get.RetCode == 0)
@@ -1171,7 +1171,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 4864:
+            case NetworkConfig.Msg_G_GetPlayerInfoReply:
                 {
                     GetPlayerInfoReply info = (GetPlayerInfoReply)eventObj;
                     if (info.RetCode == 0)
@@ -1221,7 +1221,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 6154:
+            case NetworkConfig.ArenaGetPlayerInfoReply:
                 {
                     ArenaGetPlayerInfoReply info = (ArenaGetPlayerInfoReply)eventObj;
                     bool isSuccess = false;
@@ -1250,7 +1250,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 5377:
+            case NetworkConfig.GetAffairReply:
                 {
                     GetAffairReply gAffair = (GetAffairReply)eventObj;
                     if (gAffair.RetCode == 0)
@@ -1271,7 +1271,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 5378:
+            case NetworkConfig.TakeAffairReply:
                 {
                     TakeAffairReply tAffair = (TakeAffairReply)eventObj;
                     if (tAffair.RetCode == 0)
@@ -1325,7 +1325,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 5393:
+            case NetworkConfig.GetProduceReply:
                 {
                     GetProduceReply gProduce = (GetProduceReply)eventObj;
                     if (gProduce.RetCode == 0)
@@ -1370,7 +1370,7 @@ public class PropCollection : IPropertyObject
 
                     break;
                 }
-            case 5394:
+            case NetworkConfig.TakeProduceReply:
                 {
                     TakeProduceReply tProduce = (TakeProduceReply)eventObj;
                     if (tProduce.RetCode == 0)
@@ -1487,7 +1487,7 @@ public class PropCollection : IPropertyObject
                     break;
                 }
 
-            case 5379:
+            case NetworkConfig.RecoveryAffairReply:
                 {
                     RecoveryAffairReply rAffair = (RecoveryAffairReply)eventObj;
                     if (rAffair.RetCode == 0)
@@ -1518,7 +1518,7 @@ public class PropCollection : IPropertyObject
                     }
                     break;
                 }
-            case 5395:
+            case NetworkConfig.RecoveryProduceReply:
                 {
                     RecoveryProduceReply rProduce = (RecoveryProduceReply)eventObj;
                     if (rProduce.RetCode == 0)

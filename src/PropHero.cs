@@ -45,7 +45,7 @@ public class PropHero : IPropertyObject
     {
         switch (eventType)
         {
-            case 4871:
+            case NetworkConfig.PlayerUpgradeLevelReply:
                 {
                     // Event 4871 is the player level-up reply, and the cast assumes eventObj has
                     // exactly that type.
@@ -97,7 +97,7 @@ public class PropHero : IPropertyObject
                     }
                     break;
                 }
-            case 4866: //从服务器获取的玩家的英雄数据
+            case NetworkConfig.Msg_G_GetPlayerAllHeroReply: //从服务器获取的玩家的英雄数据
                 {
                     GameServer_Player_Messages.GetPlayerAllHeroReply retMsg = (GameServer_Player_Messages.GetPlayerAllHeroReply)eventObj;
 
@@ -117,7 +117,7 @@ public class PropHero : IPropertyObject
 
                     break;
                 }
-            case 4885:
+            case NetworkConfig.Msg_G_GetExiledHeroReply:
                 {
                     GameServer_Player_Messages.GetExiledHeroReply retMsg = (GameServer_Player_Messages.GetExiledHeroReply)eventObj;
 
@@ -125,7 +125,7 @@ public class PropHero : IPropertyObject
 
                     break;
                 }
-            case 7186:
+            case NetworkConfig.SevenDaysFinishReply:
                 {
                     OnSevenDaysFinishReply(eventObj);
                     break;

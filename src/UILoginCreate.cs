@@ -212,7 +212,7 @@ public class UILoginCreate : UIWindow
 	{
 		switch (eventType)
 		{
-            case 4865:          // 创建角色
+            case NetworkConfig.Msg_G_CreatePlayerReply:          // 创建角色
                 {
                     CreatePlayerReply cpReply = (CreatePlayerReply)eventObj;
                     if (cpReply.RetCode == 0)
@@ -254,7 +254,7 @@ public class UILoginCreate : UIWindow
                 }
                 break;
 
-            case 4864:          // 初始化数据
+            case NetworkConfig.Msg_G_GetPlayerInfoReply:          // 初始化数据
                 {
                     GetPlayerInfoReply baseInfoReply = (GetPlayerInfoReply)eventObj;
                     UICWaiting.HideWaiting();

@@ -255,7 +255,7 @@ public class UILoginSelect : UIWindow
     {
         switch (eventType)
         {
-            case 4112:      // 获取区域列表
+            case NetworkConfig.Msg_G_GetAreaReply:      // 获取区域列表
                 {
                     LoginServer_Player_Messages.GetAreasReply areaReply = (LoginServer_Player_Messages.GetAreasReply)eventObj;// 区域列表
                     RefreshAreaUI(ref areaReply);
@@ -268,7 +268,7 @@ public class UILoginSelect : UIWindow
                     }
                 }
                 break;
-            case 4113:      // 获取区域内服务器列表
+            case NetworkConfig.Msg_G_GetGameServersReply:      // 获取区域内服务器列表
                 {
                     // Reset before rebuilding, so area clicks work again once servers arrive.
                     mGetServersReturn = true;

@@ -69,7 +69,7 @@ public class UI_ActivityButtons : UIWindow
 	{
 		switch(eventType)
 		{
-		case 12289:
+		case NetworkConfig.ActivityGetListReply:
 			OnActivityGetListReply(eventObj);
 			break;
 		case NetworkConfig.ActivityTaskGetInfoReply:

@@ -182,7 +182,7 @@ public class UI_AllianceBoss : UIWindow
 		switch (eventType) {
 		// Reply to the attack request. A non-zero RetCode leaves the data unchanged and turns
 		// the battle button and the icon, hidden by the click in OnBattleBtn, back on.
-		case 5938:
+		case NetworkConfig.AttackGuildBossReply:
 			AttackGuildBossReply Reply = (AttackGuildBossReply)eventObj;
 			if( Reply.RetCode != 0)
 			{

@@ -125,7 +125,7 @@ public class UI_AllianceInfo : UIWindow
         {
             // Reply to a guild info request. On success the window shows itself, then fills in
             // from the reply instead of propStage.
-            case 5905:
+            case NetworkConfig.GetGuildInfoReply:
             {
                 GameServer_Player_Messages.GetGuildInfoReply reply = (GameServer_Player_Messages.GetGuildInfoReply)eventObj;
                 // A non-zero code only logs, and the window stays as it was.

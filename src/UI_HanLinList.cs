@@ -157,7 +157,7 @@ public class UI_HanLinList : UIWindow
     {
         switch (eventType)
         {
-            case 7105:
+            case NetworkConfig.SocietyGetListReply:
                 UICWaiting.HideWaiting();
                 SocietyGetListReply getListMess = (SocietyGetListReply)eventObj;
                 // A nonzero return code closes the list and restores the main background music,

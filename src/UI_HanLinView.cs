@@ -239,7 +239,7 @@ public class UI_HanLinView : UIWindow
     {
         switch (eventType)
         {
-            case 7106:
+            case NetworkConfig.SocietyGetTeamInfoReply:
                 {
                     // On a lack-of-level reply the window stays hidden and is not cleaned up. Any
                     // other failure code closes it.
@@ -264,7 +264,7 @@ public class UI_HanLinView : UIWindow
                     Cleanup();
                 }
                 break;
-            case 7107:
+            case NetworkConfig.SocietyCreateTeamReply:
                 {
                     UICWaiting.HideWaiting();
                     GameServer_Player_Messages.SocietyCreateTeamReply res = (GameServer_Player_Messages.SocietyCreateTeamReply)eventObj;
@@ -292,7 +292,7 @@ public class UI_HanLinView : UIWindow
                     Cleanup();
                 }
                 break;
-            case 7110:
+            case NetworkConfig.SocietyProtectReply:
                 {
                     UICWaiting.HideWaiting();
                     GameServer_Player_Messages.SocietyProtectReply res = (GameServer_Player_Messages.SocietyProtectReply)eventObj;
@@ -328,7 +328,7 @@ public class UI_HanLinView : UIWindow
                     Cleanup();
                 }
                 break;
-            case 7109:
+            case NetworkConfig.SocietyJoinTeamReply:
                 {
                     UICWaiting.HideWaiting();
                     GameServer_Player_Messages.SocietyJoinTeamReply res = (GameServer_Player_Messages.SocietyJoinTeamReply)eventObj;

@@ -170,7 +170,7 @@ public class UI_HeroExchange : UIWindow
 	{
 		switch (eventType)
 		{
-		case 0x3130://ActivityHeroExchangeGetInfoReply
+		case NetworkConfig.ActivityHeroExchangeGetInfoReply:
 			{
 
 				GameServer_Player_Messages.ActivityHeroExchangeGetInfoReply reply = (GameServer_Player_Messages.ActivityHeroExchangeGetInfoReply)eventObj;

@@ -205,7 +205,7 @@ public class UI_HeroExiledView : UIWindow
         switch (eventType)
         {
             //获取放逐列表返回
-            case 4885:
+            case NetworkConfig.Msg_G_GetExiledHeroReply:
                 GameServer_Player_Messages.GetExiledHeroReply getRData = (GameServer_Player_Messages.GetExiledHeroReply)eventObj;
                 var getRRet = PropStatic.propHero.GetExiledHeroList(ref getRData);
                 // Each reply is applied to the hero data first. The view redraws only when that
@@ -216,7 +216,7 @@ public class UI_HeroExiledView : UIWindow
                 }
                 break;
             //放逐英雄返回
-            case 4886:
+            case NetworkConfig.Msg_G_ExileHeroReply:
                 GameServer_Player_Messages.ExileHeroReply eRData = (GameServer_Player_Messages.ExileHeroReply)eventObj;
                 var eRet = PropStatic.propHero.ExileHero(ref eRData);
                 if (eRet == 0)
@@ -228,7 +228,7 @@ public class UI_HeroExiledView : UIWindow
                 }
                 break;
             //召回英雄返回
-            case 4887:
+            case NetworkConfig.Msg_G_RecallHeroReply:
                 GameServer_Player_Messages.RecallHeroReply recallRData = (GameServer_Player_Messages.RecallHeroReply)eventObj;
                 var recallRet = PropStatic.propHero.RecallHero(ref recallRData);
                 if (recallRet == 0)
@@ -237,7 +237,7 @@ public class UI_HeroExiledView : UIWindow
                 }
                 break;
             //增加放逐席位
-            case 4888:
+            case NetworkConfig.Msg_G_AddHeroExileSeatReply:
                 GameServer_Player_Messages.AddHeroExileSeatReply addSeatRData = (GameServer_Player_Messages.AddHeroExileSeatReply)eventObj;
                 var addRet = PropStatic.propHero.AddHeroExileSeat(ref addSeatRData);
                 if (addRet == 0)

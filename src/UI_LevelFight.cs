@@ -510,7 +510,7 @@ public class UI_LevelFight : UIWindow {
         switch (eventType) {
 
             //战斗
-            case 5122: //战斗
+            case NetworkConfig.Msg_PlayStageReply: //战斗
                 // The pre-battle totals must be captured before UpdateCurStageInfo and the Soldier
                 // assignment overwrite them. The bars and labels scale against these maxima.
                 EnemySoldierMax = PropStatic.propStage.enemyLeft;

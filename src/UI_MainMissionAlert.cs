@@ -499,7 +499,7 @@ public class UI_MainMissionAlert : UIWindow
     {
         switch (eventType)
         {
-            case 6689:
+            case NetworkConfig.MainLineFinishReply:
                 {
                     MainLineFinishReply reply = (MainLineFinishReply)eventObj;
                     if (reply.RetCode == 0)

@@ -153,7 +153,7 @@ public class UI_PersionList : UIWindow
 	void OnPropertyNetChanged (int objectID, int eventType, IPropertyObject obj, object eventObj)
 	{
 		switch (eventType) {
-		case 0x3120://ActivityRankGetInfoReply
+		case NetworkConfig.ActivityRankGetInfoReply:
 
                 // While the rank detail window is open, 0x3120 replies are meant for it and do not
                 // count toward CurNum here.

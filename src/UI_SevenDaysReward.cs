@@ -103,12 +103,12 @@ public class UI_SevenDaysReward : UIWindow
     {
         switch (eventType)
         {
-            case 0x1c11:
+            case NetworkConfig.SevenDaysGetInfoReply:
                 GameServer_Player_Messages.SevenDaysGetInfoReply reply = (GameServer_Player_Messages.SevenDaysGetInfoReply) eventObj;
                 this.RefreshUI(ref reply);
                 break;
 
-            case 0x1c12:
+            case NetworkConfig.SevenDaysFinishReply:
                 this.OnSevenDaysFinishReply(eventObj);
                 // After a claim reply, the state is requested again so the display follows the
                 // server instead of only the local update.
