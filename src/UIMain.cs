@@ -797,13 +797,13 @@ public class UIMain : UIWindow
     {
         switch (eventType)
         {
-            case (int)NetworkConfig.UpdatePlayerDeviceReply:
+            case NetworkConfig.UpdatePlayerDeviceReply:
                 {
                     GameServer_Player_Messages.UpdatePlayerDeviceReply reply = (GameServer_Player_Messages.UpdatePlayerDeviceReply)(eventObj);
                     Debug.Log("UpdatePlayerDeviceReply: " + reply.RetCode);
                 }
                 break;
-            case (int)NetworkConfig.NewPlayerReply:
+            case NetworkConfig.NewPlayerReply:
                 {
                     GameServer_Player_Messages.BeginnerGetRecordReply reply = (GameServer_Player_Messages.BeginnerGetRecordReply)(eventObj);
                     // Steps are recorded only on success. A failed reply leaves every step as it
@@ -823,7 +823,7 @@ public class UIMain : UIWindow
                     }
                 }
                 break;
-            case (int)NetworkConfig.NewPlayerSetReply:
+            case NetworkConfig.NewPlayerSetReply:
                 GameServer_Player_Messages.BeginnerSetRecordReply set_reply = (GameServer_Player_Messages.BeginnerSetRecordReply)(eventObj);
                 Debug.Log("NewPlayerSetReply: SetStepType: " + set_reply.Record);
                 break;

@@ -239,7 +239,7 @@ public class UI_FuBenFight : UIWindow
     {
         switch (eventType)
         {
-            case (int)NetworkConfig.RankGetPlayerListReply:
+            case NetworkConfig.RankGetPlayerListReply:
                 {
                     RankGetPlayerListReply reply = (RankGetPlayerListReply)eventObj;
                     // Other windows ask for other boards; only the dungeon board (11006) is shown here.

@@ -249,7 +249,7 @@ public class UI_GirlListView : UIWindow {
 	
 	private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, System.Object eventObj){
 		switch (eventType) {
-		case (int)NetworkConfig.ApproachesGirlReply:
+		case NetworkConfig.ApproachesGirlReply:
 			GameServer_Player_Messages.ApproachesGirlReply reply = (GameServer_Player_Messages.ApproachesGirlReply)eventObj;
 			// Reset on every reply, success or failure, so the visit button unlocks and stale
 			// results from an earlier visit are not shown.
@@ -371,7 +371,7 @@ public class UI_GirlListView : UIWindow {
 			}
 			RefreshBottom();
 			break;
-		case (int)NetworkConfig.RecoveryGirlOperationReply:
+		case NetworkConfig.RecoveryGirlOperationReply:
 			GameServer_Player_Messages.RecoveryGirlOperationReply r = (GameServer_Player_Messages.RecoveryGirlOperationReply)eventObj;
 			
 			if(r.OperationInfo.HasValue){
@@ -387,7 +387,7 @@ public class UI_GirlListView : UIWindow {
 			RefreshBottom();
 			break;
 			
-		case (int)NetworkConfig.ChangeGirlTitleReply:
+		case NetworkConfig.ChangeGirlTitleReply:
 			GameServer_Player_Messages.ChangeGirlTitleReply c = (GameServer_Player_Messages.ChangeGirlTitleReply)eventObj;
 			
 			if(c.RetCode == 0){

@@ -136,7 +136,7 @@ public class UI_HLBookList : UIWindow
         {
             // Reply to the level request: stores level and score, shows the window, then builds
             // the cells. The cells read Level, so it must be stored first.
-            case (int)NetworkConfig.SocietyGetQuaAddtionLevelReply:
+            case NetworkConfig.SocietyGetQuaAddtionLevelReply:
                 {
                     GameServer_Player_Messages.SocietyGetQuaAddtionLevelReply datarep = (GameServer_Player_Messages.SocietyGetQuaAddtionLevelReply)eventObj;
                     if (datarep.RetCode == 0)
@@ -159,7 +159,7 @@ public class UI_HLBookList : UIWindow
                 }
             // Reply to an upgrade: the new level, the updated heroes and the player data all
             // arrive together.
-            case (int)NetworkConfig.SocietyQuaAddtionUpgradeReply:
+            case NetworkConfig.SocietyQuaAddtionUpgradeReply:
                 {
 					// The waiting indicator is hidden for every return code, including failures.
 					UICWaiting.HideWaiting();

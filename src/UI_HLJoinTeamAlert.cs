@@ -170,7 +170,7 @@ public class UI_HLJoinTeamAlert : UIWindow
     {
         switch (eventType)
         {
-            case (int)NetworkConfig.SocietyFindTeamReply:
+            case NetworkConfig.SocietyFindTeamReply:
                 {
                     GameServer_Player_Messages.SocietyFindTeamReply datarep = (GameServer_Player_Messages.SocietyFindTeamReply)eventObj;
                     // Any failed search hides the result area and join button again, so join never

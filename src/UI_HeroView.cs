@@ -1003,7 +1003,7 @@ public class UI_HeroView : UIWindow
         switch (eventType)
         {
             //请求升级英雄等级返回（SCUpgradeHeroLevelReply）
-            case (int)NetworkConfig.Msg_G_UpgradeHeroLevelReply:
+            case NetworkConfig.Msg_G_UpgradeHeroLevelReply:
                 {
                     var reply = (UpgradeHeroLevelReply)eventObj;
                     uint result = PropStatic.propHero.UpgradeHeroLevel(ref reply);
@@ -1052,7 +1052,7 @@ public class UI_HeroView : UIWindow
                 }
                 break;
             //请求升级英雄品阶返回（SCUpgradeHeroRankReply）
-            case (int)NetworkConfig.Msg_G_UpgradeHeroRankReply:
+            case NetworkConfig.Msg_G_UpgradeHeroRankReply:
                 {
                     var reply = (UpgradeHeroRankReply)eventObj;
                     int rankID = heroData.RankID;
@@ -1075,7 +1075,7 @@ public class UI_HeroView : UIWindow
                 }
                 break;
             //请求升级英雄技能返回（SCUpgradeHeroSkillReply）
-            case (int)NetworkConfig.Msg_G_UpgradeHeroSkillReply:
+            case NetworkConfig.Msg_G_UpgradeHeroSkillReply:
                 {
                     var reply = (UpgradeHeroSkillReply)eventObj;
                     uint result = PropStatic.propHero.UpgradeHeroSkill(ref reply);
@@ -1093,7 +1093,7 @@ public class UI_HeroView : UIWindow
                 }
                 break;
             //请求升级英雄资质返回（SCUpgradeHeroQuaReply）
-            case (int)NetworkConfig.Msg_G_UpgradeHeroQuaReply:
+            case NetworkConfig.Msg_G_UpgradeHeroQuaReply:
                 {
                     var reply = (UpgradeHeroQuaReply)eventObj;
                     uint result = PropStatic.propHero.UpgradeHeroQua(ref reply);
@@ -1136,7 +1136,7 @@ public class UI_HeroView : UIWindow
                 }
                 break;
             //请求升级英雄光环返回（SCUpgradeHeroHaloReply）
-            case (int)NetworkConfig.Msg_G_UpgradeHeroHaloReply:
+            case NetworkConfig.Msg_G_UpgradeHeroHaloReply:
                 {
                     var reply = (UpgradeHeroHaloReply)eventObj;
                     uint result = PropStatic.propHero.UpgradeHeroHalo(ref reply);
@@ -1156,7 +1156,7 @@ public class UI_HeroView : UIWindow
                     }
                 }
                 break;
-            case (int)NetworkConfig.Msg_G_ChangeHeroSkinReply:
+            case NetworkConfig.Msg_G_ChangeHeroSkinReply:
                 {
                     var cReply = (ChangeHeroSkinReply)eventObj;
                     uint cResult = PropStatic.propHero.ChangeHeroSkin(ref cReply);

@@ -84,7 +84,7 @@ public class UI_PartyMsgAlert : UIWindow
     {
         switch (eventType)
         {
-            case (int)NetworkConfig.PartyGetRecordReply:
+            case NetworkConfig.PartyGetRecordReply:
                 {
                     GameServer_Player_Messages.PartyGetRecordReply reply = (GameServer_Player_Messages.PartyGetRecordReply)eventObj;
                 

@@ -104,7 +104,7 @@ public class UI_PartyNumberAlert : UIWindow
     {
         switch (eventType)
         {
-            case (int)NetworkConfig.PartyFindRoomReply:
+            case NetworkConfig.PartyFindRoomReply:
                 {
                     GameServer_Player_Messages.PartyFindRoomReply reply = (GameServer_Player_Messages.PartyFindRoomReply)eventObj;
 

@@ -103,7 +103,7 @@ public class UI_PartyRankAlert : UIWindow
     {
         switch (eventType)
         {
-            case (int)NetworkConfig.RankGetPlayerListReply:
+            case NetworkConfig.RankGetPlayerListReply:
                 {
                     GameServer_Player_Messages.RankGetPlayerListReply reply = (GameServer_Player_Messages.RankGetPlayerListReply)eventObj;
                 

@@ -589,7 +589,7 @@ public partial class UI_RankList
         switch (eventType) {
             // Only a reply for board 11001 shows the window, so the window stays hidden if that
             // board fails or never replies.
-            case (int)NetworkConfig.RankGetPlayerListReply:
+            case NetworkConfig.RankGetPlayerListReply:
             {
                 GameServer_Player_Messages.RankGetPlayerListReply reply = (GameServer_Player_Messages.RankGetPlayerListReply)eventObj;
 
@@ -642,7 +642,7 @@ public partial class UI_RankList
                 }
                 break;
             }
-            case (int)NetworkConfig.RankWorshipReply:
+            case NetworkConfig.RankWorshipReply:
             {
                 GameServer_Player_Messages.RankWorshipReply reply = (GameServer_Player_Messages.RankWorshipReply)eventObj;
                 // Cleared first so a failed reply never keeps a stale value from an earlier reply.

@@ -125,7 +125,7 @@ public class UI_YMRankListAlert : UIWindow
     {
         switch (eventType)
         {
-            case (int)NetworkConfig.RankGetPlayerListReply:
+            case NetworkConfig.RankGetPlayerListReply:
                 RankGetPlayerListReply rankGetPlayerListReply = (RankGetPlayerListReply)eventObj;
                 if (rankGetPlayerListReply.RetCode == 0 && rankGetPlayerListReply.RankID == 11004)
                 {
