@@ -102,19 +102,19 @@ public static class PropStatic
 
     /// <summary>
     /// Sends the requests for the player's data on entering the game and returns how many replies
-    /// StateGame waits for before the game counts as started. The reply codes are the values of
-    /// SceneObject.Event, Story.Event and SkillBag.Event.
+    /// StateGame waits for before the game counts as started. StateGame counts the replies named beside each
+    /// request.
     /// </summary>
     public static int InitGameMessage()
     {
-        AG_TcpManager.Singleton.SendGetServerTime();        // SceneObject.Event.eventInitPlayer
-        AG_TcpManager.Singleton.SendGetPlayerAllItem();     // SceneObject.Event.eventInitPlayerpPack
-        AG_TcpManager.Singleton.SendTitleItemList();        // SceneObject.Event.eventAddBuffer
-        AG_TcpManager.Singleton.SendGetPlayerAllGirl();     // SceneObject.Event.eventUpdateCharPro
-        AG_TcpManager.Singleton.SendGetMainLine();          // Story.Event.eventUnitQuestFinish
-        AG_TcpManager.Singleton.SendGetAchievement();       // Story.Event.eventTaskFinished
-        AG_TcpManager.Singleton.SendGetDailyTask();         // Story.Event.eventTaskStarted
-        AG_TcpManager.Singleton.SendGetPlayerAllHero();     // SkillBag.Event.eventSkillBagChanged
+        AG_TcpManager.Singleton.SendGetServerTime();        // Msg_GetServerTimeReply
+        AG_TcpManager.Singleton.SendGetPlayerAllItem();     // GetPlayerAllItemReply
+        AG_TcpManager.Singleton.SendTitleItemList();        // TitleItemListReply
+        AG_TcpManager.Singleton.SendGetPlayerAllGirl();     // GetPlayerAllGirlReply
+        AG_TcpManager.Singleton.SendGetMainLine();          // GetMainLineReply
+        AG_TcpManager.Singleton.SendGetAchievement();       // GetAchievementReply
+        AG_TcpManager.Singleton.SendGetDailyTask();         // GetDailyTaskReply
+        AG_TcpManager.Singleton.SendGetPlayerAllHero();     // Msg_G_GetPlayerAllHeroReply
         return 8;
     }
 

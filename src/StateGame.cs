@@ -102,35 +102,35 @@ public class StateGame : State
     {
         switch (eventType)
         {
-		case (int)SceneObject.Event.eventInitPlayer:
+		case NetworkConfig.Msg_GetServerTimeReply:
 			++curNum;
 			CheckComplete();
 			break;
-		case (int)SceneObject.Event.eventInitPlayerpPack:
+		case NetworkConfig.GetPlayerAllItemReply:
 			++curNum;
 			CheckComplete();
 			break;
-		case (int)SceneObject.Event.eventAddBuffer:
+		case NetworkConfig.TitleItemListReply:
 			++curNum;
 			CheckComplete();
 			break;
-		case (int)SceneObject.Event.eventUpdateCharPro:
+		case NetworkConfig.GetPlayerAllGirlReply:
 			++curNum;
 			CheckComplete();
 			break;
-		case (int)Story.Event.eventUnitQuestFinish:
+		case NetworkConfig.GetMainLineReply:
 			++curNum;
 			CheckComplete();
 			break;
-		case (int)Story.Event.eventTaskFinished:
+		case NetworkConfig.GetAchievementReply:
 			++curNum;
 			CheckComplete();
 			break;
-		case (int)Story.Event.eventTaskStarted:
+		case NetworkConfig.GetDailyTaskReply:
 			++curNum;
 			CheckComplete();
 			break;
-		case (int)SkillBag.Event.eventSkillBagChanged:
+		case NetworkConfig.Msg_G_GetPlayerAllHeroReply:
 			++curNum;
 			CheckComplete();
 			break;
