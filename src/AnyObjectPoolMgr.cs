@@ -46,7 +46,7 @@ public class AnyObjectPoolMgr
         // collection runs afterwards.
         for (int i = 0; i < m_allPool.Count; i++)
         {
-            AnyObjectPool pool = (AnyObjectPool)m_allPool[i];
+            AnyObjectPool pool = m_allPool[i];
             pool.DestroyAll();
         }
         System.GC.Collect();

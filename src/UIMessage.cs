@@ -98,7 +98,7 @@ public class UIMessage : UIWindow
     // Shows the message box with an item and two buttons
     public static UIMessage ShowTwo(int itemId, string msg, string left, string right, Func<string, bool> leftCallback = null, Func<string, bool> rightCallback = null)
     {
-        var m = UIManager.Singleton.LoadUI<UIMessage>("Prefabs/UI/UIMessage.prefab", false, true) as UIMessage;
+        var m = UIManager.Singleton.LoadUI<UIMessage>("Prefabs/UI/UIMessage.prefab", false, true);
         m_allMessageBox.Add(m);
         m.m_itemId = itemId;
         // Turns literal backslash-n sequences from table text into real line breaks.
@@ -121,7 +121,7 @@ public class UIMessage : UIWindow
         {
             return null;
         }
-        var m = UIManager.Singleton.LoadUI<UIMessage>("Prefabs/UI/UIMessage.prefab", false, true) as UIMessage;
+        var m = UIManager.Singleton.LoadUI<UIMessage>("Prefabs/UI/UIMessage.prefab", false, true);
         m_allMessageBox.Add(m);
 
         m.m_itemId = itemId;

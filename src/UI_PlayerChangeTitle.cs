@@ -53,7 +53,7 @@ public class UI_PlayerChangeTitle : UIWindow
     {
         if (_instance == null)
         {
-            _instance = (UI_PlayerChangeTitle)UIManager.Singleton.LoadUI<UI_PlayerChangeTitle>(
+            _instance = UIManager.Singleton.LoadUI<UI_PlayerChangeTitle>(
                 "Prefabs/UI/UI_PlayerChangeTitle.prefab", false);
         }
 

@@ -64,7 +64,7 @@ public class UI_PlayerInfo : UIWindow
     {
         if (_instance == null)
         {
-            _instance = (UI_PlayerInfo)UIManager.Singleton.LoadUI<UI_PlayerInfo>(
+            _instance = UIManager.Singleton.LoadUI<UI_PlayerInfo>(
                 "Prefabs/UI/UI_PlayerInfo.prefab", false);
         }
 

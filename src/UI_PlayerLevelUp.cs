@@ -70,7 +70,7 @@ public class UI_PlayerLevelUp : UIWindow
     {
         if (_instance == null)
         {
-            _instance = (UI_PlayerLevelUp)UIManager.Singleton.LoadUI<UI_PlayerLevelUp>(
+            _instance = UIManager.Singleton.LoadUI<UI_PlayerLevelUp>(
                 "Prefabs/UI/UI_PlayerLevelUp.prefab", false);
         }
 

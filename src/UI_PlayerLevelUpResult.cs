@@ -48,7 +48,7 @@ public class UI_PlayerLevelUpResult : UIWindow
     {
         if (_instance == null)
         {
-            _instance = (UI_PlayerLevelUpResult)UIManager.Singleton.LoadUI<UI_PlayerLevelUpResult>(
+            _instance = UIManager.Singleton.LoadUI<UI_PlayerLevelUpResult>(
                 "Prefabs/UI/UI_PlayerLevelUpResult.prefab", false);
         }
 

@@ -16,7 +16,7 @@ public partial class UI_RankList
 	{
 		if (_instance == null){
             mIsLocal = isLocalServer;
-			_instance = UIManager.Singleton.LoadUI<UI_RankList>("Prefabs/UI/Palace/UI_RankList.prefab", false, false) as UI_RankList;
+			_instance = UIManager.Singleton.LoadUI<UI_RankList>("Prefabs/UI/Palace/UI_RankList.prefab", false, false);
 		}
 		return _instance;
 	}

@@ -125,7 +125,7 @@ public class UI_SevenDaysReward : UIWindow
     public void OnRecvBtn(object sender, EventArgs e)
     {
         GameObject obj2 = (GameObject) sender;
-        ((UIButtonColor) obj2.GetComponent<UIButton>()).isEnabled = false;
+        obj2.GetComponent<UIButton>().isEnabled = false;
         AG_TcpManager.Singleton.SendSevenDaysFinish();
     }
 

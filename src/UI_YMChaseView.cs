@@ -216,7 +216,7 @@ public class UI_YMChaseView:UIWindow
 			obj.SetActive (true);
 			obj.transform.localScale  = Vector3.one;
 			obj.transform.localPosition = Vector3.zero;
-			heroIcon                  =((UnityEngine.Transform)UnityUtil.FindChild (obj.transform, "heroIcon")).GetComponent<ShowNetImage> ();
+			heroIcon                  =UnityUtil.FindChild (obj.transform, "heroIcon").GetComponent<ShowNetImage> ();
 			heroBg                    = obj.GetComponent<UISprite> ();
 			// Reads the hero list through the static instance, so this runs only while the view is
 			// loaded; index is always below min(3, Heros.Count) as set by UpdateChaseItem.
