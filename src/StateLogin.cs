@@ -161,7 +161,6 @@ public class StateLogin : State
             case (int)PropertyName.NOTIFY_LOGIN_SUCCESS:
             {
                 UpdateProgress(1);
-                object obj1 = (object)eventObj;
                 GetVersionCodeFromServer();
                 break;
             }
