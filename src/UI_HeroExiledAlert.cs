@@ -87,14 +87,14 @@ public class UI_HeroExiledAlert : UIWindow
     /// </summary>
     public void RefreshUI()
     {
-        titleLabel.text = TableManager.LangTable.GetLang((int)LangKey.Hero_Replace_Title); //更换英雄
+        titleLabel.text = TableManager.LangTable.GetLang(LangKey.Hero_Replace_Title); //更换英雄
 
         if (type == HeroChooseAlertType.Excluded)
         {
-            decLab.text = TableManager.LangTable.GetLang((int)LangKey.Hero_Replace_Dec1); //请选择你要更换的英雄：更换后的英雄将被驻留
+            decLab.text = TableManager.LangTable.GetLang(LangKey.Hero_Replace_Dec1); //请选择你要更换的英雄：更换后的英雄将被驻留
         } 
         else{
-            decLab.text = TableManager.LangTable.GetLang((int)LangKey.Hero_Replace_Dec2); // 请选择你要更换的英雄
+            decLab.text = TableManager.LangTable.GetLang(LangKey.Hero_Replace_Dec2); // 请选择你要更换的英雄
             // Indexing the item and title tables throws if the key is absent, so these rows must
             // exist.
             ItemConfig confit1 = TableManager.ItemTable.ItemDic[(int)ItemsKey.Ability];
@@ -210,9 +210,9 @@ public class UI_HeroExiledAlert : UIWindow
             RankConfig rank = TableManager.RankTabel.GetRankOnRankId(hero.RankID);
 
             HeroKuang.spriteName = RankTable.GetRankIconStrOnId(rank.Rank);
-            levelLab.text = TableManager.LangTable.GetLang((int)LangKey.Hero_HeroDef_Level,hero.Level);
-            quaLab.text = TableManager.LangTable.GetLang((int)LangKey.Hero_Quality,hero.QualityValue);
-            powerLab.text = TableManager.LangTable.GetLang((int)LangKey.Hero_Total_DEAMA,hero.totalProperty);
+            levelLab.text = TableManager.LangTable.GetLang(LangKey.Hero_HeroDef_Level,hero.Level);
+            quaLab.text = TableManager.LangTable.GetLang(LangKey.Hero_Quality,hero.QualityValue);
+            powerLab.text = TableManager.LangTable.GetLang(LangKey.Hero_Total_DEAMA,hero.totalProperty);
             HeroPic.StartCorTexture(hconfig.Icon2);
             HeroPic.gameObject.transform.localPosition = new Vector3(hconfig.TransformX, hconfig.TransformY, 0f);
             HeroPic.m_uiTexture.width = hconfig.Size1;
@@ -222,7 +222,7 @@ public class UI_HeroExiledAlert : UIWindow
 
             if (UI_HeroExiledAlert._instance.type == HeroChooseAlertType.Excluded)
             {
-                exiledLab.text = TableManager.LangTable.GetLang((int)LangKey.Hero_Exiled);
+                exiledLab.text = TableManager.LangTable.GetLang(LangKey.Hero_Exiled);
                 // Builds a banish button. The seat is read from the singleton at click time, not
                 // when the row is built.
                 AddMouseClickEvent(exiledBtn, (object sender, System.EventArgs e) =>
@@ -240,7 +240,7 @@ public class UI_HeroExiledAlert : UIWindow
 
                     if (isHero)
                     {
-                        UIMessage.ShowOne(TableManager.LangTable.GetLang((int)LangKey.Hero_Exiled_Pro),
+                        UIMessage.ShowOne(TableManager.LangTable.GetLang(LangKey.Hero_Exiled_Pro),
                         TableManager.LangTable.GetLang(LangKey.UI_Confirm));
                     }
                     else
@@ -257,7 +257,7 @@ public class UI_HeroExiledAlert : UIWindow
             }
             else
             {
-                exiledLab.text = TableManager.LangTable.GetLang((int)LangKey.Hero_Task_Cultivation);
+                exiledLab.text = TableManager.LangTable.GetLang(LangKey.Hero_Task_Cultivation);
                 // Builds a training button. Each click sends a request right away, with no
                 // confirmation.
                 AddMouseClickEvent(exiledBtn, (object sender, System.EventArgs e) =>

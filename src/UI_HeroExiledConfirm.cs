@@ -71,11 +71,11 @@ public class UI_HeroExiledConfirm : UIWindow
         releDescLab = FindChildComponent<UILabel>("releDescLab");
         exileLab = FindChildComponent<UILabel>("exileLab");
 
-        exileLab.text = TableManager.LangTable.GetLang( (int)LangKey.Hero_Right_ExiledSurce);
-        titleLabel.text = TableManager.LangTable.GetLang( (int)LangKey.Hero_Exiled);
+        exileLab.text = TableManager.LangTable.GetLang( LangKey.Hero_Right_ExiledSurce);
+        titleLabel.text = TableManager.LangTable.GetLang( LangKey.Hero_Exiled);
         confirmLab.text = TableManager.LangTable.GetLang(LangKey.UI_Confirm);
         cancelLab.text = TableManager.LangTable.GetLang(LangKey.UI_Cancel);
-        ruleLab.text = TableManager.LangTable.GetLang((int)LangKey.Hero_Right_ExiledRes);
+        ruleLab.text = TableManager.LangTable.GetLang(LangKey.Hero_Right_ExiledRes);
     }
 
     /// <summary>
@@ -101,7 +101,7 @@ public class UI_HeroExiledConfirm : UIWindow
         nameLabel.text = TableManager.LangTable.GetLang(config.Name);
         // The language text stores line breaks as the two characters backslash and n. They are
         // turned into real newlines here.
-        releDescLab.text = TableManager.LangTable.GetLang((int)LangKey.Hero_Right_Reles_dec).Replace("\\n", "\n");
+        releDescLab.text = TableManager.LangTable.GetLang(LangKey.Hero_Right_Reles_dec).Replace("\\n", "\n");
         RankConfig rank = TableManager.RankTabel.GetRankOnRankId(hero.RankID);
         backIcon.spriteName = RankTable.GetRankIconStrOnId(rank.Rank);
         heroIcon.StartCorTexture(config.Icon2);

@@ -69,9 +69,9 @@ public class UI_HeroExiledRecall : UIWindow
         nameLabel.text = heroName;
         HeroPic.StartCorTexture(hconfig.Icon2);
         //第一行描述
-        recallLab1.text = TableManager.LangTable.GetLang((int)LangKey.Hero_Recall, heroName);
+        recallLab1.text = TableManager.LangTable.GetLang(LangKey.Hero_Recall, heroName);
         //第二行描述
-        recallLab2.text = string.Format("[8ac52f]{0}[F7ECD4FF]{1}", diamond, TableManager.LangTable.GetLang((int)LangKey.UI_DIAMOND));
+        recallLab2.text = string.Format("[8ac52f]{0}[F7ECD4FF]{1}", diamond, TableManager.LangTable.GetLang(LangKey.UI_DIAMOND));
     }
 
 

@@ -51,7 +51,7 @@ public class UI_HeroExiledSuccess : UIWindow
     {
         HeroConfig hconfig = TableManager.HeroTable.heroDic[heroID];
         string heroName = TableManager.LangTable.GetLang(hconfig.Name);
-        string str = TableManager.LangTable.GetLang((int)LangKey.Hero_Exiled_Succeed, heroName);
+        string str = TableManager.LangTable.GetLang(LangKey.Hero_Exiled_Succeed, heroName);
         descLab.text = str;
         // Closes the window 1.5 seconds after every refresh.
         Invoke(Cleanup, 1.5f);

@@ -253,7 +253,7 @@ public class UI_YMFightingView : UIWindow
     /// </summary>
     private void OnPropertyNetChanged(int objectID, int eventType, IPropertyObject obj, object eventObj)
     {
-        if ((int)eventType == NetworkConfig.ArenaAttackReply)
+        if (eventType == NetworkConfig.ArenaAttackReply)
         {
             ArenaAttackReply msg = (ArenaAttackReply)eventObj;
             if (msg.RetCode == 0)
