@@ -182,11 +182,11 @@ public class UI_LevelHeroSelect : UIWindow
 	{
         // Presses less than 0.9 seconds after the last accepted one are ignored; time starts at
         // zero, so the first press is accepted once 0.9 seconds have passed since startup.
-        var ssss = Time.realtimeSinceStartup;
-        if(ssss - time < 0.9f) {
+        var now = Time.realtimeSinceStartup;
+        if(now - time < 0.9f) {
             return;
         }
-        time = ssss;
+        time = now;
 		// The label shows the order the next press will switch to, read before mIsDown flips.
 		if (mIsDown) {
 			sortLab.text = TableManager.LangTable.ColorLang (LangKey.UILevel_FightUp, LangTable.BtnHei);
