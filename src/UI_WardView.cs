@@ -155,8 +155,8 @@ public class UI_WardView : UIWindow
                 int pos_y1=UnityEngine.Random.Range(-20,20);
 
                 TweenPosition tp1 = TweenPosition.Begin(go1, 0.2f, new Vector3(TargetLeft.x+pos_x1,TargetLeft.y+pos_y1,TargetLeft.z));
-                // The handler is registered on the first tween tp, not on tp1. The counter
-                // therefore advances as the hop stage ends.
+                // tp1 is tp: Begin reuses the object's TweenPosition, so the handler set on tp
+                // here runs as the fly stage ends.
                 tp.SetOnFinished(()=>
                 {
                     animationMg.LCoinNum++;
