@@ -54,6 +54,7 @@ public class TutorialTests
         server.Player.BeginnerRecords.AddRange(new ushort[] { 1, 2 });
         server.Player.Level = 3;
         PropStatic.NoticeBootJump7 = 0;   // as a fresh program has them
+        UI_NoticeBoot.CurStepType = 0;
         UI_NoticeBoot.CurStep = 0;
         using (GameRun run = new GameRun(server).ToMainCity())
         {

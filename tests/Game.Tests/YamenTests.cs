@@ -43,7 +43,7 @@ public class YamenTests
             Enter(run);
             Assert.True(Until(() => PropStatic.propHero.heroDic.Count == 15));
             Open(run, "YaMen", "UI_YaMenView(Clone)");
-            Assert.Contains("Rival", run.Screen());
+            Assert.True(Until(() => run.Screen().Contains("Rival")), run.Screen());
             Open(run, "heroPic", "UI_YMArrestAlert(Clone)");
             run.Click("arrestBtn");
             Assert.NotNull(run.WaitFor("chaseItem(Clone)"));
