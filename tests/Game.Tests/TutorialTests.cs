@@ -56,6 +56,7 @@ public class TutorialTests
         PropStatic.NoticeBootJump7 = 0;   // as a fresh program has them
         UI_NoticeBoot.CurStepType = 0;
         UI_NoticeBoot.CurStep = 0;
+        PropStatic.propHero.prisonData = new PrisonData();
         using (GameRun run = new GameRun(server).ToMainCity())
         {
             // List 3 waits for a child; in the city view, side tutorial 7 (level 3) shows instead.
