@@ -743,8 +743,10 @@ public class UI_ProduceView : UIWindow
 	/// <param name="proType">Pro type.</param>
 	public void RecoveryProduce(ushort proType)//tnd--[跳转界面]
 	{
-		// An unknown proType leaves count at 0 and falls through to the restore path.
+		// An unknown proType leaves count at 0 and falls through to the restore path, bounded by
+		// the money limit.
 		int count = 0;
+		int timesLimited = PropStatic.propCollection.moneyColding.TimesLimited;
 		switch (proType)
 		{
 		case (ushort)ProduceType.MONEY:
@@ -752,9 +754,11 @@ public class UI_ProduceView : UIWindow
 			break;
 		case (ushort)ProduceType.FOOD:
 			count = PropStatic.propCollection.foodColding.TimesAvailable;
+			timesLimited = PropStatic.propCollection.foodColding.TimesLimited;
 			break;
 		case (ushort)ProduceType.SOLDIER:
 			count = PropStatic.propCollection.soldierColding.TimesAvailable;
+			timesLimited = PropStatic.propCollection.soldierColding.TimesLimited;
 			break;
 		}
 		if (count > 0)
@@ -773,7 +777,7 @@ public class UI_ProduceView : UIWindow
 			{
 				UI_BagItemUse.LoadSelf().ShowWindow();
 				UI_BagItemUse.GetInstance().RefreshUI(
-					11, proType == (ushort)ProduceType.FOOD ? PropStatic.propCollection.foodColding.TimesLimited : (proType == (ushort)ProduceType.SOLDIER ? PropStatic.propCollection.soldierColding.TimesLimited : PropStatic.propCollection.moneyColding.TimesLimited), (int amount) => {
+					11, timesLimited, (int amount) => {
 					AG_TcpManager.Singleton.SendRecoveryProduce(proType, (ushort)amount);
 					});
 			}
