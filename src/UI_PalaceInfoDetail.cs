@@ -106,16 +106,17 @@ public class UI_PalaceInfoDetail : UIWindow
         zhengZhiLab.text = LangTable.TextBai + TableManager.LangTable.GetLang (LangKey.UIHero_ZhengZhi) + info.Policy + LangTable.E;
         meiLiLab.text = LangTable.TextBai + TableManager.LangTable.GetLang (LangKey.UIHero_MeiLi) + info.Charm + LangTable.E;
 
-        // Level and StageID must exist in their tables or the dictionary lookups throw.
+        // Level must exist in its table or the dictionary lookup throws; a StageID that is not in the
+        // stage table is shown as MAX, as in the ranking list.
         PlayerExpConfig pc = TableManager.PlayerExpTable.dic [(int)info.Level];
 
         string playerLvDes = TableManager.LangTable.GetLang (pc.PlayerLvDes);
         GuanPinLab.text = TableManager.LangTable.ColorLang (LangKey.UIPalace_GuanPin, LangTable.TextBai, playerLvDes);
         ZhengJiLab.text = TableManager.LangTable.ColorLang (LangKey.UIPlayerInfo_ZhengJi, LangTable.TextBai, info.Exp);
         QinMiLab.text = TableManager.LangTable.ColorLang (LangKey.UIPlayerInfo_QinMi, LangTable.TextBai, info.Intimacy);
-        StageConfig sc = TableManager.StageTable.dic [(int)info.StageID];
+        StageConfig sc;
 
-        string stageName = TableManager.LangTable.GetLang (sc.Name);
+        string stageName = TableManager.StageTable.dic.TryGetValue ((int)info.StageID, out sc) ? TableManager.LangTable.GetLang (sc.Name) : "MAX";
         GuanQiaLab.text = TableManager.LangTable.ColorLang (LangKey.UIPlayerInfo_GuanQia, LangTable.TextBai, stageName);
         ShowNetImage UserPic = FindChildComponent<ShowNetImage>("UserPic");
         ShowNetImage UserHead = FindChildComponent<ShowNetImage>("UserHead");

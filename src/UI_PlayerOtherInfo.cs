@@ -116,8 +116,9 @@ public class UI_PlayerOtherInfo : UIWindow
         yinLiangLab.text = TableManager.LangTable.ColorLang(LangKey.UIPlayerInfo_ZhengJi, LangTable.TextBai, playerInfo.Exp);
         liangCaoLab.text = TableManager.LangTable.ColorLang(LangKey.UIPlayerInfo_QinMi, LangTable.TextBai, playerInfo.Intimacy);
 
-        StageConfig stageConfig = TableManager.StageTable.dic[(int)playerInfo.StageID];
-        string stageName = TableManager.LangTable.GetLang(stageConfig.Name);
+        // A stage ID that is not in the stage table is shown as MAX, as in the ranking list.
+        StageConfig stageConfig;
+        string stageName = TableManager.StageTable.dic.TryGetValue((int)playerInfo.StageID, out stageConfig) ? TableManager.LangTable.GetLang(stageConfig.Name) : "MAX";
         shiBingLab.text = TableManager.LangTable.ColorLang(LangKey.UIPlayerInfo_GuanQia, LangTable.TextBai, stageName);
 
         UIScrollView chengHaoScroll = this.FindChildComponent<UIScrollView>("ChengHaoScroll");

@@ -556,10 +556,9 @@ public partial class UI_RankList
             PlayerExpConfig ExpConfig = TableManager.PlayerExpTable.dic[(int)PropStatic.userInfo.Level];
             string Lv = TableManager.LangTable.GetLang(ExpConfig.PlayerLvDes);
             GuanPin.text = TableManager.LangTable.ColorLang(LangKey.UIPalace_GuanPin, LangTable.TextBai, Lv);
-            // Throws if the player's current StageID is not in the stage table. This differs from
-            // the list, where an unknown ID shows MAX.
-            StageConfig config = TableManager.StageTable.dic[(int)PropStatic.userInfo.StageID];
-            num = LangTable.Green + TableManager.LangTable.GetLang(config.Name) + LangTable.E;
+            // A stage ID that is not in the table is shown as MAX, as in the list.
+            StageConfig config;
+            num = LangTable.Green + (TableManager.StageTable.dic.TryGetValue((int)PropStatic.userInfo.StageID, out config) ? TableManager.LangTable.GetLang(config.Name) : "MAX") + LangTable.E;
             ShiLi.text = TableManager.LangTable.ColorLang(LangKey.UIPlayerInfo_GuanQia, LangTable.TextBai, num);
         }
         else if(type == 3)

@@ -264,4 +264,22 @@ public class QuestsTests
             Assert.Contains((ushort)11001, run.Server.Player.Worshipped);
         }
     }
+
+    [Fact]
+    public void Ranking_StageTabPastTheLastStageShowsMax()
+    {
+        using (GameRun run = new GameRun(GameRun.ServerStartedWith("STAGE=7")).ToMainCity())
+        {
+            run.Click("Rank");
+            run.Wait(1);
+            run.Click("ServerBtn");
+            run.Wait(1);
+            run.Click("ServerLevel");
+            run.Wait(1);
+            Assert.Contains("ShiLi: [f7ecd4FF]Stage: [00ff00FF]MAX", run.Screen());   // the player's own line
+            run.Click("ServerLevelTmp(Clone)");
+            Assert.NotNull(run.WaitFor("UI_PlayerOtherInfo(Clone)"));
+            Assert.Contains("shiBingLab: [f7ecd4FF]Stage: MAX", run.Screen());
+        }
+    }
 }
