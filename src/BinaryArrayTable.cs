@@ -174,11 +174,13 @@ public class BinaryArrayTable{
                     int t = stream.ReadInt32();
                     data.m_type = t;
                     if (t == (int)ENValueType.valueInt)
-                        data.m_value = fvalue;
+                        data.m_value = nextblock;
                     else if (t == (int)ENValueType.valueString)
                         data.m_value = svalue;
                     else if (t == (int)ENValueType.valueFloat)
-                        data.m_value = nextblock;
+                        data.m_value = fvalue;
+                    else
+                        data.m_value = 0;
                 } else {
                     //类型
                     data.m_type = stream.ReadByte();

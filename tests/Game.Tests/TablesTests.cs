@@ -53,4 +53,23 @@ public class TablesTests
         Assert.Equal(2.5f, t.GetFloat(1, "hp"));
         Assert.Equal(string.Empty, t.GetString(1, "id"));   // not a string cell
     }
+
+    // A "BAT_" file: each cell four 4-byte values, an Int32, a float, the Int32 string offset and the type.
+    [Fact]
+    public void BinaryArrayTableReadsEachCellOfTheFourValueLayoutFromItsOwnSlot()
+    {
+        MemoryStream ms = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(ms);
+        w.Write(Encoding.UTF8.GetBytes("BAT_"));
+        w.Write(1); w.Write(3);
+        w.Write(7); w.Write(0f); w.Write(0); w.Write((int)BinaryArrayTable.ENValueType.valueInt);
+        w.Write(0); w.Write(2.5f); w.Write(0); w.Write((int)BinaryArrayTable.ENValueType.valueFloat);
+        w.Write(9); w.Write(9f); w.Write(9); w.Write((int)BinaryArrayTable.ENValueType.valueNone);
+        w.Write(0);
+        BinaryArrayTable t = new BinaryArrayTable();
+        Assert.True(t.Load(ms.ToArray()));
+        Assert.Equal(7, t.GetInt(0, 0));
+        Assert.Equal(2.5f, t.GetFloat(0, 1));
+        Assert.Equal(0f, t.GetFloat(0, 2));   // a cell of no value type holds no number, not the cell before's
+    }
 }
