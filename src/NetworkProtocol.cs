@@ -26,8 +26,8 @@ public class NetworkProtocol
     /// </summary>
     public static void HttpPostRequestDataWithLogin(string url, Dictionary<object, object> parameterDic, RequestBackDelegate requestBack)
     {
-        parameterDic.Add("userid",12345);
-        parameterDic.Add("usertoken","12345");
+        parameterDic.Add("userid",ClientNet.userid);
+        parameterDic.Add("usertoken",ClientNet.usertoken);
         HttpSendingHelper.AsyncSendHttpRequest(url, parameterDic, CallViaIAsyncResultCallback, requestBack);
     }
     
