@@ -100,7 +100,7 @@ public class ActorActionControl
     //添加指定类型的动作
     public ActorAction AddAction(ActorAction.ENType newType)
     {
-        if (!IsDisable(newType))
+        if (!IsDisable(newType) && GetStaticAction(newType) != null)
         {
             //Replace old action
             //新来的动作type和之前的action的关系，如果Replace

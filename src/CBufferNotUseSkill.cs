@@ -76,12 +76,12 @@ public class CBufferNotUseSkill : BufferResult
     }
 
     /// <summary>
-    /// Only the base fields are cleared here, and m_forbidTypeList keeps its entries across a
-    /// reset.
+    /// The base fields and the forbidden types are cleared, so a reused result starts empty.
     /// </summary>
     public override void Reset()
     {
         base.Reset();
+        m_forbidTypeList.Clear();
     }
 
 }

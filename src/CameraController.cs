@@ -75,10 +75,10 @@ public class CameraController{
 
         if (point.x > 0 && point.x < touchScreenWidth && point.y > 0 && point.y < touchScreenHeight)
         {
-            return true;
+            return false;
         }
 
-        return false;
+        return true;
     }
 
     float m_pauseAutoFollowForwardTime = 0;
