@@ -76,6 +76,7 @@ public class UI_FuBenExchange : UIWindow
         titleLabel.text = TableManager.LangTable.ColorLang(LangKey.UIFuBen_ScoreChange, LangTable.TitleLiang);
         canUseScore.text = string.Empty;
         NGUITools.DestroyChildren(mGrid.gameObject.transform);
+        mItemList.Clear();
         for (int i = 0; i < mShop.itemList.Count; i++)
         {
             UpdateItem(mShop.itemList[i]);

@@ -75,11 +75,11 @@ public class UI_HeroRankUpAlert : UIWindow {
 		rankItemLab.text = Language (LangKey.UIHero_TiBaSuoXuItem); 
 		rankLab.text = Language (LangKey.UIHero_TiBa); 
 		nameLab.text =Language(heroConfigCfg.Name);
-		CIdentityLab.text = Language (LangKey.UIHero_DangQianShenFen) + " " + RankTable.GetRankStrOnId (heroData.RankID);
+		CIdentityLab.text = Language (LangKey.UIHero_DangQianShenFen) + " " + RankTable.GetRankStrOnId (TableManager.RankTabel.GetRankOnRankId ((int)heroData.RankID).Rank);
 		CUpperLimitLab.text =  Language (LangKey.UIHero_DengJiShangXian) + " " + TableManager.RankTabel.GetRankOnRankId ((int)heroData.RankID).HeroMaxLv;
 		// The next rank is read as RankID + 1, so this assumes rank ids run in order with the next
 		// one present in the rank table.
-		RIdentityLab.text = Language (LangKey.UIHero_TiBaShenFen) + RankTable.GetRankStrOnId (heroData.RankID + 1);
+		RIdentityLab.text = Language (LangKey.UIHero_TiBaShenFen) + RankTable.GetRankStrOnId (TableManager.RankTabel.GetRankOnRankId ((int)heroData.RankID + 1).Rank);
 		// Unlike the current-rank lines above, no space is put between the caption and the value
 		// on these two lines.
 		RUpperLimitLab.text =  Language (LangKey.UIHero_DengJiShangXian) + TableManager.RankTabel.GetRankOnRankId ((int)heroData.RankID + 1).HeroMaxLv;
