@@ -75,14 +75,16 @@ public class UI_HeroRankUpAlert : UIWindow {
 		rankItemLab.text = Language (LangKey.UIHero_TiBaSuoXuItem); 
 		rankLab.text = Language (LangKey.UIHero_TiBa); 
 		nameLab.text =Language(heroConfigCfg.Name);
-		CIdentityLab.text = Language (LangKey.UIHero_DangQianShenFen) + " " + RankTable.GetRankStrOnId (TableManager.RankTabel.GetRankOnRankId ((int)heroData.RankID).Rank);
-		CUpperLimitLab.text =  Language (LangKey.UIHero_DengJiShangXian) + " " + TableManager.RankTabel.GetRankOnRankId ((int)heroData.RankID).HeroMaxLv;
+		RankConfig curRank = TableManager.RankTabel.GetRankOnRankId ((int)heroData.RankID);
 		// The next rank is read as RankID + 1, so this assumes rank ids run in order with the next
 		// one present in the rank table.
-		RIdentityLab.text = Language (LangKey.UIHero_TiBaShenFen) + RankTable.GetRankStrOnId (TableManager.RankTabel.GetRankOnRankId ((int)heroData.RankID + 1).Rank);
+		RankConfig nextRank = TableManager.RankTabel.GetRankOnRankId ((int)heroData.RankID + 1);
+		CIdentityLab.text = Language (LangKey.UIHero_DangQianShenFen) + " " + RankTable.GetRankStrOnId (curRank.Rank);
+		CUpperLimitLab.text =  Language (LangKey.UIHero_DengJiShangXian) + " " + curRank.HeroMaxLv;
+		RIdentityLab.text = Language (LangKey.UIHero_TiBaShenFen) + RankTable.GetRankStrOnId (nextRank.Rank);
 		// Unlike the current-rank lines above, no space is put between the caption and the value
 		// on these two lines.
-		RUpperLimitLab.text =  Language (LangKey.UIHero_DengJiShangXian) + TableManager.RankTabel.GetRankOnRankId ((int)heroData.RankID + 1).HeroMaxLv;
+		RUpperLimitLab.text =  Language (LangKey.UIHero_DengJiShangXian) + nextRank.HeroMaxLv;
 		heroIcon.StartCorTexture(heroConfigCfg.Icon2);
 		UpdatePropItem();
 	}
